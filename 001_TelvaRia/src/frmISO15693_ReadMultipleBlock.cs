@@ -14,7 +14,7 @@ namespace TelvaRia
     {
         #region Parameter
 
-        public cynoNix m_objSDK = null;
+        public cls_MP_SDK m_objSDK = null;
         public RichTextBox m_txtResponse = null;
         public string strResponse
         {

@@ -181,7 +181,7 @@ namespace TelvaRia
         frmEPassport_DG2 m_frmEPassport_DG2 = new frmEPassport_DG2();
         frmEPassport_DG11 m_frmEPassport_DG11 = new frmEPassport_DG11();
         frmEPassport_DG12 m_frmEPassport_DG12 = new frmEPassport_DG12();
-        frmEPassport_DG13 m_frmEPassport_DG13 = new frmEPassport_DG13();
+        frmEPassport_DGSOD m_frmEPassport_DG13 = new frmEPassport_DGSOD();
         frmEPassport_GetMRZ m_frmEPassport_GetMRZ = new frmEPassport_GetMRZ();
 
         frmSRTAG_ActiveCard m_frmSRTAG_ActiveCard = new frmSRTAG_ActiveCard();

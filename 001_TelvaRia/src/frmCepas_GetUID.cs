@@ -1,0 +1,10 @@
+namespace TelvaRia
+{
+    public class frmCepas_GetUID : frmCommandPanel
+    {
+        public frmCepas_GetUID()
+            : base("ISO14443B → Cepas → Get UID", "")
+        {
+        }
+    }
+}

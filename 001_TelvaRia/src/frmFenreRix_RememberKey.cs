@@ -1,0 +1,10 @@
+namespace TelvaRia
+{
+    public class frmFenreRix_RememberKey : frmCommandPanel
+    {
+        public frmFenreRix_RememberKey()
+            : base("lorrania → Remember Key", "")
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TelvaRia
+{
+    public class frmGeneral_Buzzer : frmCommandPanel
+    {
+        public frmGeneral_Buzzer()
+            : base("General → Buzzer", "")
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TelvaRia
+{
+    public class frmGeneral_CF_DataInvert : frmCommandPanel
+    {
+        public frmGeneral_CF_DataInvert()
+            : base("General → Config Output Format → Data Invert", "")
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TelvaRia
+{
+    public class frmMifare_Decrease : frmCommandPanel
+    {
+        public frmMifare_Decrease()
+            : base("ISO14443A → Mifare Classic → Decrease", "")
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TelvaRia
+{
+    public class frmMifare_Increase : frmCommandPanel
+    {
+        public frmMifare_Increase()
+            : base("ISO14443A → Mifare Classic → Increase", "")
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TelvaRia
+{
+    public class frmMifare_Restore : frmCommandPanel
+    {
+        public frmMifare_Restore()
+            : base("ISO14443A → Mifare Classic → Restore", "")
+        {
+        }
+    }
+}

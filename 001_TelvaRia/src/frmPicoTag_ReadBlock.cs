@@ -1,0 +1,10 @@
+namespace TelvaRia
+{
+    public class frmPicoTag_ReadBlock : frmCommandPanel
+    {
+        public frmPicoTag_ReadBlock()
+            : base("PicoTag → Read Block", "")
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TelvaRia
+{
+    public class frmPicoTag_WriteBlock : frmCommandPanel
+    {
+        public frmPicoTag_WriteBlock()
+            : base("PicoTag → Write Block", "")
+        {
+        }
+    }
+}
