@@ -16,8 +16,7 @@ namespace TelvaRia
             txtCommunicationLogs.Dock = DockStyle.Fill;
             txtCommunicationLogs.Multiline = true;
             txtCommunicationLogs.ReadOnly = true;
-            txtCommunicationLogs.ScrollBars = ScrollBars.Both;
-            txtCommunicationLogs.WordWrap = false;
+            txtCommunicationLogs.ScrollBars = ScrollBars.Vertical;
             txtCommunicationLogs.BackColor = Color.White;
             txtCommunicationLogs.Font = new Font("Consolas", 9F);
             Controls.Add(txtCommunicationLogs);
