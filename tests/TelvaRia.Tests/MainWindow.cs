@@ -21,11 +21,13 @@ namespace TelvaRia.Tests
         {
             if (s_objHost == null)
             {
+                // One UI thread for the whole run: Mono's X11 driver ties its hidden parent window to
+                // the first thread that uses it. The host's handle is made so Invoke reaches that thread.
                 ManualResetEvent evReady = new ManualResetEvent(false);
                 Thread thUi = new Thread(() =>
                 {
                     s_objHost = new Control();
-                    s_objHost.CreateControl();
+                    IntPtr hHandle = s_objHost.Handle;
                     evReady.Set();
                     Application.Run();
                 });
