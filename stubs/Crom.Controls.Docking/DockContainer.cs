@@ -89,11 +89,15 @@ namespace Crom.Controls.Docking
 
             DockableFormInfo info = new DockableFormInfo(form, pane);
             btnClose.Click += delegate { Close(info); };
-            HookRightClick(form, form);
 
+            // A form added again keeps the right-click hooks of its first Add.
             KeyValuePair<DockStyle, zDockMode> last;
             if (m_dicLastDock.TryGetValue(form, out last)) DockForm(info, last.Key, last.Value);
-            else DockForm(info, DockStyle.Fill, zDockMode.Inner);
+            else
+            {
+                HookRightClick(form, form);
+                DockForm(info, DockStyle.Fill, zDockMode.Inner);
+            }
             return info;
         }
 
@@ -129,6 +133,7 @@ namespace Crom.Controls.Docking
         {
             info.Pane.Controls.Remove(info.DockableForm);
             Controls.Remove(info.Pane);
+            info.Pane.Dispose();
         }
 
         private void HookRightClick(Control control, Form form)
