@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -16,6 +18,9 @@ namespace TelvaRia.Tests
     {
         private static Control s_objHost;
         public frmMain Main;
+        public const string Port = "/dev/ttyUSB9";
+        public const string ReaderEnd = "/tmp/telvaria-reader";
+        private Process m_prcSocat;
 
         public MainWindow()
         {
@@ -88,9 +93,56 @@ namespace TelvaRia.Tests
             });
         }
 
+        /// <summary>
+        /// Links Port by socat to the reader stand-in, or with bToTest to a pty whose other end is
+        /// returned for the test to play the reader, and opens Port from Interface → Serial Ports.
+        /// </summary>
+        public FileStream OpenPort(bool bToTest = false)
+        {
+            string strReader = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(MainWindow).Assembly.CodeBase).LocalPath),
+                "../../../../../stubs/ReaderStandIn/bin/Debug/net48/ReaderStandIn.exe"));
+            string strOtherEnd = bToTest ? "pty,raw,echo=0,link=" + ReaderEnd : "EXEC:\"mono " + strReader + "\"";
+            m_prcSocat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " " + strOtherEnd) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists(Port) && (!bToTest || File.Exists(ReaderEnd))); i++) Thread.Sleep(50);
+            Ui(() =>
+            {
+                Field<ToolStripMenuItem>("mnuSerialPort").PerformClick();
+                foreach (ToolStripItem item in Field<ToolStripMenuItem>("mnuOpenPort").DropDownItems)
+                    if (item.Text == Port) item.PerformClick();
+            });
+            return bToTest ? new FileStream(ReaderEnd, FileMode.Open, FileAccess.Write) : null;
+        }
+
+        /// <summary>
+        /// Presses the panel's Send Command and waits for the Response pane to show the reply.
+        /// </summary>
+        public string Send(Form panel)
+        {
+            Ui(() => Field<ToolStripButton>(panel, "btnSendCommmand").PerformClick());
+            return WaitFor(() => Field<frmResponse>("m_frmResponse").txtResponse.Text);
+        }
+
+        /// <summary>
+        /// Reads on the UI thread until the text is not empty (about 5 s at most).
+        /// </summary>
+        public string WaitFor(Func<string> fnRead)
+        {
+            string strText = "";
+            for (int i = 0; i < 100 && strText == ""; i++)
+            {
+                Thread.Sleep(50);
+                strText = Ui(fnRead) ?? "";
+            }
+            return strText;
+        }
+
         public void Dispose()
         {
-            Ui(() => { Main.Close(); Main.Dispose(); });
+            // Mono's SerialPort stays open when the form is disposed: the menu closes it.
+            Ui(() => { Field<ToolStripMenuItem>("mnuPortClose").PerformClick(); Main.Close(); Main.Dispose(); });
+            if (m_prcSocat == null) return;
+            Process.Start("kill", m_prcSocat.Id.ToString()).WaitForExit();
+            m_prcSocat.WaitForExit(2000);
         }
     }
 }
