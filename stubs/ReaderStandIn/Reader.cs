@@ -32,6 +32,7 @@ namespace ReaderStandIn
             m_dicCommand[0x0005] = (d, r) => SetLED(m_bLEDAtStart, d);
             m_dicCommand[0x0006] = InitializeBeep;
             m_dicCommand[0x0007] = Baudrate;
+            AddCards();
         }
 
         public byte[] Answer(byte[] byFrame)
