@@ -18,8 +18,9 @@ namespace TelvaRia.Tests
     {
         private static Control s_objHost;
         public frmMain Main;
-        public const string Port = "/dev/ttyUSB9";
-        public const string ReaderEnd = "/tmp/telvaria-reader";
+        // TELVARIA_TEST_PORT lets two test runs on one machine use different ports.
+        public static readonly string Port = Environment.GetEnvironmentVariable("TELVARIA_TEST_PORT") ?? "/dev/ttyUSB9";
+        public static readonly string ReaderEnd = "/tmp/telvaria-reader-" + Path.GetFileName(Port);
         private Process m_prcSocat;
 
         public MainWindow()
