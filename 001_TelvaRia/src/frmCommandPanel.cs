@@ -92,6 +92,19 @@ namespace TelvaRia
         {
         }
 
+        /// <summary>
+        /// Reads hex pairs such as "0A1B"; an empty text, an odd length or a non-hex digit gives
+        /// null, and the panel then sends nothing.
+        /// </summary>
+        protected static byte[] HexToBytes(string strHex)
+        {
+            if (strHex.Length == 0 || strHex.Length % 2 != 0) return null;
+            byte[] byData = new byte[strHex.Length / 2];
+            for (int i = 0; i < byData.Length; i++)
+                if (!byte.TryParse(strHex.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber, null, out byData[i])) return null;
+            return byData;
+        }
+
         private void btnSendCommmand_Click(object sender, EventArgs e)
         {
             if (m_objSDK == null)
