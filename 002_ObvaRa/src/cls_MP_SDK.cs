@@ -71,9 +71,13 @@ namespace ObvaRa
             { "ISO14443B_APDU", 0x0205 },
             { "ISO14443B_JDL_Auth", 0x0210 },
             { "ISO14443B_JDL_Auth2", 0x0211 },
+            { "ISO15693_GetUID", 0x0301 },
+            { "ISO15693_StayQuiet", 0x0302 },
+            { "ISO15693_Read", 0x0303 },
             { "ISO15693_ReadMultiple", 0x0304 },
             { "ISO15693_Write", 0x0305 },
             { "ISO15693_GetBlockSecurityStatus", 0x0306 },
+            { "ISO15693_Lock", 0x0307 },
             { "ISO15693_TransmitWithCRC", 0x0310 },
             { "ISO15693_ST_WriteEH", 0x0320 },
             { "ISO7816_GetATR", 0x0401 },
@@ -222,6 +226,10 @@ namespace ObvaRa
         }
         public void ISO15693_ST_WriteEH(int iValue) { Send(new byte[] { (byte)iValue }); }
         public void ISO15693_TransmitWithCRC(byte[] byData) { Send(byData); }
+        public void ISO15693_GetUID() { Send(null); }
+        public void ISO15693_StayQuiet() { Send(null); }
+        public void ISO15693_Read(uint uiBlock) { Send(new byte[] { (byte)uiBlock }); }
+        public void ISO15693_Lock(uint uiBlock) { Send(new byte[] { (byte)uiBlock }); }
 
         public void Felica_GetUID(byte[] bySystemCode, byte byTimeSlot)
         {
