@@ -1,7 +1,6 @@
 // Part of the reader stand-in (see Program.cs): the ISO15693 tag, an ST M24LR: its UID, 64 blocks of
 // 4 bytes with a lock bit each, the quiet state and the energy-harvesting configuration register.
 using System;
-using System.Collections.Generic;
 
 namespace ReaderStandIn
 {
