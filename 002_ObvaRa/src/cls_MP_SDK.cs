@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
+using HidSharp;
+using HidSharp.Reports;
+using Timer = System.Windows.Forms.Timer;
 
 namespace ObvaRa
 {
@@ -25,7 +29,8 @@ namespace ObvaRa
 
     /// <summary>
     /// The reader SDK: each command member sends one frame to the reader over the serial port it
-    /// is given; a reply frame is put in RxData and announced by DataReceive.
+    /// is given, or over the USB HID link while one is open; a reply frame is put in RxData and
+    /// announced by DataReceive.
     /// </summary>
     public class cls_MP_SDK
     {
@@ -62,6 +67,7 @@ namespace ObvaRa
             { "General_LED_Init", 0x0005 },
             { "General_InitializeBeep", 0x0006 },
             { "General_Baudrate", 0x0007 },
+            { "Firmware_UpgradeBlock", 0x00FE },
             { "ISO14443A_GetUID", 0x0101 },
             { "ISO14443A_RATS", 0x0102 },
             { "ISO14443A_APDU", 0x0105 },
@@ -99,6 +105,9 @@ namespace ObvaRa
         private SerialPort m_spPort;
         private Timer m_tmrReceive = new Timer();
         private List<byte> m_lstReceived = new List<byte>();
+        private HidStream m_objUSBStream;
+        // Filled by the USB read thread with the bytes of each input report, emptied by the timer.
+        private List<byte> m_lstUSBReceived = new List<byte>();
 
         public cls_MP_SDK(SerialPort spPort)
         {
@@ -114,18 +123,26 @@ namespace ObvaRa
         {
             byte[] byRead;
             int iCount;
+            // Bytes from the USB link go through the same frame assembly as the serial ones.
+            lock (m_lstUSBReceived)
+            {
+                m_lstReceived.AddRange(m_lstUSBReceived);
+                m_lstUSBReceived.Clear();
+            }
             try
             {
-                if (!m_spPort.IsOpen || m_spPort.BytesToRead == 0) return;
-                byRead = new byte[m_spPort.BytesToRead];
-                iCount = m_spPort.Read(byRead, 0, byRead.Length);
+                if (m_spPort.IsOpen && m_spPort.BytesToRead > 0)
+                {
+                    byRead = new byte[m_spPort.BytesToRead];
+                    iCount = m_spPort.Read(byRead, 0, byRead.Length);
+                    for (int i = 0; i < iCount; i++) m_lstReceived.Add(byRead[i]);
+                }
             }
             catch (IOException)
             {
                 // The device went away while the port is open; nothing can be read.
                 return;
             }
-            for (int i = 0; i < iCount; i++) m_lstReceived.Add(byRead[i]);
 
             while (true)
             {
@@ -165,8 +182,10 @@ namespace ObvaRa
             objFrame.byCMD_Category = (byte)(s_dicCommandCode[strCommand] >> 8);
             objFrame.byCMD = (byte)s_dicCommandCode[strCommand];
             Package = objFrame.GetFrame(byData);
-            if (bStopOutput || !m_spPort.IsOpen) return;
-            m_spPort.Write(Package, 0, Package.Length);
+            if (bStopOutput) return;
+            if (bUSBStates) WriteUSB(Package);
+            else if (m_spPort.IsOpen) m_spPort.Write(Package, 0, Package.Length);
+            else return;
             AddLog("TX", Package);
             if (DataSent != null) DataSent(this, EventArgs.Empty);
         }
@@ -196,6 +215,14 @@ namespace ObvaRa
         public void General_Baudrate(int iBaudrate) { Send(new byte[] { (byte)(iBaudrate >> 16), (byte)(iBaudrate >> 8), (byte)iBaudrate }); }
         public void General_GetMachineID() { Send(null); }
         public void General_GetFirmwareVersion() { Send(null); }
+        // One block of a firmware file sent over USB: its number (wrapping after 0xFF) and data.
+        public void Firmware_UpgradeBlock(int iBlock, byte[] byData)
+        {
+            byte[] byCommand = new byte[1 + byData.Length];
+            byCommand[0] = (byte)iBlock;
+            byData.CopyTo(byCommand, 1);
+            Send(byCommand);
+        }
 
         public void ISO14443A_GetUID() { Send(null); }
         public void ISO14443A_RATS() { Send(null); }
@@ -256,9 +283,83 @@ namespace ObvaRa
         public byte[] AnalyzeRead2(byte[] byResponse) { return new byte[0]; }
         public void IncreaseSSCWith1() { }
 
-        public bool ConnectToDeviceByUSB() { return false; }
-        public void DisconnectToDeviceByUSB() { }
-        public void Disconnect() { }
+        /// <summary>
+        /// Opens the first HID device that is the reader: one with a vendor-defined usage page
+        /// (0xFF00 and up) and both input and output reports. A link already open is closed first.
+        /// </summary>
+        public bool ConnectToDeviceByUSB()
+        {
+            DisconnectToDeviceByUSB();
+            foreach (HidDevice objDevice in DeviceList.Local.GetHidDevices())
+            {
+                if (objDevice.GetMaxInputReportLength() < 2 || objDevice.GetMaxOutputReportLength() < 2) continue;
+                bool bVendor = false;
+                foreach (DeviceItem objItem in objDevice.GetReportDescriptor().DeviceItems)
+                    foreach (uint uiUsage in objItem.Usages.GetAllValues())
+                        if ((uiUsage >> 16) >= 0xFF00) bVendor = true;
+                HidStream objStream;
+                if (!bVendor || !objDevice.TryOpen(out objStream)) continue;
+
+                objStream.ReadTimeout = Timeout.Infinite;
+                m_objUSBStream = objStream;
+                bUSBStates = true;
+                Thread thRead = new Thread(USBRead);
+                thRead.IsBackground = true;
+                thRead.Start(objStream);
+                return true;
+            }
+            return false;
+        }
+
+        // Each input report is a report ID byte and then frame bytes, the last ones padded with
+        // zeros, which the frame assembly drops as bytes before a start byte.
+        private void USBRead(object objStream)
+        {
+            HidStream objUSBStream = (HidStream)objStream;
+            while (true)
+            {
+                byte[] byReport;
+                try
+                {
+                    byReport = objUSBStream.Read();
+                }
+                catch (Exception)
+                {
+                    // The link was closed or the reader went away.
+                    return;
+                }
+                lock (m_lstUSBReceived)
+                {
+                    for (int i = 1; i < byReport.Length; i++) m_lstUSBReceived.Add(byReport[i]);
+                }
+            }
+        }
+
+        // A frame goes out in as many output reports as it fills: report ID 0, then the frame's
+        // next bytes, the last report padded with zeros.
+        private void WriteUSB(byte[] byFrame)
+        {
+            int iLength = m_objUSBStream.Device.GetMaxOutputReportLength();
+            for (int i = 0; i < byFrame.Length; i += iLength - 1)
+            {
+                byte[] byReport = new byte[iLength];
+                Array.Copy(byFrame, i, byReport, 1, Math.Min(iLength - 1, byFrame.Length - i));
+                m_objUSBStream.Write(byReport);
+            }
+        }
+
+        public void DisconnectToDeviceByUSB()
+        {
+            if (m_objUSBStream != null) m_objUSBStream.Close();
+            m_objUSBStream = null;
+            bUSBStates = false;
+        }
+
+        // The SDK opens no network link, so the link Disconnect finds open is the USB one.
+        public void Disconnect()
+        {
+            DisconnectToDeviceByUSB();
+        }
 
         public void StopUartReceiveEvent()
         {
