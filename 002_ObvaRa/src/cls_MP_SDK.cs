@@ -123,14 +123,17 @@ namespace ObvaRa
         {
             byte[] byRead;
             int iCount;
+            int iUSBCount;
             // Bytes from the USB link go through the same frame assembly as the serial ones.
             lock (m_lstUSBReceived)
             {
+                iUSBCount = m_lstUSBReceived.Count;
                 m_lstReceived.AddRange(m_lstUSBReceived);
                 m_lstUSBReceived.Clear();
             }
             try
             {
+                if ((!m_spPort.IsOpen || m_spPort.BytesToRead == 0) && iUSBCount == 0) return;
                 if (m_spPort.IsOpen && m_spPort.BytesToRead > 0)
                 {
                     byRead = new byte[m_spPort.BytesToRead];
