@@ -62,6 +62,21 @@ namespace ObvaRa
             { "General_LED_Init", 0x0005 },
             { "General_InitializeBeep", 0x0006 },
             { "General_Baudrate", 0x0007 },
+            { "General_AutoPolling", 0x0008 },
+            { "General_Buzzer", 0x0009 },
+            { "General_Reset", 0x000A },
+            { "General_SetMachineID", 0x000B },
+            { "General_OutputInterface", 0x000C },
+            { "General_RFPower", 0x000D },
+            { "General_AutoExecute", 0x000E },
+            { "General_SetAutoExecuteCommand", 0x000F },
+            { "General_CF_Preamble", 0x0010 },
+            { "General_CF_Postamble", 0x0011 },
+            { "General_CF_DataType", 0x0012 },
+            { "General_CF_DataInvert", 0x0013 },
+            { "General_CF_DataSize", 0x0014 },
+            { "General_CF_Default", 0x0015 },
+            { "General_DataTransfer", 0x0016 },
             { "ISO14443A_GetUID", 0x0101 },
             { "ISO14443A_RATS", 0x0102 },
             { "ISO14443A_APDU", 0x0105 },
@@ -196,6 +211,22 @@ namespace ObvaRa
         public void General_Baudrate(int iBaudrate) { Send(new byte[] { (byte)(iBaudrate >> 16), (byte)(iBaudrate >> 8), (byte)iBaudrate }); }
         public void General_GetMachineID() { Send(null); }
         public void General_GetFirmwareVersion() { Send(null); }
+        public void General_AutoPolling(Condition eState) { Send(new byte[] { (byte)(eState == Condition.Enable ? 1 : 0) }); }
+        public void General_Buzzer(int iTime) { Send(new byte[] { (byte)iTime }); }
+        public void General_Reset() { Send(null); }
+        public void General_SetMachineID(byte[] byID) { Send(byID); }
+        public void General_OutputInterface(int iInterface) { Send(new byte[] { (byte)iInterface }); }
+        public void General_RFPower(Condition eState) { Send(new byte[] { (byte)(eState == Condition.Enable ? 1 : 0) }); }
+        public void General_AutoExecute(Condition eState) { Send(new byte[] { (byte)(eState == Condition.Enable ? 1 : 0) }); }
+        // The frames of the commands the reader runs by itself, one after another.
+        public void General_SetAutoExecuteCommand(byte[] byFrames) { Send(byFrames); }
+        public void General_CF_Preamble(byte[] byData) { Send(byData); }
+        public void General_CF_Postamble(byte[] byData) { Send(byData); }
+        public void General_CF_DataType(int iType) { Send(new byte[] { (byte)iType }); }
+        public void General_CF_DataInvert(Condition eState) { Send(new byte[] { (byte)(eState == Condition.Enable ? 1 : 0) }); }
+        public void General_CF_DataSize(int iSize) { Send(new byte[] { (byte)iSize }); }
+        public void General_CF_Default() { Send(null); }
+        public void General_DataTransfer(byte[] byData) { Send(byData); }
 
         public void ISO14443A_GetUID() { Send(null); }
         public void ISO14443A_RATS() { Send(null); }
