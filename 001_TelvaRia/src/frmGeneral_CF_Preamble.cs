@@ -1,10 +1,27 @@
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmGeneral_CF_Preamble : frmCommandPanel
     {
+        private TextBox txtPreamble = new TextBox();
+
         public frmGeneral_CF_Preamble()
-            : base("General → Config Output Format → Preamble", "")
+            : base("General → Config Output Format → Preamble", "Set the bytes the reader puts out before a card's data, in hex (at most 4 bytes; empty for none).")
         {
+            Controls.Add(new Label { Text = "Preamble", Location = new Point(12, 54), AutoSize = true });
+            txtPreamble.Location = new Point(109, 51);
+            txtPreamble.Size = new Size(80, 22);
+            Controls.Add(txtPreamble);
+        }
+
+        protected override void SendCommand()
+        {
+            // Empty sets no preamble; other text must be whole hex bytes, or nothing is sent.
+            byte[] byData = txtPreamble.Text == "" ? new byte[0] : HexToBytes(txtPreamble.Text);
+            if (byData == null) return;
+            m_objSDK.General_CF_Preamble(byData);
         }
     }
 }
