@@ -30,7 +30,8 @@ namespace TelvaRia
             btnSend = new ToolStripButton("Send to Reader", null, btnSend_Click);
             btnClear = new ToolStripButton("Clear", null, (s, e) => lvCommands.Items.Clear());
             labStatus = new ToolStripLabel();
-            toolStrip1 = new ToolStrip(btnSend, btnClear, labStatus);
+            toolStrip1 = new ToolStrip();
+            toolStrip1.Items.AddRange(new ToolStripItem[] { btnSend, btnClear, labStatus });
             toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             Controls.Add(lvCommands);
             Controls.Add(toolStrip1);
