@@ -122,7 +122,7 @@ namespace TelvaRia.Tests
         }
 
         [Fact]
-        public void ConfigCommandPaneSendsItsListAndAutoExecuteRunsIt()
+        public void ConfigCommandPaneSendsItsListAndAutoExecuteTurnsItOn()
         {
             using (MainWindow w = new MainWindow())
             {
