@@ -34,6 +34,7 @@ namespace ReaderStandIn
             m_dicCommand[0x0007] = Baudrate;
             AddCards();
             AddISO15693();
+            AddGeneral();
         }
 
         public byte[] Answer(byte[] byFrame)
