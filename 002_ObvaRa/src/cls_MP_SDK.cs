@@ -83,6 +83,17 @@ namespace ObvaRa
             { "Desfire_GetFileSetting", 0x06F5 },
             { "Desfire_CreateBackupDataFile", 0x06CB },
             { "Desfire_DeleteApplication", 0x06DA },
+            { "Desfire_Authenticate", 0x060A },
+            { "Desfire_ChangeKey", 0x06C4 },
+            { "Desfire_ChangeMasterKey", 0x06C4 },
+            { "Desfire_GetKeyVersion", 0x0664 },
+            { "Desfire_SelectApplication", 0x065A },
+            { "Desfire_CreateApplication", 0x06CA },
+            { "Desfire_GetApplicationIDs", 0x066A },
+            { "Desfire_FreeMemory", 0x066E },
+            { "Desfire_GetKeySettings", 0x0645 },
+            { "Desfire_FormatPICC", 0x06FC },
+            { "Desfire_GetVersion", 0x0660 },
             { "Desfire_ReadRecords", 0x06BB }
         };
 
@@ -244,6 +255,40 @@ namespace ObvaRa
         {
             Send(new byte[] { (byte)iFileNo, (byte)iOffset, (byte)(iOffset >> 8), (byte)(iOffset >> 16), (byte)iRecords, (byte)(iRecords >> 8), (byte)(iRecords >> 16) });
         }
+        // Keys are 16 bytes. Change Master Key is the card's Change Key of key 0, the key the
+        // session is authenticated with, so it needs no old key.
+        public void Desfire_Authenticate(int iKeyNo, byte[] byKey)
+        {
+            List<byte> lstData = new List<byte> { (byte)iKeyNo };
+            lstData.AddRange(byKey);
+            Send(lstData.ToArray());
+        }
+        public void Desfire_ChangeKey(int iKeyNo, byte[] byNewKey, int iKeyVersion, byte[] byOldKey)
+        {
+            List<byte> lstData = new List<byte> { (byte)iKeyNo };
+            lstData.AddRange(byNewKey);
+            lstData.Add((byte)iKeyVersion);
+            lstData.AddRange(byOldKey);
+            Send(lstData.ToArray());
+        }
+        public void Desfire_ChangeMasterKey(byte[] byNewKey, int iKeyVersion)
+        {
+            List<byte> lstData = new List<byte> { 0x00 };
+            lstData.AddRange(byNewKey);
+            lstData.Add((byte)iKeyVersion);
+            Send(lstData.ToArray());
+        }
+        public void Desfire_GetKeyVersion(int iKeyNo) { Send(new byte[] { (byte)iKeyNo }); }
+        public void Desfire_SelectApplication(byte[] byAID) { Send(byAID); }
+        public void Desfire_CreateApplication(byte[] byAID, int iKeySettings, int iKeyCount)
+        {
+            Send(new byte[] { byAID[0], byAID[1], byAID[2], (byte)iKeySettings, (byte)iKeyCount });
+        }
+        public void Desfire_GetApplicationIDs() { Send(null); }
+        public void Desfire_FreeMemory() { Send(null); }
+        public void Desfire_GetKeySettings() { Send(null); }
+        public void Desfire_FormatPICC() { Send(null); }
+        public void Desfire_GetVersion() { Send(null); }
 
         public void EPassport_GetMRZ() { }
         public void EPassport_ChallengeTypeA() { }
