@@ -1,10 +1,32 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmDesfire_GetKeyVersion : frmCommandPanel
     {
+        private NumericUpDown nmKeyNo = new NumericUpDown();
+
         public frmDesfire_GetKeyVersion()
-            : base("ISO14443A → Mifare Desfire EV1 → Security Level → Key Version", "")
+            : base("ISO14443A → Mifare Desfire EV1 → Security Level → Key Version", "Get Key Version is the Mifare Desfire standard command: it reads the version of key No. 0-13 of the selected application.The detail reference the Mifare Desfire standard document.")
         {
+            Controls.Add(new Label { Text = "Key No.", Location = new Point(12, 52), AutoSize = true });
+            nmKeyNo.Location = new Point(81, 50);
+            nmKeyNo.Size = new Size(58, 22);
+            nmKeyNo.Maximum = 13;
+            nmKeyNo.TextAlign = HorizontalAlignment.Right;
+            Controls.Add(nmKeyNo);
+        }
+
+        protected override void SendCommand()
+        {
+            m_objSDK.Desfire_GetKeyVersion((int)nmKeyNo.Value);
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            m_strResponse += "Key Version:" + pRxBytes[6].ToString("X2") + Environment.NewLine;
         }
     }
 }
