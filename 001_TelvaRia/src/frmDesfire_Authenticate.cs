@@ -9,7 +9,7 @@ namespace TelvaRia
         private TextBox txtKey = new TextBox();
 
         public frmDesfire_Authenticate()
-            : base("ISO14443A → Mifare Desfire EV1 → Security Level → Authenticate", "Authenticate is the Mifare Desfire standard command: the reader authenticates with key No. 0-13 of the selected application (AID 000000: the PICC) and its 16-byte key, 32 hex digits. Selecting an application ends the authentication.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Authenticate", "Authenticate is the Mifare Desfire standard command: the reader authenticates with key No. 0-13 of the selected application (AID 000000: the PICC) and its 16-byte key, 32 hex digits. Selecting an application ends the authentication.The detail reference the Mifare Desfire standard document.")
         {
             Controls.Add(new Label { Text = "Key No.", Location = new Point(12, 52), AutoSize = true });
             nmKeyNo.Location = new Point(81, 50);

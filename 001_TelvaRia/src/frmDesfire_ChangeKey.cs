@@ -11,7 +11,7 @@ namespace TelvaRia
         private NumericUpDown nmKeyVersion = new NumericUpDown();
 
         public frmDesfire_ChangeKey()
-            : base("ISO14443A → Mifare Desfire EV1 → Security Level → Change Key", "Change Key is the Mifare Desfire standard command: it changes key No. 0-13 of the selected application to the new key (16 bytes, 32 hex digits) with its key version. It needs the authentication the application's key settings name; a key other than the authenticated one needs its old key.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Change Key", "Change Key is the Mifare Desfire standard command: it changes key No. 0-13 of the selected application to the new key (16 bytes, 32 hex digits) with its key version. It needs the authentication the application's key settings name; a key other than the authenticated one needs its old key.The detail reference the Mifare Desfire standard document.")
         {
             Controls.Add(new Label { Text = "Key No.", Location = new Point(12, 52), AutoSize = true });
             nmKeyNo.Location = new Point(96, 50);

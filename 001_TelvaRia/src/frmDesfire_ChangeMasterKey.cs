@@ -9,7 +9,7 @@ namespace TelvaRia
         private NumericUpDown nmKeyVersion = new NumericUpDown();
 
         public frmDesfire_ChangeMasterKey()
-            : base("ISO14443A → Mifare Desfire EV1 → Security Level → Change Master Key", "Change Master Key is the Mifare Desfire standard command Change Key for key 0: it changes the master key of the selected application (AID 000000: the PICC master key) to the new key (16 bytes, 32 hex digits) with its key version. It needs authentication with the master key and key settings that allow the master key change; the authentication ends with it.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Change Master Key", "Change Master Key is the Mifare Desfire standard command Change Key for key 0: it changes the master key of the selected application (AID 000000: the PICC master key) to the new key (16 bytes, 32 hex digits) with its key version. It needs authentication with the master key and key settings that allow the master key change; the authentication ends with it.The detail reference the Mifare Desfire standard document.")
         {
             Controls.Add(new Label { Text = "New Key", Location = new Point(12, 52), AutoSize = true });
             txtNewKey.Location = new Point(96, 50);

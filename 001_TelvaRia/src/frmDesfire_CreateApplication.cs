@@ -10,7 +10,7 @@ namespace TelvaRia
         private NumericUpDown nmKeys = new NumericUpDown();
 
         public frmDesfire_CreateApplication()
-            : base("ISO14443A → Mifare Desfire EV1 → PICC Level → Create Application", "Create Application is the Mifare Desfire standard command, sent at the PICC level: AID, 3 bytes, 6 hex digits; key settings in hex (bits 7-4 change key access right, bit 3 configuration changeable, bit 2 free create/delete, bit 1 free directory list access, bit 0 allow master key change); number of keys 1-14, all zero at first.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Create Application", "Create Application is the Mifare Desfire standard command, sent at the PICC level: AID, 3 bytes, 6 hex digits; key settings in hex (bits 7-4 change key access right, bit 3 configuration changeable, bit 2 free create/delete, bit 1 free directory list access, bit 0 allow master key change); number of keys 1-14, all zero at first.The detail reference the Mifare Desfire standard document.")
         {
             Controls.Add(new Label { Text = "AID", Location = new Point(12, 52), AutoSize = true });
             txtAID.Location = new Point(124, 50);

@@ -5,7 +5,7 @@ namespace TelvaRia
     public class frmDesfire_FreeMemory : frmCommandPanel
     {
         public frmDesfire_FreeMemory()
-            : base("ISO14443A → Mifare Desfire EV1 → PICC Level → Free Memory", "Free Memory is the Mifare Desfire standard command: it reads how many bytes of the card's memory are free.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Free Memory", "Free Memory is the Mifare Desfire standard command: it reads how many bytes of the card's memory are free.The detail reference the Mifare Desfire standard document.")
         {
         }
 

@@ -5,7 +5,7 @@ namespace TelvaRia
     public class frmDesfire_GetApplicationIDs : frmCommandPanel
     {
         public frmDesfire_GetApplicationIDs()
-            : base("ISO14443A → Mifare Desfire EV1 → PICC Level → Get Application IDs", "Get Application IDs is the Mifare Desfire standard command, sent at the PICC level: it lists the AIDs of the card's applications.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Get Application IDs", "Get Application IDs is the Mifare Desfire standard command, sent at the PICC level: it lists the AIDs of the card's applications.The detail reference the Mifare Desfire standard document.")
         {
         }
 

@@ -5,7 +5,7 @@ namespace TelvaRia
     public class frmDesfire_GetKeySettings : frmCommandPanel
     {
         public frmDesfire_GetKeySettings()
-            : base("ISO14443A → Mifare Desfire EV1 → PICC Level → Get Key Settings", "Get Key Settings is the Mifare Desfire standard command: it reads the key settings and the number of keys of the selected application (AID 000000: the PICC).The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Get Key Settings", "Get Key Settings is the Mifare Desfire standard command: it reads the key settings and the number of keys of the selected application (AID 000000: the PICC).The detail reference the Mifare Desfire standard document.")
         {
         }
 

@@ -9,7 +9,7 @@ namespace TelvaRia
         private NumericUpDown nmKeyNo = new NumericUpDown();
 
         public frmDesfire_GetKeyVersion()
-            : base("ISO14443A → Mifare Desfire EV1 → Security Level → Key Version", "Get Key Version is the Mifare Desfire standard command: it reads the version of key No. 0-13 of the selected application.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Key Version", "Get Key Version is the Mifare Desfire standard command: it reads the version of key No. 0-13 of the selected application.The detail reference the Mifare Desfire standard document.")
         {
             Controls.Add(new Label { Text = "Key No.", Location = new Point(12, 52), AutoSize = true });
             nmKeyNo.Location = new Point(81, 50);

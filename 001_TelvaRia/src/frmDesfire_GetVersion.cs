@@ -5,7 +5,7 @@ namespace TelvaRia
     public class frmDesfire_GetVersion : frmCommandPanel
     {
         public frmDesfire_GetVersion()
-            : base("ISO14443A → Mifare Desfire EV1 → PICC Level → Get Version", "Get Version is the Mifare Desfire standard command: it reads the card's hardware and software versions, its UID, batch number and production date.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Get Version", "Get Version is the Mifare Desfire standard command: it reads the card's hardware and software versions, its UID, batch number and production date.The detail reference the Mifare Desfire standard document.")
         {
         }
 

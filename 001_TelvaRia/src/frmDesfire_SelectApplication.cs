@@ -8,7 +8,7 @@ namespace TelvaRia
         private TextBox txtAID = new TextBox();
 
         public frmDesfire_SelectApplication()
-            : base("ISO14443A → Mifare Desfire EV1 → PICC Level → Select Application", "Select Application is the Mifare Desfire standard command: AID, 3 bytes, 6 hex digits; 000000 selects the PICC level. It ends the authentication.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Select Application", "Select Application is the Mifare Desfire standard command: AID, 3 bytes, 6 hex digits; 000000 selects the PICC level. It ends the authentication.The detail reference the Mifare Desfire standard document.")
         {
             Controls.Add(new Label { Text = "AID", Location = new Point(12, 51), AutoSize = true });
             txtAID.Location = new Point(46, 48);
