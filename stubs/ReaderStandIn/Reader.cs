@@ -35,6 +35,7 @@ namespace ReaderStandIn
             AddCards();
             AddISO15693();
             AddGeneral();
+            AddDesfire();
         }
 
         public byte[] Answer(byte[] byFrame)
