@@ -1,10 +1,36 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmISO14443A_APDU : frmCommandPanel
     {
+        private TextBox txtAPDU = new TextBox();
+
         public frmISO14443A_APDU()
-            : base("ISO14443A → Standard → APDU(T=CL)", "")
+            : base("ISO14443A → Standard → APDU(T=CL)", "Send an APDU (hex, spaces allowed) to the card over T=CL. The data shows the card's answer with its status word, e.g. 9000.")
         {
+            Controls.Add(new Label { Text = "APDU", Location = new Point(12, 54), AutoSize = true });
+            txtAPDU.Location = new Point(109, 51);
+            txtAPDU.Size = new Size(420, 22);
+            txtAPDU.Text = "00A404000E325041592E5359532E444446303100";
+            Controls.Add(txtAPDU);
+        }
+
+        protected override void SendCommand()
+        {
+            // As the siblings: an empty, odd or non-hex text sends nothing.
+            byte[] byAPDU = HexToBytes(txtAPDU.Text.Replace(" ", ""));
+            if (byAPDU == null) return;
+            m_objSDK.ISO14443A_APDU(byAPDU);
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            string strData = "";
+            for (int i = 0; i < pRxBytes[2] - 3; i++) strData += pRxBytes[i + 6].ToString("X2");
+            m_strResponse += "Data:" + strData + Environment.NewLine;
         }
     }
 }

@@ -1,10 +1,29 @@
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmUltralightC_Authenticate : frmCommandPanel
     {
+        private TextBox txtKey = new TextBox();
+
         public frmUltralightC_Authenticate()
-            : base("ISO14443A → Mifare Ultralight C → Authenticate", "")
+            : base("ISO14443A → Mifare Ultralight C → Authenticate", "Follow the Mifare Ultralight C 3DES authentication with the card's key (16 bytes, 32 hex digits). After it pages 40 to 47 can be read and written until the card is halted or deselected.")
         {
+            Controls.Add(new Label { Text = "Key", Location = new Point(12, 54), AutoSize = true });
+            txtKey.Location = new Point(109, 51);
+            txtKey.MaxLength = 32;
+            txtKey.Size = new Size(260, 22);
+            txtKey.Text = "49454D4B41455242214E4143554F5946";
+            Controls.Add(txtKey);
+        }
+
+        protected override void SendCommand()
+        {
+            // As the siblings: a key of the wrong length sends nothing.
+            byte[] byKey = HexToBytes(txtKey.Text);
+            if (byKey == null || byKey.Length != 16) return;
+            m_objSDK.ISO14443A_UltralightC_Authenticate(byKey);
         }
     }
 }

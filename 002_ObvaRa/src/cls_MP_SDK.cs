@@ -66,6 +66,22 @@ namespace ObvaRa
             { "ISO14443A_RATS", 0x0102 },
             { "ISO14443A_APDU", 0x0105 },
             { "ISO14443A_UltralightEV1_ReadPage", 0x0120 },
+            { "ISO14443A_Halt", 0x0103 },
+            { "ISO14443A_Deselect", 0x0104 },
+            { "ISO14443A_Mifare_ReadBlock", 0x0110 },
+            { "ISO14443A_Mifare_WriteBlock", 0x0111 },
+            { "ISO14443A_Mifare_Increase", 0x0112 },
+            { "ISO14443A_Mifare_Decrease", 0x0113 },
+            { "ISO14443A_MifarePlus_Test", 0x0118 },
+            { "ISO14443A_Ultralight_ReadPage", 0x0121 },
+            { "ISO14443A_Ultralight_WritePage", 0x0122 },
+            { "ISO14443A_UltralightC_ReadPage", 0x0123 },
+            { "ISO14443A_UltralightC_WritePage", 0x0124 },
+            { "ISO14443A_UltralightC_Authenticate", 0x0125 },
+            { "ISO14443A_UltralightEV1_WritePage", 0x0126 },
+            { "ISO14443A_UltralightEV1_Authenticate", 0x0127 },
+            { "ISO14443A_NTag_ReadPage", 0x0128 },
+            { "ISO14443A_NTag_WritePage", 0x0129 },
             { "ISO14443B_GetUID", 0x0201 },
             { "ISO14443B_ATTRIB", 0x0202 },
             { "ISO14443B_APDU", 0x0205 },
@@ -201,6 +217,39 @@ namespace ObvaRa
         public void ISO14443A_RATS() { Send(null); }
         public void ISO14443A_APDU(byte[] byAPDU) { Send(byAPDU); }
         public void ISO14443A_UltralightEV1_ReadPage(uint uiPage) { Send(new byte[] { (byte)uiPage }); }
+        public void ISO14443A_Halt() { Send(null); }
+        public void ISO14443A_Deselect() { Send(null); }
+        // The Mifare members send the block, the key type (0 = key A, 1 = key B), the key and
+        // then the block's data or the value (4 bytes, low byte first).
+        public void ISO14443A_Mifare_ReadBlock(uint uiBlock, int iKeyType, byte[] byKey) { Send(MifareData(uiBlock, iKeyType, byKey, new byte[0])); }
+        public void ISO14443A_Mifare_WriteBlock(uint uiBlock, int iKeyType, byte[] byKey, byte[] byData) { Send(MifareData(uiBlock, iKeyType, byKey, byData)); }
+        public void ISO14443A_Mifare_Increase(uint uiBlock, int iKeyType, byte[] byKey, int iValue) { Send(MifareData(uiBlock, iKeyType, byKey, BitConverter.GetBytes(iValue))); }
+        public void ISO14443A_Mifare_Decrease(uint uiBlock, int iKeyType, byte[] byKey, int iValue) { Send(MifareData(uiBlock, iKeyType, byKey, BitConverter.GetBytes(iValue))); }
+        public void ISO14443A_MifarePlus_Test(uint uiBlock, int iKeyType, byte[] byAESKey) { Send(MifareData(uiBlock, iKeyType, byAESKey, new byte[0])); }
+        public void ISO14443A_Ultralight_ReadPage(uint uiPage) { Send(new byte[] { (byte)uiPage }); }
+        public void ISO14443A_Ultralight_WritePage(uint uiPage, byte[] byData) { Send(PageData(uiPage, byData)); }
+        public void ISO14443A_UltralightC_ReadPage(uint uiPage) { Send(new byte[] { (byte)uiPage }); }
+        public void ISO14443A_UltralightC_WritePage(uint uiPage, byte[] byData) { Send(PageData(uiPage, byData)); }
+        public void ISO14443A_UltralightC_Authenticate(byte[] by3DESKey) { Send(by3DESKey); }
+        public void ISO14443A_UltralightEV1_WritePage(uint uiPage, byte[] byData) { Send(PageData(uiPage, byData)); }
+        public void ISO14443A_UltralightEV1_Authenticate(byte[] byPassword) { Send(byPassword); }
+        public void ISO14443A_NTag_ReadPage(uint uiPage) { Send(new byte[] { (byte)uiPage }); }
+        public void ISO14443A_NTag_WritePage(uint uiPage, byte[] byData) { Send(PageData(uiPage, byData)); }
+
+        private static byte[] MifareData(uint uiBlock, int iKeyType, byte[] byKey, byte[] byData)
+        {
+            List<byte> lstData = new List<byte> { (byte)uiBlock, (byte)iKeyType };
+            lstData.AddRange(byKey);
+            lstData.AddRange(byData);
+            return lstData.ToArray();
+        }
+
+        private static byte[] PageData(uint uiPage, byte[] byData)
+        {
+            List<byte> lstData = new List<byte> { (byte)uiPage };
+            lstData.AddRange(byData);
+            return lstData.ToArray();
+        }
 
         public void ISO14443B_GetUID() { Send(null); }
         public void ISO14443B_ATTRIB() { Send(null); }
