@@ -18,7 +18,6 @@ namespace TelvaRia
             nmBlock.Location = new Point(109, 52);
             nmBlock.Maximum = 255;
             nmBlock.Size = new Size(94, 22);
-            nmBlock.TextAlign = HorizontalAlignment.Right;
             Controls.Add(nmBlock);
             Controls.Add(new Label { Text = "Key Type", Location = new Point(12, 84), AutoSize = true });
             cboKeyType.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -37,7 +36,6 @@ namespace TelvaRia
             nmValue.Location = new Point(109, 142);
             nmValue.Maximum = int.MaxValue;
             nmValue.Size = new Size(120, 22);
-            nmValue.TextAlign = HorizontalAlignment.Right;
             nmValue.Value = 1;
             Controls.Add(nmValue);
         }

@@ -15,7 +15,6 @@ namespace TelvaRia
             nmBlock.Location = new Point(109, 52);
             nmBlock.Maximum = 255;
             nmBlock.Size = new Size(94, 22);
-            nmBlock.TextAlign = HorizontalAlignment.Right;
             Controls.Add(nmBlock);
             Controls.Add(new Label { Text = "Data", Location = new Point(12, 84), AutoSize = true });
             txtData.Location = new Point(109, 81);
