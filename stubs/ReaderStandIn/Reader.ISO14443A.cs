@@ -37,6 +37,7 @@ namespace ReaderStandIn
             m_byPage[1] = new byte[] { u[3], u[4], u[5], u[6] };
             m_byPage[2] = new byte[] { (byte)(u[3] ^ u[4] ^ u[5] ^ u[6]), 0x48, 0x00, 0x00 };
 
+            // Halt, Deselect; Mifare Classic Read, Write, Increase, Decrease; Mifare Plus Test.
             m_dicCommand[0x0103] = (d, r) => Deactivate();
             m_dicCommand[0x0104] = (d, r) => Deactivate();
             m_dicCommand[0x0110] = (d, r) => Mifare(d, 6, 0, (b, v) => { r.AddRange(ReadBlock(b)); return OK; });
@@ -44,6 +45,9 @@ namespace ReaderStandIn
             m_dicCommand[0x0112] = (d, r) => Mifare(d, 6, 4, (b, v) => AddValue(b, BitConverter.ToInt32(v, 0), r));
             m_dicCommand[0x0113] = (d, r) => Mifare(d, 6, 4, (b, v) => AddValue(b, -BitConverter.ToInt32(v, 0), r));
             m_dicCommand[0x0118] = (d, r) => Mifare(d, 16, 0, (b, v) => { r.AddRange(ReadBlock(b)); return OK; });
+            // Page reads (EV1, Ultralight, Ultralight C, NTag) and writes (Ultralight, Ultralight C,
+            // EV1, NTag) share the one page memory; Ultralight C and EV1 Authenticate open its
+            // protected pages.
             foreach (int iRead in new[] { 0x0120, 0x0121, 0x0123, 0x0128 })
                 m_dicCommand[iRead] = (d, r) => Page(d, 0, p => { r.AddRange(m_byPage[p]); return OK; });
             foreach (int iWrite in new[] { 0x0122, 0x0124, 0x0126, 0x0129 })
