@@ -36,6 +36,7 @@ namespace ReaderStandIn
             AddISO15693();
             AddGeneral();
             AddDesfire();
+            AddISO14443A();
         }
 
         public byte[] Answer(byte[] byFrame)
