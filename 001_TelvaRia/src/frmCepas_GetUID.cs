@@ -1,10 +1,25 @@
+using System;
+
 namespace TelvaRia
 {
     public class frmCepas_GetUID : frmCommandPanel
     {
         public frmCepas_GetUID()
-            : base("ISO14443B → Cepas → Get UID", "")
+            : base("ISO14443B → Cepas → Get UID", "Get the Cepas card's UID (the card serial number, 8 bytes).")
         {
+        }
+
+        protected override void SendCommand()
+        {
+            m_objSDK.ISO14443B_Cepas_GetUID();
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            string strUID = "";
+            for (int i = 0; i < pRxBytes[2] - 3; i++)
+                strUID += pRxBytes[i + 6].ToString("X2");
+            m_strResponse += "UID:" + strUID + Environment.NewLine;
         }
     }
 }

@@ -1,10 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmJDL_ReadPhoto : frmCommandPanel
     {
+        private PictureBox picPhoto = new PictureBox();
+        private List<byte> m_lstPhoto = new List<byte>();
+
         public frmJDL_ReadPhoto()
-            : base("ISO14443B → Japan Driver License → Read Photo", "")
+            : base("ISO14443B → Japan Driver License → Read Photo", "Read the driver license's photo (after Authenticate with PIN1 and PIN2) and show it.")
         {
+            picPhoto.Location = new Point(12, 50);
+            picPhoto.Size = new Size(120, 150);
+            picPhoto.SizeMode = PictureBoxSizeMode.Zoom;
+            picPhoto.BorderStyle = BorderStyle.FixedSingle;
+            Controls.Add(picPhoto);
+        }
+
+        protected override void SendCommand()
+        {
+            m_lstPhoto.Clear();
+            picPhoto.Image = null;
+            m_objSDK.ISO14443B_JDL_ReadPhoto(0);
+        }
+
+        /// <summary>
+        /// Each reply holds up to 240 bytes of the photo; a full one means more follow, and the
+        /// next part is read from where it ends.
+        /// </summary>
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            for (int i = 0; i < pRxBytes[2] - 3; i++)
+                m_lstPhoto.Add(pRxBytes[i + 6]);
+            if (pRxBytes[2] - 3 == 240)
+            {
+                m_objSDK.DataReceive += new EventHandler(After_ReadPhoto);
+                m_objSDK.ISO14443B_JDL_ReadPhoto((uint)m_lstPhoto.Count);
+                return;
+            }
+            m_strResponse += "Photo Size:" + m_lstPhoto.Count.ToString() + Environment.NewLine;
+            picPhoto.Image = Image.FromStream(new MemoryStream(m_lstPhoto.ToArray()));
+        }
+
+        private void After_ReadPhoto(object sender, EventArgs e)
+        {
+            m_objSDK.DataReceive -= new EventHandler(After_ReadPhoto);
+            byte[] pRxBytes = m_objSDK.RxData;
+            if (pRxBytes == null || pRxBytes[2] + 4 != pRxBytes.Length)
+                return;
+            if (pRxBytes[5] != 0x01)
+            {
+                m_strResponse = "Response Time:" + DateTime.Now.ToString("HH:mm:ss.fff") + Environment.NewLine;
+                m_strResponse += "Response Error:" + pRxBytes[5].ToString("X2") + m_objSDK.GetReaderErrorName(pRxBytes[5]);
+            }
+            else
+                ShowData(pRxBytes);
+            m_txtResponse.Text = m_strResponse;
         }
     }
 }

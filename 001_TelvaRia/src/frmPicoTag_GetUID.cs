@@ -1,10 +1,25 @@
+using System;
+
 namespace TelvaRia
 {
     public class frmPicoTag_GetUID : frmCommandPanel
     {
         public frmPicoTag_GetUID()
-            : base("PicoTag → Get UID", "")
+            : base("PicoTag → Get UID", "Get the PicoTag card's UID (8 bytes).")
         {
+        }
+
+        protected override void SendCommand()
+        {
+            m_objSDK.PicoTag_GetUID();
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            string strUID = "";
+            for (int i = 0; i < pRxBytes[2] - 3; i++)
+                strUID += pRxBytes[i + 6].ToString("X2");
+            m_strResponse += "UID:" + strUID + Environment.NewLine;
         }
     }
 }

@@ -1,10 +1,25 @@
+using System;
+
 namespace TelvaRia
 {
     public class frmSRI_GetUID : frmCommandPanel
     {
         public frmSRI_GetUID()
-            : base("ISO14443B → SRI Series → Get UID", "")
+            : base("ISO14443B → SRI Series → Get UID", "Get the SRI tag's UID (8 bytes).")
         {
+        }
+
+        protected override void SendCommand()
+        {
+            m_objSDK.ISO14443B_SRI_GetUID();
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            string strUID = "";
+            for (int i = 0; i < pRxBytes[2] - 3; i++)
+                strUID += pRxBytes[i + 6].ToString("X2");
+            m_strResponse += "UID:" + strUID + Environment.NewLine;
         }
     }
 }

@@ -71,6 +71,15 @@ namespace ObvaRa
             { "ISO14443B_APDU", 0x0205 },
             { "ISO14443B_JDL_Auth", 0x0210 },
             { "ISO14443B_JDL_Auth2", 0x0211 },
+            { "ISO14443B_Deselect", 0x0204 },
+            { "ISO14443B_JDL_ReadData", 0x0212 },
+            { "ISO14443B_JDL_ReadPhoto", 0x0213 },
+            { "ISO14443B_Cepas_GetUID", 0x0220 },
+            { "ISO14443B_Cepas_GetInfo", 0x0221 },
+            { "ISO14443B_Cepas_ReadTransactionRecord", 0x0222 },
+            { "ISO14443B_SRI_GetUID", 0x0230 },
+            { "ISO14443B_SRI_ReadBlock", 0x0231 },
+            { "ISO14443B_SRI_WriteBlock", 0x0232 },
             { "ISO15693_ReadMultiple", 0x0304 },
             { "ISO15693_Write", 0x0305 },
             { "ISO15693_GetBlockSecurityStatus", 0x0306 },
@@ -79,6 +88,7 @@ namespace ObvaRa
             { "ISO7816_GetATR", 0x0401 },
             { "ISO7816_APDU", 0x0402 },
             { "Felica_GetUID", 0x0501 },
+            { "PicoTag_GetUID", 0x0701 },
             { "Desfire_ChangeKeySettings", 0x0654 },
             { "Desfire_GetFileSetting", 0x06F5 },
             { "Desfire_CreateBackupDataFile", 0x06CB },
@@ -207,6 +217,22 @@ namespace ObvaRa
         public void ISO14443B_APDU(byte[] byAPDU) { Send(byAPDU); }
         public void ISO14443B_JDL_Auth(byte[] byPIN) { Send(byPIN); }
         public void ISO14443B_JDL_Auth2(byte[] byPIN) { Send(byPIN); }
+        public void ISO14443B_Deselect() { Send(null); }
+        public void ISO14443B_JDL_ReadData() { Send(null); }
+        // The photo is longer than one reply: each read gives the bytes from the offset on.
+        public void ISO14443B_JDL_ReadPhoto(uint uiOffset) { Send(new byte[] { (byte)(uiOffset >> 8), (byte)uiOffset }); }
+        public void ISO14443B_Cepas_GetUID() { Send(null); }
+        public void ISO14443B_Cepas_GetInfo() { Send(null); }
+        public void ISO14443B_Cepas_ReadTransactionRecord(uint uiRecord) { Send(new byte[] { (byte)uiRecord }); }
+        public void ISO14443B_SRI_GetUID() { Send(null); }
+        public void ISO14443B_SRI_ReadBlock(uint uiBlock) { Send(new byte[] { (byte)uiBlock }); }
+        public void ISO14443B_SRI_WriteBlock(uint uiBlock, byte[] byData)
+        {
+            byte[] byCommand = new byte[1 + byData.Length];
+            byCommand[0] = (byte)uiBlock;
+            byData.CopyTo(byCommand, 1);
+            Send(byCommand);
+        }
 
         public void ISO7816_GetATR() { Send(null); }
         public void ISO7816_APDU(byte[] byAPDU) { Send(byAPDU); }
@@ -227,6 +253,8 @@ namespace ObvaRa
         {
             Send(new byte[] { bySystemCode[0], bySystemCode[1], byTimeSlot });
         }
+
+        public void PicoTag_GetUID() { Send(null); }
 
         // The Desfire members pack their arguments as the card's own commands do: the key
         // settings byte, access-right nibbles, sizes and offsets in 3 bytes, low byte first.

@@ -33,6 +33,8 @@ namespace ReaderStandIn
             m_dicCommand[0x0006] = InitializeBeep;
             m_dicCommand[0x0007] = Baudrate;
             AddCards();
+            AddISO14443B();
+            AddJDL();
         }
 
         public byte[] Answer(byte[] byFrame)
