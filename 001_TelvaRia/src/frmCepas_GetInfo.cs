@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace TelvaRia
 {
@@ -7,6 +9,7 @@ namespace TelvaRia
         public frmCepas_GetInfo()
             : base("ISO14443B → Cepas → Get Information", "Read the Cepas purse: its status, balance, autoload amount, card numbers (CAN, CSN), expiry and creation dates and the number of transaction records.")
         {
+            Controls.Add(new Label { Text = "No Parameter", Location = new Point(12, 50), AutoSize = true });
         }
 
         protected override void SendCommand()

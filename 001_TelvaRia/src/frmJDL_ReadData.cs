@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace TelvaRia
 {
@@ -7,6 +9,7 @@ namespace TelvaRia
         public frmJDL_ReadData()
             : base("ISO14443B → Japan Driver License → Read Data", "Read the driver license's data (after Authenticate with PIN1) and show its items in the License Information window.")
         {
+            Controls.Add(new Label { Text = "No Parameter", Location = new Point(12, 50), AutoSize = true });
         }
 
         protected override void SendCommand()

@@ -14,7 +14,8 @@ namespace TelvaRia
         public frmJDL_ReadPhoto()
             : base("ISO14443B → Japan Driver License → Read Photo", "Read the driver license's photo (after Authenticate with PIN1 and PIN2) and show it.")
         {
-            picPhoto.Location = new Point(12, 50);
+            Controls.Add(new Label { Text = "No Parameter", Location = new Point(12, 50), AutoSize = true });
+            picPhoto.Location = new Point(12, 80);
             picPhoto.Size = new Size(120, 150);
             picPhoto.SizeMode = PictureBoxSizeMode.Zoom;
             picPhoto.BorderStyle = BorderStyle.FixedSingle;

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace TelvaRia
 {
@@ -7,6 +9,7 @@ namespace TelvaRia
         public frmSRI_GetUID()
             : base("ISO14443B → SRI Series → Get UID", "Get the SRI tag's UID (8 bytes).")
         {
+            Controls.Add(new Label { Text = "No Parameter", Location = new Point(12, 50), AutoSize = true });
         }
 
         protected override void SendCommand()
