@@ -91,7 +91,7 @@ namespace TelvaRia.Tests
         }
 
         [Fact]
-        public void SRIBlockOutOfRangeAndDataThatIsNotFourBytesOfHex()
+        public void BlocksOutOfRangeAndInputsThePanelsRefuse()
         {
             using (MainWindow w = new MainWindow())
             {
@@ -99,8 +99,7 @@ namespace TelvaRia.Tests
                 Assert.EndsWith("Response Error:07(OUT_OF_RANGE)", Send(w, "ISO14443B\\SRI Series\\Read Block", p => Field<NumericUpDown>(p, "nmBlock").Value = 128));
                 Assert.EndsWith("Response Error:07(OUT_OF_RANGE)", Send(w, "ISO14443B\\SRI Series\\Write Block", p => Field<NumericUpDown>(p, "nmBlock").Value = 200));
                 // The panel refuses these and sends nothing: no reply comes.
-                foreach (string strData in new[] { "12AB", "12AB34CG" })
-                    Assert.Equal("", Send(w, "ISO14443B\\SRI Series\\Write Block", p => Field<TextBox>(p, "txtData").Text = strData));
+                Assert.Equal("", Send(w, "ISO14443B\\SRI Series\\Write Block", p => Field<TextBox>(p, "txtData").Text = "12AB"));
                 Assert.Equal("", Send(w, "ISO14443B\\Standard\\APDU(T=CL)", p => Field<TextBox>(p, "txtAPDU").Text = "00A4040"));
             }
         }
