@@ -37,6 +37,8 @@ namespace ReaderStandIn
             AddGeneral();
             AddDesfire();
             AddISO14443A();
+            AddISO14443B();
+            AddJDL();
         }
 
         public byte[] Answer(byte[] byFrame)
