@@ -44,6 +44,9 @@ namespace ReaderStandIn
             m_dicCommand[0x0401] = (d, r) => { r.AddRange(m_byATR); return OK; };
             m_dicCommand[0x0402] = Apdu;
             m_lstApplet.Add(new PaymentApplet());
+            m_lstApplet.Add(new CyterenApplet());
+            m_lstApplet.Add(new SrtagApplet());
+            m_lstApplet.Add(new Thailand711Applet());
         }
 
         /// <summary>

@@ -33,6 +33,7 @@ namespace ReaderStandIn
             m_dicCommand[0x0006] = InitializeBeep;
             m_dicCommand[0x0007] = Baudrate;
             AddCards();
+            AddInnovision();
         }
 
         public byte[] Answer(byte[] byFrame)
