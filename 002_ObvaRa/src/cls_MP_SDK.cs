@@ -66,6 +66,9 @@ namespace ObvaRa
             { "ISO14443A_RATS", 0x0102 },
             { "ISO14443A_APDU", 0x0105 },
             { "ISO14443A_UltralightEV1_ReadPage", 0x0120 },
+            { "ISO14443A_Innovision_GetUID", 0x0160 },
+            { "ISO14443A_Innovision_ReadBlock", 0x0161 },
+            { "ISO14443A_Innovision_WriteBlock", 0x0162 },
             { "ISO14443B_GetUID", 0x0201 },
             { "ISO14443B_ATTRIB", 0x0202 },
             { "ISO14443B_APDU", 0x0205 },
@@ -201,6 +204,15 @@ namespace ObvaRa
         public void ISO14443A_RATS() { Send(null); }
         public void ISO14443A_APDU(byte[] byAPDU) { Send(byAPDU); }
         public void ISO14443A_UltralightEV1_ReadPage(uint uiPage) { Send(new byte[] { (byte)uiPage }); }
+        public void ISO14443A_Innovision_GetUID() { Send(null); }
+        public void ISO14443A_Innovision_ReadBlock(uint uiBlock) { Send(new byte[] { (byte)uiBlock }); }
+        public void ISO14443A_Innovision_WriteBlock(uint uiBlock, byte[] byData)
+        {
+            byte[] byCommand = new byte[1 + byData.Length];
+            byCommand[0] = (byte)uiBlock;
+            byData.CopyTo(byCommand, 1);
+            Send(byCommand);
+        }
 
         public void ISO14443B_GetUID() { Send(null); }
         public void ISO14443B_ATTRIB() { Send(null); }
