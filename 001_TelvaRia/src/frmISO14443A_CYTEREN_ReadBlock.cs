@@ -1,10 +1,41 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmISO14443A_CYTEREN_ReadBlock : frmCommandPanel
     {
+        private NumericUpDown nmBlock = new NumericUpDown();
+
         public frmISO14443A_CYTEREN_ReadBlock()
-            : base("ISO14443A → CYTEREN → Read Data", "")
+            : base("ISO14443A → CYTEREN → Read Data", "Read a block (16 bytes) of the GIGA-TMS card. Get UID selects the card first.")
         {
+            Controls.Add(new Label { Text = "Block Number", Location = new Point(12, 54), AutoSize = true });
+            nmBlock.Location = new Point(109, 51);
+            nmBlock.Size = new Size(80, 22);
+            nmBlock.Maximum = 255;
+            nmBlock.TextAlign = HorizontalAlignment.Right;
+            Controls.Add(nmBlock);
+        }
+
+        protected override void SendCommand()
+        {
+            m_objSDK.ISO14443A_APDU(new byte[] { 0x01, (byte)nmBlock.Value });
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            // As Set Rental Code: the card's status word follows the data; only 90 00 is success.
+            int iLen = pRxBytes.Length;
+            if (pRxBytes[iLen - 3] != 0x90 || pRxBytes[iLen - 2] != 0x00)
+            {
+                m_strResponse = m_strResponse.Replace("Response OK", "Response Error") + "Code:" + pRxBytes[iLen - 3].ToString("X2") + pRxBytes[iLen - 2].ToString("X2");
+                return;
+            }
+            string strData = "";
+            for (int i = 6; i < iLen - 3; i++) strData += pRxBytes[i].ToString("X2");
+            m_strResponse += "Data:" + strData + Environment.NewLine;
         }
     }
 }

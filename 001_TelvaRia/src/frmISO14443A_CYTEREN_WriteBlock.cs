@@ -1,10 +1,49 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmISO14443A_CYTEREN_WriteBlock : frmCommandPanel
     {
+        private NumericUpDown nmBlock = new NumericUpDown();
+        private TextBox txtData = new TextBox();
+
         public frmISO14443A_CYTEREN_WriteBlock()
-            : base("ISO14443A → CYTEREN → Write Data", "")
+            : base("ISO14443A → CYTEREN → Write Data", "Write a block (16 bytes, 32 hex digits) of the GIGA-TMS card. Get UID selects the card first.")
         {
+            Controls.Add(new Label { Text = "Block Number", Location = new Point(12, 54), AutoSize = true });
+            nmBlock.Location = new Point(109, 51);
+            nmBlock.Size = new Size(80, 22);
+            nmBlock.Maximum = 255;
+            nmBlock.TextAlign = HorizontalAlignment.Right;
+            Controls.Add(nmBlock);
+            Controls.Add(new Label { Text = "Data", Location = new Point(12, 84), AutoSize = true });
+            txtData.Location = new Point(109, 81);
+            txtData.Size = new Size(250, 22);
+            txtData.MaxLength = 32;
+            txtData.Text = "00112233445566778899AABBCCDDEEFF";
+            Controls.Add(txtData);
+            Controls.Add(new Label { Text = "(16 Bytes)", Location = new Point(365, 84), AutoSize = true });
+        }
+
+        protected override void SendCommand()
+        {
+            // Like Set Rental Code, data of the wrong length sends nothing.
+            byte[] byData = HexToBytes(txtData.Text);
+            if (byData == null || byData.Length != 16) return;
+            byte[] byCommand = new byte[18];
+            byCommand[0] = 0x03;
+            byCommand[1] = (byte)nmBlock.Value;
+            byData.CopyTo(byCommand, 2);
+            m_objSDK.ISO14443A_APDU(byCommand);
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            int iLen = pRxBytes.Length;
+            if (pRxBytes[iLen - 3] != 0x90 || pRxBytes[iLen - 2] != 0x00)
+                m_strResponse = m_strResponse.Replace("Response OK", "Response Error") + "Code:" + pRxBytes[iLen - 3].ToString("X2") + pRxBytes[iLen - 2].ToString("X2");
         }
     }
 }
