@@ -1,10 +1,27 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmInnovision_GetUID : frmCommandPanel
     {
         public frmInnovision_GetUID()
-            : base("ISO14443A → Innovision → Get UID", "")
+            : base("ISO14443A → Innovision → Get UID", "Get the UID (7 bytes) of the Innovision tag.")
         {
+            Controls.Add(new Label { Text = "No Parameter", Location = new Point(12, 50), AutoSize = true });
+        }
+
+        protected override void SendCommand()
+        {
+            m_objSDK.ISO14443A_Innovision_GetUID();
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            string strUID = "";
+            for (int i = 0; i < pRxBytes[2] - 3; i++) strUID += pRxBytes[6 + i].ToString("X2");
+            m_strResponse += "UID:" + strUID + Environment.NewLine;
         }
     }
 }
