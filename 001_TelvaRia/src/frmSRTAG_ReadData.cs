@@ -1,10 +1,51 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmSRTAG_ReadData : frmCommandPanel
     {
+        private NumericUpDown nmOffset = new NumericUpDown();
+        private NumericUpDown nmLength = new NumericUpDown();
+
         public frmSRTAG_ReadData()
-            : base("ISO14443A → SRTAG → Read Data", "")
+            : base("ISO14443A → SRTAG → Read Data", "Read bytes of the file selected last (Select File), from the offset, at most 246.")
         {
+            Controls.Add(new Label { Text = "Offset", Location = new Point(12, 52), AutoSize = true });
+            nmOffset.Location = new Point(88, 50);
+            nmOffset.Size = new Size(120, 22);
+            nmOffset.Maximum = 512;
+            nmOffset.TextAlign = HorizontalAlignment.Right;
+            Controls.Add(nmOffset);
+            Controls.Add(new Label { Text = "Length", Location = new Point(12, 82), AutoSize = true });
+            nmLength.Location = new Point(88, 80);
+            nmLength.Size = new Size(120, 22);
+            nmLength.Minimum = 1;
+            nmLength.Maximum = 246;
+            nmLength.Value = 15;
+            nmLength.TextAlign = HorizontalAlignment.Right;
+            Controls.Add(nmLength);
+        }
+
+        protected override void SendCommand()
+        {
+            int iOffset = (int)nmOffset.Value;
+            m_objSDK.ISO14443A_APDU(new byte[] { 0x00, 0xB0, (byte)(iOffset >> 8), (byte)iOffset, (byte)nmLength.Value });
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            // As Write Data: the card's status word ends the reply; any but 90 00 shows as its code.
+            int iLen = pRxBytes.Length;
+            if (pRxBytes[iLen - 3] != 0x90 || pRxBytes[iLen - 2] != 0x00)
+            {
+                m_strResponse = m_strResponse.Replace("Response OK", "Response Fail") + "Error Code:" + pRxBytes[iLen - 3].ToString("X2") + pRxBytes[iLen - 2].ToString("X2") + Environment.NewLine;
+                return;
+            }
+            string strData = "";
+            for (int i = 6; i < iLen - 3; i++) strData += pRxBytes[i].ToString("X2");
+            m_strResponse += "Data:" + strData + Environment.NewLine;
         }
     }
 }

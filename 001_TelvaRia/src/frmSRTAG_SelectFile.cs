@@ -1,10 +1,37 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmSRTAG_SelectFile : frmCommandPanel
     {
+        private TextBox txtFileID = new TextBox();
+
         public frmSRTAG_SelectFile()
-            : base("ISO14443A → SRTAG → Select File", "")
+            : base("ISO14443A → SRTAG → Select File", "Select a file of the SRTAG's NDEF application by its ID (4 hex digits): E103 the capability container, 0001 the NDEF file. Active Card first.")
         {
+            Controls.Add(new Label { Text = "File ID", Location = new Point(12, 53), AutoSize = true });
+            txtFileID.Location = new Point(88, 50);
+            txtFileID.Size = new Size(60, 22);
+            txtFileID.MaxLength = 4;
+            txtFileID.Text = "E103";
+            Controls.Add(txtFileID);
+        }
+
+        protected override void SendCommand()
+        {
+            byte[] byFileID = HexToBytes(txtFileID.Text);
+            if (byFileID == null || byFileID.Length != 2) return;
+            m_objSDK.ISO14443A_APDU(new byte[] { 0x00, 0xA4, 0x00, 0x0C, 0x02, byFileID[0], byFileID[1] });
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            // As Write Data: the card's status word ends the reply; any but 90 00 shows as its code.
+            int iLen = pRxBytes.Length;
+            if (pRxBytes[iLen - 3] != 0x90 || pRxBytes[iLen - 2] != 0x00)
+                m_strResponse = m_strResponse.Replace("Response OK", "Response Fail") + "Error Code:" + pRxBytes[iLen - 3].ToString("X2") + pRxBytes[iLen - 2].ToString("X2") + Environment.NewLine;
         }
     }
 }

@@ -1,10 +1,36 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TelvaRia
 {
     public class frmSRTAG_Unlock : frmCommandPanel
     {
+        private ComboBox cboAccess = new ComboBox();
+
         public frmSRTAG_Unlock()
-            : base("ISO14443A → SRTAG → NDEF → Unlock", "")
+            : base("ISO14443A → SRTAG → NDEF → Unlock", "Unlock reading or writing of the NDEF file: it no longer asks for that password. Authentication with the write password first.")
         {
+            Controls.Add(new Label { Text = "Access", Location = new Point(12, 53), AutoSize = true });
+            cboAccess.Location = new Point(109, 50);
+            cboAccess.Size = new Size(140, 22);
+            cboAccess.DropDownStyle = ComboBoxStyle.DropDownList;
+            cboAccess.Items.AddRange(new object[] { "Read", "Write" });
+            cboAccess.SelectedIndex = 1;
+            Controls.Add(cboAccess);
+        }
+
+        protected override void SendCommand()
+        {
+            m_objSDK.ISO14443A_APDU(new byte[] { 0x00, 0x26, 0x00, (byte)(cboAccess.SelectedIndex + 1) });
+        }
+
+        protected override void ShowData(byte[] pRxBytes)
+        {
+            // As Write Data: the card's status word ends the reply; any but 90 00 shows as its code.
+            int iLen = pRxBytes.Length;
+            if (pRxBytes[iLen - 3] != 0x90 || pRxBytes[iLen - 2] != 0x00)
+                m_strResponse = m_strResponse.Replace("Response OK", "Response Fail") + "Error Code:" + pRxBytes[iLen - 3].ToString("X2") + pRxBytes[iLen - 2].ToString("X2") + Environment.NewLine;
         }
     }
 }
