@@ -20,13 +20,9 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            int iLen = pRxBytes.Length;
-            if (pRxBytes[iLen - 3] != 0x90 || pRxBytes[iLen - 2] != 0x00)
-            {
-                m_strResponse = m_strResponse.Replace("Response OK", "Response Error") + "Code:" + pRxBytes[iLen - 3].ToString("X2") + pRxBytes[iLen - 2].ToString("X2");
+            if (!CardStatusWord.IsOK(pRxBytes, ref m_strResponse, "Response Error", "Code:"))
                 return;
-            }
-            m_strResponse += "Rental Code:" + Encoding.ASCII.GetString(pRxBytes, 6, iLen - 9) + Environment.NewLine;
+            m_strResponse += "Rental Code:" + Encoding.ASCII.GetString(pRxBytes, 6, pRxBytes.Length - 9) + Environment.NewLine;
         }
     }
 }

@@ -26,15 +26,10 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            // As Set Rental Code: the card's status word follows the data; only 90 00 is success.
-            int iLen = pRxBytes.Length;
-            if (pRxBytes[iLen - 3] != 0x90 || pRxBytes[iLen - 2] != 0x00)
-            {
-                m_strResponse = m_strResponse.Replace("Response OK", "Response Error") + "Code:" + pRxBytes[iLen - 3].ToString("X2") + pRxBytes[iLen - 2].ToString("X2");
+            if (!CardStatusWord.IsOK(pRxBytes, ref m_strResponse, "Response Error", "Code:"))
                 return;
-            }
             string strData = "";
-            for (int i = 6; i < iLen - 3; i++) strData += pRxBytes[i].ToString("X2");
+            for (int i = 6; i < pRxBytes.Length - 3; i++) strData += pRxBytes[i].ToString("X2");
             m_strResponse += "Data:" + strData + Environment.NewLine;
         }
     }

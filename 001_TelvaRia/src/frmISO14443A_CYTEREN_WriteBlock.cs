@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -41,9 +40,7 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            int iLen = pRxBytes.Length;
-            if (pRxBytes[iLen - 3] != 0x90 || pRxBytes[iLen - 2] != 0x00)
-                m_strResponse = m_strResponse.Replace("Response OK", "Response Error") + "Code:" + pRxBytes[iLen - 3].ToString("X2") + pRxBytes[iLen - 2].ToString("X2");
+            CardStatusWord.IsOK(pRxBytes, ref m_strResponse, "Response Error", "Code:");
         }
     }
 }

@@ -48,13 +48,9 @@ namespace TelvaRia
             if (!Special_Result())
                 return;
             m_objSDK.LockMessage = false;
-            byte[] pRxBytes = m_objSDK.RxData;
-            int iLen = pRxBytes.Length;
-            m_strResponse = "Response Time:" + DateTime.Now.ToString("HH:mm:ss.fff") + Environment.NewLine;
-            if (pRxBytes[iLen - 3] != 0x90 || pRxBytes[iLen - 2] != 0x00)
-                m_strResponse += "Response Fail" + Environment.NewLine + "Error Code:" + pRxBytes[iLen - 3].ToString("X2") + pRxBytes[iLen - 2].ToString("X2") + Environment.NewLine;
-            else
-                m_strResponse += "Response OK" + Environment.NewLine + "UID:" + m_strUID + Environment.NewLine;
+            m_strResponse = "Response Time:" + DateTime.Now.ToString("HH:mm:ss.fff") + Environment.NewLine + "Response OK" + Environment.NewLine;
+            if (CardStatusWord.IsOK(m_objSDK.RxData, ref m_strResponse, "Response Fail", "Error Code:"))
+                m_strResponse += "UID:" + m_strUID + Environment.NewLine;
             m_txtResponse.Text = m_strResponse;
         }
 

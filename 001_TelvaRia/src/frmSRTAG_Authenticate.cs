@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -42,10 +41,7 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            // As Write Data: the card's status word ends the reply; any but 90 00 shows as its code.
-            int iLen = pRxBytes.Length;
-            if (pRxBytes[iLen - 3] != 0x90 || pRxBytes[iLen - 2] != 0x00)
-                m_strResponse = m_strResponse.Replace("Response OK", "Response Fail") + "Error Code:" + pRxBytes[iLen - 3].ToString("X2") + pRxBytes[iLen - 2].ToString("X2") + Environment.NewLine;
+            CardStatusWord.IsOK(pRxBytes, ref m_strResponse, "Response Fail", "Error Code:");
         }
     }
 }
