@@ -18,7 +18,7 @@ namespace TelvaRia
             cboPassword.Items.AddRange(new object[] { "Read", "Write" });
             cboPassword.SelectedIndex = 1;
             Controls.Add(cboPassword);
-            Controls.Add(new Label { Text = "Password", Location = new Point(12, 83), AutoSize = true });
+            Controls.Add(new Label { Text = "Key", Location = new Point(12, 83), AutoSize = true });
             txtPassword.Location = new Point(109, 80);
             txtPassword.Size = new Size(250, 22);
             txtPassword.MaxLength = 32;
