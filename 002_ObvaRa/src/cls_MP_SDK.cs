@@ -103,6 +103,9 @@ namespace ObvaRa
             { "ISO14443A_UltralightEV1_Authenticate", 0x0127 },
             { "ISO14443A_NTag_ReadPage", 0x0128 },
             { "ISO14443A_NTag_WritePage", 0x0129 },
+            { "ISO14443A_Innovision_GetUID", 0x0160 },
+            { "ISO14443A_Innovision_ReadBlock", 0x0161 },
+            { "ISO14443A_Innovision_WriteBlock", 0x0162 },
             { "ISO14443B_GetUID", 0x0201 },
             { "ISO14443B_ATTRIB", 0x0202 },
             { "ISO14443B_APDU", 0x0205 },
@@ -335,6 +338,14 @@ namespace ObvaRa
             List<byte> lstData = new List<byte> { (byte)uiPage };
             lstData.AddRange(byData);
             return lstData.ToArray();
+        public void ISO14443A_Innovision_GetUID() { Send(null); }
+        public void ISO14443A_Innovision_ReadBlock(uint uiBlock) { Send(new byte[] { (byte)uiBlock }); }
+        public void ISO14443A_Innovision_WriteBlock(uint uiBlock, byte[] byData)
+        {
+            byte[] byCommand = new byte[1 + byData.Length];
+            byCommand[0] = (byte)uiBlock;
+            byData.CopyTo(byCommand, 1);
+            Send(byCommand);
         }
 
         public void ISO14443B_GetUID() { Send(null); }

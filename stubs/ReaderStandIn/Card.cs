@@ -46,6 +46,9 @@ namespace ReaderStandIn
             m_lstApplet.Add(new PaymentApplet());
             m_lstApplet.Add(new HealthCardApplet());
             m_lstApplet.Add(new DebitCardApplet());
+            m_lstApplet.Add(new CyterenApplet());
+            m_lstApplet.Add(new SrtagApplet());
+            m_lstApplet.Add(new Thailand711Applet());
         }
 
         /// <summary>

@@ -39,6 +39,7 @@ namespace ReaderStandIn
             AddISO14443A();
             AddISO14443B();
             AddJDL();
+            AddInnovision();
         }
 
         public byte[] Answer(byte[] byFrame)
