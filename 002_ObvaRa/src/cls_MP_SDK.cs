@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 
 namespace ObvaRa
@@ -83,7 +85,10 @@ namespace ObvaRa
             { "Desfire_GetFileSetting", 0x06F5 },
             { "Desfire_CreateBackupDataFile", 0x06CB },
             { "Desfire_DeleteApplication", 0x06DA },
-            { "Desfire_ReadRecords", 0x06BB }
+            { "Desfire_ReadRecords", 0x06BB },
+            { "EPassport_GetMRZ", 0x0A01 },
+            { "EPassport_ChallengeTypeA", 0x0A02 },
+            { "EPassport_ChallengeTypeB", 0x0A03 }
         };
 
         private static readonly Dictionary<byte, string> s_dicDesfireError = new Dictionary<byte, string>
@@ -245,16 +250,225 @@ namespace ObvaRa
             Send(new byte[] { (byte)iFileNo, (byte)iOffset, (byte)(iOffset >> 8), (byte)(iOffset >> 16), (byte)iRecords, (byte)(iRecords >> 8), (byte)(iRecords >> 16) });
         }
 
-        public void EPassport_GetMRZ() { }
-        public void EPassport_ChallengeTypeA() { }
-        public void EPassport_ChallengeTypeB() { }
-        public byte[] EPassport_Authenticate1(string strChallenge, string strMRZ) { return new byte[0]; }
-        public void EPassport_Authenticate2(byte[] byResponse) { }
-        public byte[] SelectFile(string strFileID) { return new byte[0]; }
-        public byte[] ReadData1() { return new byte[0]; }
-        public byte[] AnalyzeRead1(byte[] byResponse) { return new byte[0]; }
-        public byte[] AnalyzeRead2(byte[] byResponse) { return new byte[0]; }
-        public void IncreaseSSCWith1() { }
+        // ePassport Basic Access Control (ICAO Doc 9303 part 11): the keys derived from the MRZ
+        // information and this side's random numbers, then the session keys and the send sequence
+        // counter (SSC); until an authentication succeeds there are none, so no file command is
+        // built. m_lstFile gathers the file being read, m_iFileLength is its length in all.
+        private byte[] m_byKEnc, m_byKMac, m_byRndIFD, m_byKIFD;
+        private byte[] m_byKSEnc, m_byKSMac, m_bySSC;
+        private List<byte> m_lstFile = new List<byte>();
+        private int m_iFileLength = 0;
+        // A reply carries under 252 data bytes, so a protected read asks for 223 bytes at most.
+        private const int EPASSPORT_READ_MAX = 0xDF;
+
+        // The reader reads the MRZ lines; the challenge commands activate a type A or B chip,
+        // select its passport application and answer the chip's 8-byte challenge.
+        public void EPassport_GetMRZ() { Send(null); }
+        public void EPassport_ChallengeTypeA() { Send(null); }
+        public void EPassport_ChallengeTypeB() { Send(null); }
+
+        /// <summary>
+        /// EXTERNAL AUTHENTICATE from the chip's challenge (hex) and the MRZ information (number,
+        /// birth and expiry dates with their check digits): RND.IFD, RND.IC and K.IFD encrypted
+        /// with K.Enc and MACed with K.MAC.
+        /// </summary>
+        public byte[] EPassport_Authenticate1(string strChallenge, string strMRZ)
+        {
+            byte[] byHash = SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(strMRZ));
+            byte[] bySeed = Part(byHash, 0, 16);
+            m_byKEnc = DeriveKey(bySeed, 1);
+            m_byKMac = DeriveKey(bySeed, 2);
+            m_byRndIFD = new byte[8];
+            m_byKIFD = new byte[16];
+            RandomNumberGenerator objRandom = RandomNumberGenerator.Create();
+            objRandom.GetBytes(m_byRndIFD);
+            objRandom.GetBytes(m_byKIFD);
+            byte[] byRndIC = new byte[strChallenge.Length / 2];
+            for (int i = 0; i < byRndIC.Length; i++) byRndIC[i] = Convert.ToByte(strChallenge.Substring(i * 2, 2), 16);
+            byte[] byE = Crypt(m_byKEnc, Join(m_byRndIFD, byRndIC, m_byKIFD), true);
+            return Join(new byte[] { 0x00, 0x82, 0x00, 0x00, 0x28 }, byE, Mac(m_byKMac, Pad(byE)), new byte[] { 0x28 });
+        }
+
+        /// <summary>
+        /// Checks the chip's answer (E.IC, M.IC, status word): its MAC and that it returns RND.IFD;
+        /// then the session keys come from K.IFD xor K.IC, and the SSC from the low halves of
+        /// RND.IC and RND.IFD. A wrong answer leaves the session as it was.
+        /// </summary>
+        public void EPassport_Authenticate2(byte[] byResponse)
+        {
+            if (byResponse.Length < 40 || m_byKMac == null) return;
+            byte[] byE = Part(byResponse, 0, 32);
+            if (!Same(Mac(m_byKMac, Pad(byE)), Part(byResponse, 32, 8))) return;
+            byte[] byR = Crypt(m_byKEnc, byE, false);
+            if (!Same(Part(byR, 8, 8), m_byRndIFD)) return;
+            byte[] bySeed = new byte[16];
+            for (int i = 0; i < 16; i++) bySeed[i] = (byte)(m_byKIFD[i] ^ byR[16 + i]);
+            m_byKSEnc = DeriveKey(bySeed, 1);
+            m_byKSMac = DeriveKey(bySeed, 2);
+            m_bySSC = Join(Part(byR, 4, 4), Part(m_byRndIFD, 4, 4));
+        }
+
+        /// <summary>
+        /// SELECT of the elementary file 01xx ("1E" is EF.COM, "01" EF.DG1) under secure messaging.
+        /// </summary>
+        public byte[] SelectFile(string strFileID)
+        {
+            byte[] byFID = Pad(new byte[] { 0x01, Convert.ToByte(strFileID, 16) });
+            return Protect(new byte[] { 0x0C, 0xA4, 0x02, 0x0C }, Join(new byte[] { 0x87, 0x09, 0x01 }, Crypt(m_byKSEnc, byFID, true)));
+        }
+
+        /// <summary>
+        /// READ BINARY of the selected file's first 4 bytes, which hold its tag and length.
+        /// </summary>
+        public byte[] ReadData1()
+        {
+            m_lstFile.Clear();
+            return ReadBinary(0, 4);
+        }
+
+        /// <summary>
+        /// Takes the first read's answer and gives the READ BINARY of the rest of the file.
+        /// </summary>
+        public byte[] AnalyzeRead1(byte[] byResponse)
+        {
+            byte[] byData = Unprotect(byResponse);
+            if (byData.Length < 4) return new byte[0];
+            m_lstFile.AddRange(byData);
+            // The length follows the tag in one byte, or in 1 or 2 bytes after 81 or 82.
+            if (byData[1] == 0x81) m_iFileLength = 3 + byData[2];
+            else if (byData[1] == 0x82) m_iFileLength = 4 + ((byData[2] << 8) | byData[3]);
+            else m_iFileLength = 2 + byData[1];
+            return ReadData2();
+        }
+
+        /// <summary>
+        /// READ BINARY of the next part of the file, from what has been read so far.
+        /// </summary>
+        public byte[] ReadData2()
+        {
+            return ReadBinary(m_lstFile.Count, Math.Min(m_iFileLength - m_lstFile.Count, EPASSPORT_READ_MAX));
+        }
+
+        /// <summary>
+        /// Takes a later read's answer and gives the file as read so far, from its first byte.
+        /// </summary>
+        public byte[] AnalyzeRead2(byte[] byResponse)
+        {
+            m_lstFile.AddRange(Unprotect(byResponse));
+            return m_lstFile.ToArray();
+        }
+
+        /// <summary>
+        /// Counts an answer that is not unwrapped (Select File's) in the SSC.
+        /// </summary>
+        public void IncreaseSSCWith1()
+        {
+            for (int i = 7; i >= 0; i--)
+                if (++m_bySSC[i] != 0) break;
+        }
+
+        private byte[] ReadBinary(int iOffset, int iLength)
+        {
+            return Protect(new byte[] { 0x0C, 0xB0, (byte)(iOffset >> 8), (byte)iOffset }, new byte[] { 0x97, 0x01, (byte)iLength });
+        }
+
+        /// <summary>
+        /// A protected command: header, the data object, and DO8E with the MAC over the SSC, the
+        /// padded header and the data object.
+        /// </summary>
+        private byte[] Protect(byte[] byHeader, byte[] byObject)
+        {
+            IncreaseSSCWith1();
+            byte[] byMac = Mac(m_byKSMac, Pad(Join(m_bySSC, Pad(byHeader), byObject)));
+            return Join(byHeader, new byte[] { (byte)(byObject.Length + 10) }, byObject, new byte[] { 0x8E, 0x08 }, byMac, new byte[] { 0x00 });
+        }
+
+        /// <summary>
+        /// A protected answer: DO87 (encrypted data), DO99 (status word), DO8E (MAC), status word.
+        /// Gives the decrypted data, or nothing when the MAC is wrong.
+        /// </summary>
+        private byte[] Unprotect(byte[] byResponse)
+        {
+            IncreaseSSCWith1();
+            int iIndex = 0;
+            byte[] byCipher = new byte[0];
+            if (byResponse.Length > 2 && byResponse[0] == 0x87)
+            {
+                int iLength = byResponse[1], iStart = 2;
+                if (iLength == 0x81) { iLength = byResponse[2]; iStart = 3; }
+                else if (iLength == 0x82) { iLength = (byResponse[2] << 8) | byResponse[3]; iStart = 4; }
+                byCipher = Part(byResponse, iStart + 1, iLength - 1);
+                iIndex = iStart + iLength;
+            }
+            int iMacAt = iIndex + 4;
+            if (byResponse.Length < iMacAt + 10 || byResponse[iMacAt] != 0x8E) return new byte[0];
+            if (!Same(Mac(m_byKSMac, Pad(Join(m_bySSC, Part(byResponse, 0, iMacAt)))), Part(byResponse, iMacAt + 2, 8))) return new byte[0];
+            byte[] byPlain = Crypt(m_byKSEnc, byCipher, false);
+            int iEnd = Array.LastIndexOf(byPlain, (byte)0x80);
+            return Part(byPlain, 0, iEnd < 0 ? byPlain.Length : iEnd);
+        }
+
+        private static byte[] DeriveKey(byte[] bySeed, byte byCounter)
+        {
+            return Part(SHA1.Create().ComputeHash(Join(bySeed, new byte[] { 0, 0, 0, byCounter })), 0, 16);
+        }
+
+        // Two-key 3DES in CBC mode with a zero IV.
+        private static byte[] Crypt(byte[] byKey, byte[] byData, bool bEncrypt)
+        {
+            TripleDES objDES = TripleDES.Create();
+            objDES.Mode = CipherMode.CBC;
+            objDES.Padding = PaddingMode.None;
+            ICryptoTransform objTransform = bEncrypt ? objDES.CreateEncryptor(byKey, new byte[8]) : objDES.CreateDecryptor(byKey, new byte[8]);
+            return objTransform.TransformFinalBlock(byData, 0, byData.Length);
+        }
+
+        // Retail MAC (ISO 9797-1 algorithm 3): single DES CBC with the key's first half over the
+        // padded data, the last block with 3DES.
+        private static byte[] Mac(byte[] byKey, byte[] byData)
+        {
+            byte[] byChain = new byte[8];
+            if (byData.Length > 8)
+            {
+                DES objDES = DES.Create();
+                objDES.Mode = CipherMode.CBC;
+                objDES.Padding = PaddingMode.None;
+                byte[] byCBC = objDES.CreateEncryptor(Part(byKey, 0, 8), new byte[8]).TransformFinalBlock(byData, 0, byData.Length - 8);
+                byChain = Part(byCBC, byCBC.Length - 8, 8);
+            }
+            TripleDES objLast = TripleDES.Create();
+            objLast.Mode = CipherMode.CBC;
+            objLast.Padding = PaddingMode.None;
+            return objLast.CreateEncryptor(byKey, byChain).TransformFinalBlock(byData, byData.Length - 8, 8);
+        }
+
+        // Padding method 2: 80, then 00 up to a multiple of 8 bytes.
+        private static byte[] Pad(byte[] byData)
+        {
+            byte[] byPadded = new byte[(byData.Length / 8 + 1) * 8];
+            byData.CopyTo(byPadded, 0);
+            byPadded[byData.Length] = 0x80;
+            return byPadded;
+        }
+
+        private static byte[] Part(byte[] byData, int iStart, int iLength)
+        {
+            byte[] byPart = new byte[iLength];
+            Array.Copy(byData, iStart, byPart, 0, iLength);
+            return byPart;
+        }
+
+        private static byte[] Join(params byte[][] byParts)
+        {
+            List<byte> lstJoined = new List<byte>();
+            foreach (byte[] byPart in byParts) lstJoined.AddRange(byPart);
+            return lstJoined.ToArray();
+        }
+
+        private static bool Same(byte[] byA, byte[] byB)
+        {
+            return Convert.ToBase64String(byA) == Convert.ToBase64String(byB);
+        }
 
         public bool ConnectToDeviceByUSB() { return false; }
         public void DisconnectToDeviceByUSB() { }

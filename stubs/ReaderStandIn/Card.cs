@@ -44,6 +44,7 @@ namespace ReaderStandIn
             m_dicCommand[0x0401] = (d, r) => { r.AddRange(m_byATR); return OK; };
             m_dicCommand[0x0402] = Apdu;
             m_lstApplet.Add(new PaymentApplet());
+            AddEPassport();
         }
 
         /// <summary>
