@@ -25,7 +25,7 @@ namespace TelvaRia
             // Letters are upper-cased first because only 'A'-'Z' map to the letter values below.
             txtPassportNo.Text = txtPassportNo.Text.ToUpper();
 
-            for (i = 0; i < 9 - txtPassportNo.Text.Length; i++)
+            for (i = txtPassportNo.Text.Length; i < 9; i++)
                 txtPassportNo.Text += "<";
 
             // A year that is not four characters makes the whole key empty. Only the last two

@@ -93,7 +93,7 @@ namespace TelvaRia
 			this.labCommand.Font = new Font("Consolas", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.labCommand.Name = "labCommand";
 			this.labCommand.Size = new Size(133, 36);
-			this.labCommand.Text = "ePassport → EF.SOD";
+			this.labCommand.Text = "ePassport → EF.DG13";
 			// 
 			// toolStripSeparator1
 			// 
@@ -184,12 +184,12 @@ namespace TelvaRia
 				// through ISO14443B. All three stages repeat this choice.
 				if (m_objSDK.PassportType == 0)
 				{
-					m_objSDK.ISO14443A_APDU(m_objSDK.SelectFile("1D"));
+					m_objSDK.ISO14443A_APDU(m_objSDK.SelectFile("0D"));
 					
 				}
 				else
 				{
-					m_objSDK.ISO14443B_APDU(m_objSDK.SelectFile("1D"));
+					m_objSDK.ISO14443B_APDU(m_objSDK.SelectFile("0D"));
 				}
 			}
 			catch (Exception ex)
