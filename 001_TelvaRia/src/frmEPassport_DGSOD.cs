@@ -16,7 +16,7 @@ using ObvaRa;
 namespace TelvaRia
 {
 	/// <summary>
-	/// Panel shown inside a host window (TopLevel is false) that reads the security data file in
+	/// Panel shown inside a host window (TopLevel is false) that reads EF.DG13 in
 	/// three chained exchanges: select, first read, second read. Each reply handler unhooks itself
 	/// and hooks the next stage.
 	/// </summary>
