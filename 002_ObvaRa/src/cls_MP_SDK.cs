@@ -275,9 +275,9 @@ namespace ObvaRa
         public byte[] EPassport_Authenticate1(string strChallenge, string strMRZ)
         {
             byte[] byHash = SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(strMRZ));
-            byte[] bySeed = Part(byHash, 0, 16);
-            m_byKEnc = DeriveKey(bySeed, 1);
-            m_byKMac = DeriveKey(bySeed, 2);
+            byte[] bySeed = EPassportPart(byHash, 0, 16);
+            m_byKEnc = EPassportDeriveKey(bySeed, 1);
+            m_byKMac = EPassportDeriveKey(bySeed, 2);
             m_byRndIFD = new byte[8];
             m_byKIFD = new byte[16];
             RandomNumberGenerator objRandom = RandomNumberGenerator.Create();
@@ -285,8 +285,8 @@ namespace ObvaRa
             objRandom.GetBytes(m_byKIFD);
             byte[] byRndIC = new byte[strChallenge.Length / 2];
             for (int i = 0; i < byRndIC.Length; i++) byRndIC[i] = Convert.ToByte(strChallenge.Substring(i * 2, 2), 16);
-            byte[] byE = Crypt(m_byKEnc, Join(m_byRndIFD, byRndIC, m_byKIFD), true);
-            return Join(new byte[] { 0x00, 0x82, 0x00, 0x00, 0x28 }, byE, Mac(m_byKMac, Pad(byE)), new byte[] { 0x28 });
+            byte[] byE = EPassportCrypt(m_byKEnc, EPassportJoin(m_byRndIFD, byRndIC, m_byKIFD), true);
+            return EPassportJoin(new byte[] { 0x00, 0x82, 0x00, 0x00, 0x28 }, byE, EPassportMac(m_byKMac, EPassportPad(byE)), new byte[] { 0x28 });
         }
 
         /// <summary>
@@ -297,15 +297,15 @@ namespace ObvaRa
         public void EPassport_Authenticate2(byte[] byResponse)
         {
             if (byResponse.Length < 40 || m_byKMac == null) return;
-            byte[] byE = Part(byResponse, 0, 32);
-            if (!Same(Mac(m_byKMac, Pad(byE)), Part(byResponse, 32, 8))) return;
-            byte[] byR = Crypt(m_byKEnc, byE, false);
-            if (!Same(Part(byR, 8, 8), m_byRndIFD)) return;
+            byte[] byE = EPassportPart(byResponse, 0, 32);
+            if (!EPassportSame(EPassportMac(m_byKMac, EPassportPad(byE)), EPassportPart(byResponse, 32, 8))) return;
+            byte[] byR = EPassportCrypt(m_byKEnc, byE, false);
+            if (!EPassportSame(EPassportPart(byR, 8, 8), m_byRndIFD)) return;
             byte[] bySeed = new byte[16];
             for (int i = 0; i < 16; i++) bySeed[i] = (byte)(m_byKIFD[i] ^ byR[16 + i]);
-            m_byKSEnc = DeriveKey(bySeed, 1);
-            m_byKSMac = DeriveKey(bySeed, 2);
-            m_bySSC = Join(Part(byR, 4, 4), Part(m_byRndIFD, 4, 4));
+            m_byKSEnc = EPassportDeriveKey(bySeed, 1);
+            m_byKSMac = EPassportDeriveKey(bySeed, 2);
+            m_bySSC = EPassportJoin(EPassportPart(byR, 4, 4), EPassportPart(m_byRndIFD, 4, 4));
         }
 
         /// <summary>
@@ -313,8 +313,9 @@ namespace ObvaRa
         /// </summary>
         public byte[] SelectFile(string strFileID)
         {
-            byte[] byFID = Pad(new byte[] { 0x01, Convert.ToByte(strFileID, 16) });
-            return Protect(new byte[] { 0x0C, 0xA4, 0x02, 0x0C }, Join(new byte[] { 0x87, 0x09, 0x01 }, Crypt(m_byKSEnc, byFID, true)));
+            byte[] byFID = EPassportPad(new byte[] { 0x01, Convert.ToByte(strFileID, 16) });
+            byte[] byDO87 = EPassportJoin(new byte[] { 0x87, 0x09, 0x01 }, EPassportCrypt(m_byKSEnc, byFID, true));
+            return EPassportProtect(new byte[] { 0x0C, 0xA4, 0x02, 0x0C }, byDO87);
         }
 
         /// <summary>
@@ -323,7 +324,7 @@ namespace ObvaRa
         public byte[] ReadData1()
         {
             m_lstFile.Clear();
-            return ReadBinary(0, 4);
+            return EPassportReadBinary(0, 4);
         }
 
         /// <summary>
@@ -331,7 +332,7 @@ namespace ObvaRa
         /// </summary>
         public byte[] AnalyzeRead1(byte[] byResponse)
         {
-            byte[] byData = Unprotect(byResponse);
+            byte[] byData = EPassportUnprotect(byResponse);
             if (byData.Length < 4) return new byte[0];
             m_lstFile.AddRange(byData);
             // The length follows the tag in one byte, or in 1 or 2 bytes after 81 or 82.
@@ -346,7 +347,7 @@ namespace ObvaRa
         /// </summary>
         public byte[] ReadData2()
         {
-            return ReadBinary(m_lstFile.Count, Math.Min(m_iFileLength - m_lstFile.Count, EPASSPORT_READ_MAX));
+            return EPassportReadBinary(m_lstFile.Count, Math.Min(m_iFileLength - m_lstFile.Count, EPASSPORT_READ_MAX));
         }
 
         /// <summary>
@@ -354,7 +355,7 @@ namespace ObvaRa
         /// </summary>
         public byte[] AnalyzeRead2(byte[] byResponse)
         {
-            m_lstFile.AddRange(Unprotect(byResponse));
+            m_lstFile.AddRange(EPassportUnprotect(byResponse));
             return m_lstFile.ToArray();
         }
 
@@ -367,27 +368,27 @@ namespace ObvaRa
                 if (++m_bySSC[i] != 0) break;
         }
 
-        private byte[] ReadBinary(int iOffset, int iLength)
+        private byte[] EPassportReadBinary(int iOffset, int iLength)
         {
-            return Protect(new byte[] { 0x0C, 0xB0, (byte)(iOffset >> 8), (byte)iOffset }, new byte[] { 0x97, 0x01, (byte)iLength });
+            return EPassportProtect(new byte[] { 0x0C, 0xB0, (byte)(iOffset >> 8), (byte)iOffset }, new byte[] { 0x97, 0x01, (byte)iLength });
         }
 
         /// <summary>
         /// A protected command: header, the data object, and DO8E with the MAC over the SSC, the
         /// padded header and the data object.
         /// </summary>
-        private byte[] Protect(byte[] byHeader, byte[] byObject)
+        private byte[] EPassportProtect(byte[] byHeader, byte[] byObject)
         {
             IncreaseSSCWith1();
-            byte[] byMac = Mac(m_byKSMac, Pad(Join(m_bySSC, Pad(byHeader), byObject)));
-            return Join(byHeader, new byte[] { (byte)(byObject.Length + 10) }, byObject, new byte[] { 0x8E, 0x08 }, byMac, new byte[] { 0x00 });
+            byte[] byMac = EPassportMac(m_byKSMac, EPassportPad(EPassportJoin(m_bySSC, EPassportPad(byHeader), byObject)));
+            return EPassportJoin(byHeader, new byte[] { (byte)(byObject.Length + 10) }, byObject, new byte[] { 0x8E, 0x08 }, byMac, new byte[] { 0x00 });
         }
 
         /// <summary>
         /// A protected answer: DO87 (encrypted data), DO99 (status word), DO8E (MAC), status word.
         /// Gives the decrypted data, or nothing when the MAC is wrong.
         /// </summary>
-        private byte[] Unprotect(byte[] byResponse)
+        private byte[] EPassportUnprotect(byte[] byResponse)
         {
             IncreaseSSCWith1();
             int iIndex = 0;
@@ -397,24 +398,25 @@ namespace ObvaRa
                 int iLength = byResponse[1], iStart = 2;
                 if (iLength == 0x81) { iLength = byResponse[2]; iStart = 3; }
                 else if (iLength == 0x82) { iLength = (byResponse[2] << 8) | byResponse[3]; iStart = 4; }
-                byCipher = Part(byResponse, iStart + 1, iLength - 1);
+                byCipher = EPassportPart(byResponse, iStart + 1, iLength - 1);
                 iIndex = iStart + iLength;
             }
             int iMacAt = iIndex + 4;
             if (byResponse.Length < iMacAt + 10 || byResponse[iMacAt] != 0x8E) return new byte[0];
-            if (!Same(Mac(m_byKSMac, Pad(Join(m_bySSC, Part(byResponse, 0, iMacAt)))), Part(byResponse, iMacAt + 2, 8))) return new byte[0];
-            byte[] byPlain = Crypt(m_byKSEnc, byCipher, false);
+            byte[] byMac = EPassportMac(m_byKSMac, EPassportPad(EPassportJoin(m_bySSC, EPassportPart(byResponse, 0, iMacAt))));
+            if (!EPassportSame(byMac, EPassportPart(byResponse, iMacAt + 2, 8))) return new byte[0];
+            byte[] byPlain = EPassportCrypt(m_byKSEnc, byCipher, false);
             int iEnd = Array.LastIndexOf(byPlain, (byte)0x80);
-            return Part(byPlain, 0, iEnd < 0 ? byPlain.Length : iEnd);
+            return EPassportPart(byPlain, 0, iEnd < 0 ? byPlain.Length : iEnd);
         }
 
-        private static byte[] DeriveKey(byte[] bySeed, byte byCounter)
+        private static byte[] EPassportDeriveKey(byte[] bySeed, byte byCounter)
         {
-            return Part(SHA1.Create().ComputeHash(Join(bySeed, new byte[] { 0, 0, 0, byCounter })), 0, 16);
+            return EPassportPart(SHA1.Create().ComputeHash(EPassportJoin(bySeed, new byte[] { 0, 0, 0, byCounter })), 0, 16);
         }
 
         // Two-key 3DES in CBC mode with a zero IV.
-        private static byte[] Crypt(byte[] byKey, byte[] byData, bool bEncrypt)
+        private static byte[] EPassportCrypt(byte[] byKey, byte[] byData, bool bEncrypt)
         {
             TripleDES objDES = TripleDES.Create();
             objDES.Mode = CipherMode.CBC;
@@ -425,7 +427,7 @@ namespace ObvaRa
 
         // Retail MAC (ISO 9797-1 algorithm 3): single DES CBC with the key's first half over the
         // padded data, the last block with 3DES.
-        private static byte[] Mac(byte[] byKey, byte[] byData)
+        private static byte[] EPassportMac(byte[] byKey, byte[] byData)
         {
             byte[] byChain = new byte[8];
             if (byData.Length > 8)
@@ -433,8 +435,8 @@ namespace ObvaRa
                 DES objDES = DES.Create();
                 objDES.Mode = CipherMode.CBC;
                 objDES.Padding = PaddingMode.None;
-                byte[] byCBC = objDES.CreateEncryptor(Part(byKey, 0, 8), new byte[8]).TransformFinalBlock(byData, 0, byData.Length - 8);
-                byChain = Part(byCBC, byCBC.Length - 8, 8);
+                byte[] byCBC = objDES.CreateEncryptor(EPassportPart(byKey, 0, 8), new byte[8]).TransformFinalBlock(byData, 0, byData.Length - 8);
+                byChain = EPassportPart(byCBC, byCBC.Length - 8, 8);
             }
             TripleDES objLast = TripleDES.Create();
             objLast.Mode = CipherMode.CBC;
@@ -443,7 +445,7 @@ namespace ObvaRa
         }
 
         // Padding method 2: 80, then 00 up to a multiple of 8 bytes.
-        private static byte[] Pad(byte[] byData)
+        private static byte[] EPassportPad(byte[] byData)
         {
             byte[] byPadded = new byte[(byData.Length / 8 + 1) * 8];
             byData.CopyTo(byPadded, 0);
@@ -451,21 +453,21 @@ namespace ObvaRa
             return byPadded;
         }
 
-        private static byte[] Part(byte[] byData, int iStart, int iLength)
+        private static byte[] EPassportPart(byte[] byData, int iStart, int iLength)
         {
             byte[] byPart = new byte[iLength];
             Array.Copy(byData, iStart, byPart, 0, iLength);
             return byPart;
         }
 
-        private static byte[] Join(params byte[][] byParts)
+        private static byte[] EPassportJoin(params byte[][] byParts)
         {
             List<byte> lstJoined = new List<byte>();
             foreach (byte[] byPart in byParts) lstJoined.AddRange(byPart);
             return lstJoined.ToArray();
         }
 
-        private static bool Same(byte[] byA, byte[] byB)
+        private static bool EPassportSame(byte[] byA, byte[] byB)
         {
             return Convert.ToBase64String(byA) == Convert.ToBase64String(byB);
         }
