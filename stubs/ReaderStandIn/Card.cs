@@ -49,6 +49,7 @@ namespace ReaderStandIn
             m_lstApplet.Add(new CyterenApplet());
             m_lstApplet.Add(new SrtagApplet());
             m_lstApplet.Add(new Thailand711Applet());
+            AddEPassport();
         }
 
         /// <summary>
