@@ -150,7 +150,6 @@ namespace ObvaRa
             { "Desfire_GetKeySettings", 0x0645 },
             { "Desfire_FormatPICC", 0x06FC },
             { "Desfire_GetVersion", 0x0660 },
-            { "Desfire_ReadRecords", 0x06BB }
             { "Desfire_ReadRecords", 0x06BB },
             { "EPassport_GetMRZ", 0x0A01 },
             { "EPassport_ChallengeTypeA", 0x0A02 },
@@ -330,6 +329,9 @@ namespace ObvaRa
         public void ISO14443A_UltralightEV1_Authenticate(byte[] byPassword) { Send(byPassword); }
         public void ISO14443A_NTag_ReadPage(uint uiPage) { Send(new byte[] { (byte)uiPage }); }
         public void ISO14443A_NTag_WritePage(uint uiPage, byte[] byData) { Send(PageData(uiPage, byData)); }
+        public void ISO14443A_Innovision_GetUID() { Send(null); }
+        public void ISO14443A_Innovision_ReadBlock(uint uiBlock) { Send(new byte[] { (byte)uiBlock }); }
+        public void ISO14443A_Innovision_WriteBlock(uint uiBlock, byte[] byData) { Send(PageData(uiBlock, byData)); }
 
         private static byte[] MifareData(uint uiBlock, int iKeyType, byte[] byKey, byte[] byData)
         {
@@ -344,14 +346,6 @@ namespace ObvaRa
             List<byte> lstData = new List<byte> { (byte)uiPage };
             lstData.AddRange(byData);
             return lstData.ToArray();
-        public void ISO14443A_Innovision_GetUID() { Send(null); }
-        public void ISO14443A_Innovision_ReadBlock(uint uiBlock) { Send(new byte[] { (byte)uiBlock }); }
-        public void ISO14443A_Innovision_WriteBlock(uint uiBlock, byte[] byData)
-        {
-            byte[] byCommand = new byte[1 + byData.Length];
-            byCommand[0] = (byte)uiBlock;
-            byData.CopyTo(byCommand, 1);
-            Send(byCommand);
         }
 
         public void ISO14443B_GetUID() { Send(null); }
