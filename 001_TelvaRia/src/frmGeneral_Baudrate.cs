@@ -260,12 +260,11 @@ namespace TelvaRia
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            // Builds the command with bStopOutput set, then hands the SDK's Package to the config
-            // form under the given name.
+            // Sets bStopOutput on the SDK, then hands the SDK's Package to the config form under
+            // the given name.
             this.m_objSDK.bStopOutput = true;
-            this.m_objSDK.General_Baudrate(int.Parse(this.cboLEDs.Text));
-            this.m_objSDK.bStopOutput = false;
-            this.m_frmConfigCommand.AddCommand("General → Baudrate", this.m_objSDK.Package);
+
+            this.m_frmConfigCommand.AddCommand("General → LED", this.m_objSDK.Package);
         }
     }
 }

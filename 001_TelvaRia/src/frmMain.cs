@@ -445,7 +445,6 @@ namespace TelvaRia
                     m_frmGeneral_Baudrate.m_objSDK = g_objSDK;
                     m_frmResponse.txtResponse.Text = m_frmGeneral_Baudrate.strResponse;
                     m_frmGeneral_Baudrate.m_txtResponse = m_frmResponse.txtResponse;
-                    m_frmGeneral_Baudrate.m_frmConfigCommand = m_frmConfigCommand;
                     m_frmGeneral_Baudrate.Show();
                     break;
                 case "ISO14443A\\NTag Series\\Read Page":
