@@ -373,21 +373,24 @@ namespace ObvaRa
         public void ISO7816_GetATR() { Send(null); }
         public void ISO7816_APDU(byte[] byAPDU) { Send(byAPDU); }
 
-        public void ISO15693_GetBlockSecurityStatus(uint uiBlock) { Send(new byte[] { (byte)uiBlock }); }
-        public void ISO15693_ReadMultiple(uint uiBlock, uint uiCount) { Send(new byte[] { (byte)uiBlock, (byte)uiCount }); }
+        // The ISO15693 members send the block number in 2 bytes, high byte first: the panels go up
+        // to block 1024.
+        public void ISO15693_GetBlockSecurityStatus(uint uiBlock) { Send(new byte[] { (byte)(uiBlock >> 8), (byte)uiBlock }); }
+        public void ISO15693_ReadMultiple(uint uiBlock, uint uiCount) { Send(new byte[] { (byte)(uiBlock >> 8), (byte)uiBlock, (byte)uiCount }); }
         public void ISO15693_Write(uint uiBlock, byte[] byData)
         {
-            byte[] byCommand = new byte[1 + byData.Length];
-            byCommand[0] = (byte)uiBlock;
-            byData.CopyTo(byCommand, 1);
+            byte[] byCommand = new byte[2 + byData.Length];
+            byCommand[0] = (byte)(uiBlock >> 8);
+            byCommand[1] = (byte)uiBlock;
+            byData.CopyTo(byCommand, 2);
             Send(byCommand);
         }
         public void ISO15693_ST_WriteEH(int iValue) { Send(new byte[] { (byte)iValue }); }
         public void ISO15693_TransmitWithCRC(byte[] byData) { Send(byData); }
         public void ISO15693_GetUID() { Send(null); }
         public void ISO15693_StayQuiet() { Send(null); }
-        public void ISO15693_Read(uint uiBlock) { Send(new byte[] { (byte)uiBlock }); }
-        public void ISO15693_Lock(uint uiBlock) { Send(new byte[] { (byte)uiBlock }); }
+        public void ISO15693_Read(uint uiBlock) { Send(new byte[] { (byte)(uiBlock >> 8), (byte)uiBlock }); }
+        public void ISO15693_Lock(uint uiBlock) { Send(new byte[] { (byte)(uiBlock >> 8), (byte)uiBlock }); }
 
         public void Felica_GetUID(byte[] bySystemCode, byte byTimeSlot)
         {

@@ -87,7 +87,7 @@ namespace TelvaRia.Tests
             {
                 w.OpenPort();
                 Assert.Contains("Response Error:07(OUT_OF_RANGE)", SendBlock(w, "ISO15693\\Standard\\Read Block", 64));
-                Assert.Contains("Response Error:07(OUT_OF_RANGE)", Write(w, 100, "01020304"));
+                Assert.Contains("Response Error:07(OUT_OF_RANGE)", Write(w, 300, "01020304"));
                 Assert.Contains("Response Error:07(OUT_OF_RANGE)", SendBlock(w, "ISO15693\\Standard\\Lock Block", 64));
 
                 Form panel = w.Pick("ISO15693\\Standard\\Read Multiple Block");
