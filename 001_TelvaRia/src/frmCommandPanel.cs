@@ -24,6 +24,7 @@ namespace TelvaRia
         }
         protected string m_strResponse = "";
         private string m_strInformation = "";
+        private int m_iNextRow = 52;
 
         #endregion
 
@@ -90,6 +91,28 @@ namespace TelvaRia
         /// </summary>
         protected virtual void ShowData(byte[] pRxBytes)
         {
+        }
+
+        /// <summary>
+        /// Puts an input with its label on the panel's next row below the toolbar (rows 30 px
+        /// apart, as on the siblings) and returns it.
+        /// </summary>
+        protected T AddRow<T>(string strLabel, T ctlInput) where T : Control
+        {
+            Controls.Add(new Label { Text = strLabel, Location = new Point(12, m_iNextRow + 2), AutoSize = true });
+            ctlInput.Location = new Point(109, m_iNextRow);
+            Controls.Add(ctlInput);
+            m_iNextRow += 30;
+            return ctlInput;
+        }
+
+        /// <summary>
+        /// Adds the reply's data (byte 6 on) to m_strResponse as hex after its name, e.g.
+        /// "Data:0A1B2C3D".
+        /// </summary>
+        protected void ShowHex(string strName, byte[] pRxBytes)
+        {
+            m_strResponse += strName + BitConverter.ToString(pRxBytes, 6, pRxBytes[2] - 3).Replace("-", "") + Environment.NewLine;
         }
 
         /// <summary>
