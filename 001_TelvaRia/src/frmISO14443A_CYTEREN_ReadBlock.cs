@@ -6,17 +6,12 @@ namespace TelvaRia
 {
     public class frmISO14443A_CYTEREN_ReadBlock : frmCommandPanel
     {
-        private NumericUpDown nmBlock = new NumericUpDown();
+        private NumericUpDown nmBlock;
 
         public frmISO14443A_CYTEREN_ReadBlock()
             : base("ISO14443A → CYTEREN → Read Data", "Read a block (16 bytes) of the GIGA-TMS card. Get UID selects the card first.")
         {
-            Controls.Add(new Label { Text = "Block Number", Location = new Point(12, 54), AutoSize = true });
-            nmBlock.Location = new Point(109, 51);
-            nmBlock.Size = new Size(80, 22);
-            nmBlock.Maximum = 255;
-            nmBlock.TextAlign = HorizontalAlignment.Right;
-            Controls.Add(nmBlock);
+            nmBlock = AddRow("Block Number", new NumericUpDown { Size = new Size(80, 22), Maximum = 255, TextAlign = HorizontalAlignment.Right });
         }
 
         protected override void SendCommand()

@@ -5,24 +5,14 @@ namespace TelvaRia
 {
     public class frmISO14443A_CYTEREN_WriteBlock : frmCommandPanel
     {
-        private NumericUpDown nmBlock = new NumericUpDown();
-        private TextBox txtData = new TextBox();
+        private NumericUpDown nmBlock;
+        private TextBox txtData;
 
         public frmISO14443A_CYTEREN_WriteBlock()
             : base("ISO14443A → CYTEREN → Write Data", "Write a block (16 bytes, 32 hex digits) of the GIGA-TMS card. Get UID selects the card first.")
         {
-            Controls.Add(new Label { Text = "Block Number", Location = new Point(12, 54), AutoSize = true });
-            nmBlock.Location = new Point(109, 51);
-            nmBlock.Size = new Size(80, 22);
-            nmBlock.Maximum = 255;
-            nmBlock.TextAlign = HorizontalAlignment.Right;
-            Controls.Add(nmBlock);
-            Controls.Add(new Label { Text = "Data", Location = new Point(12, 84), AutoSize = true });
-            txtData.Location = new Point(109, 81);
-            txtData.Size = new Size(250, 22);
-            txtData.MaxLength = 32;
-            txtData.Text = "00112233445566778899AABBCCDDEEFF";
-            Controls.Add(txtData);
+            nmBlock = AddRow("Block Number", new NumericUpDown { Size = new Size(80, 22), Maximum = 255, TextAlign = HorizontalAlignment.Right });
+            txtData = AddRow("Data", new TextBox { Size = new Size(250, 22), MaxLength = 32, Text = "00112233445566778899AABBCCDDEEFF" });
             Controls.Add(new Label { Text = "(16 Bytes)", Location = new Point(365, 84), AutoSize = true });
         }
 

@@ -5,25 +5,14 @@ namespace TelvaRia
 {
     public class frmInnovision_WriteBlock : frmCommandPanel
     {
-        private NumericUpDown nmBlock = new NumericUpDown();
-        private TextBox txtData = new TextBox();
+        private NumericUpDown nmBlock;
+        private TextBox txtData;
 
         public frmInnovision_WriteBlock()
             : base("ISO14443A → Innovision → Write Data", "Write a block (8 bytes, 16 hex digits) of the Innovision tag; block 0 (the UID) cannot be written.")
         {
-            Controls.Add(new Label { Text = "Block Number", Location = new Point(12, 54), AutoSize = true });
-            nmBlock.Location = new Point(109, 51);
-            nmBlock.Size = new Size(80, 22);
-            nmBlock.Maximum = 255;
-            nmBlock.Value = 1;
-            nmBlock.TextAlign = HorizontalAlignment.Right;
-            Controls.Add(nmBlock);
-            Controls.Add(new Label { Text = "Data", Location = new Point(12, 84), AutoSize = true });
-            txtData.Location = new Point(109, 81);
-            txtData.Size = new Size(140, 22);
-            txtData.MaxLength = 16;
-            txtData.Text = "0011223344556677";
-            Controls.Add(txtData);
+            nmBlock = AddRow("Block Number", new NumericUpDown { Size = new Size(80, 22), Maximum = 255, Value = 1, TextAlign = HorizontalAlignment.Right });
+            txtData = AddRow("Data", new TextBox { Size = new Size(140, 22), MaxLength = 16, Text = "0011223344556677" });
             Controls.Add(new Label { Text = "(8 Bytes)", Location = new Point(255, 84), AutoSize = true });
         }
 

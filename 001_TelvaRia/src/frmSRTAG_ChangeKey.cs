@@ -5,26 +5,17 @@ namespace TelvaRia
 {
     public class frmSRTAG_ChangeKey : frmCommandPanel
     {
-        private ComboBox cboPassword = new ComboBox();
-        private TextBox txtPassword = new TextBox();
+        private ComboBox cboPassword;
+        private TextBox txtPassword;
 
         public frmSRTAG_ChangeKey()
             : base("ISO14443A → SRTAG → NDEF → Change Key", "Change the NDEF file's read or write password to a new one (16 bytes, 32 hex digits). Authentication with the write password first.")
         {
-            Controls.Add(new Label { Text = "Password", Location = new Point(12, 53), AutoSize = true });
-            cboPassword.Location = new Point(109, 50);
-            cboPassword.Size = new Size(140, 22);
-            cboPassword.DropDownStyle = ComboBoxStyle.DropDownList;
+            cboPassword = AddRow("Password", new ComboBox { Size = new Size(140, 22), DropDownStyle = ComboBoxStyle.DropDownList });
             cboPassword.Items.AddRange(new object[] { "Read", "Write" });
             cboPassword.SelectedIndex = 1;
-            Controls.Add(cboPassword);
-            Controls.Add(new Label { Text = "New Password", Location = new Point(12, 83), AutoSize = true });
-            txtPassword.Location = new Point(109, 80);
-            txtPassword.Size = new Size(250, 22);
-            txtPassword.MaxLength = 32;
-            txtPassword.Text = "00000000000000000000000000000000";
-            Controls.Add(txtPassword);
-            Controls.Add(new Label { Text = "(16 Bytes)", Location = new Point(365, 83), AutoSize = true });
+            txtPassword = AddRow("New Password", new TextBox { Size = new Size(250, 22), MaxLength = 32, Text = "00000000000000000000000000000000" });
+            Controls.Add(new Label { Text = "(16 Bytes)", Location = new Point(365, 84), AutoSize = true });
         }
 
         protected override void SendCommand()

@@ -5,18 +5,14 @@ namespace TelvaRia
 {
     public class frmSRTAG_Lock : frmCommandPanel
     {
-        private ComboBox cboAccess = new ComboBox();
+        private ComboBox cboAccess;
 
         public frmSRTAG_Lock()
             : base("ISO14443A → SRTAG → NDEF → Lock", "Lock reading or writing of the NDEF file: from then on it asks for that password. Authentication with the write password first.")
         {
-            Controls.Add(new Label { Text = "Access", Location = new Point(12, 53), AutoSize = true });
-            cboAccess.Location = new Point(109, 50);
-            cboAccess.Size = new Size(140, 22);
-            cboAccess.DropDownStyle = ComboBoxStyle.DropDownList;
+            cboAccess = AddRow("Access", new ComboBox { Size = new Size(140, 22), DropDownStyle = ComboBoxStyle.DropDownList });
             cboAccess.Items.AddRange(new object[] { "Read", "Write" });
             cboAccess.SelectedIndex = 1;
-            Controls.Add(cboAccess);
         }
 
         protected override void SendCommand()

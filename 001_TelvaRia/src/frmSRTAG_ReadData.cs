@@ -6,26 +6,14 @@ namespace TelvaRia
 {
     public class frmSRTAG_ReadData : frmCommandPanel
     {
-        private NumericUpDown nmOffset = new NumericUpDown();
-        private NumericUpDown nmLength = new NumericUpDown();
+        private NumericUpDown nmOffset;
+        private NumericUpDown nmLength;
 
         public frmSRTAG_ReadData()
             : base("ISO14443A → SRTAG → Read Data", "Read bytes of the file selected last (Select File), from the offset, at most 246.")
         {
-            Controls.Add(new Label { Text = "Offset", Location = new Point(12, 52), AutoSize = true });
-            nmOffset.Location = new Point(88, 50);
-            nmOffset.Size = new Size(120, 22);
-            nmOffset.Maximum = 512;
-            nmOffset.TextAlign = HorizontalAlignment.Right;
-            Controls.Add(nmOffset);
-            Controls.Add(new Label { Text = "Length", Location = new Point(12, 82), AutoSize = true });
-            nmLength.Location = new Point(88, 80);
-            nmLength.Size = new Size(120, 22);
-            nmLength.Minimum = 1;
-            nmLength.Maximum = 246;
-            nmLength.Value = 15;
-            nmLength.TextAlign = HorizontalAlignment.Right;
-            Controls.Add(nmLength);
+            nmOffset = AddRow("Offset", new NumericUpDown { Size = new Size(120, 22), Maximum = 512, TextAlign = HorizontalAlignment.Right });
+            nmLength = AddRow("Length", new NumericUpDown { Size = new Size(120, 22), Minimum = 1, Maximum = 246, Value = 15, TextAlign = HorizontalAlignment.Right });
         }
 
         protected override void SendCommand()

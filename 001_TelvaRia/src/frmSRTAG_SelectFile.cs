@@ -5,17 +5,12 @@ namespace TelvaRia
 {
     public class frmSRTAG_SelectFile : frmCommandPanel
     {
-        private TextBox txtFileID = new TextBox();
+        private TextBox txtFileID;
 
         public frmSRTAG_SelectFile()
             : base("ISO14443A → SRTAG → Select File", "Select a file of the SRTAG's NDEF application by its ID (4 hex digits): E103 the capability container, 0001 the NDEF file. Active Card first.")
         {
-            Controls.Add(new Label { Text = "File ID", Location = new Point(12, 53), AutoSize = true });
-            txtFileID.Location = new Point(88, 50);
-            txtFileID.Size = new Size(60, 22);
-            txtFileID.MaxLength = 4;
-            txtFileID.Text = "E103";
-            Controls.Add(txtFileID);
+            txtFileID = AddRow("File ID", new TextBox { Size = new Size(60, 22), MaxLength = 4, Text = "E103" });
         }
 
         protected override void SendCommand()

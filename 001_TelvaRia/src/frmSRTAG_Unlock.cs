@@ -5,18 +5,14 @@ namespace TelvaRia
 {
     public class frmSRTAG_Unlock : frmCommandPanel
     {
-        private ComboBox cboAccess = new ComboBox();
+        private ComboBox cboAccess;
 
         public frmSRTAG_Unlock()
             : base("ISO14443A → SRTAG → NDEF → Unlock", "Unlock reading or writing of the NDEF file: it no longer asks for that password. Authentication with the write password first.")
         {
-            Controls.Add(new Label { Text = "Access", Location = new Point(12, 53), AutoSize = true });
-            cboAccess.Location = new Point(109, 50);
-            cboAccess.Size = new Size(140, 22);
-            cboAccess.DropDownStyle = ComboBoxStyle.DropDownList;
+            cboAccess = AddRow("Access", new ComboBox { Size = new Size(140, 22), DropDownStyle = ComboBoxStyle.DropDownList });
             cboAccess.Items.AddRange(new object[] { "Read", "Write" });
             cboAccess.SelectedIndex = 1;
-            Controls.Add(cboAccess);
         }
 
         protected override void SendCommand()
