@@ -7,17 +7,12 @@ namespace TelvaRia
 {
     public class frmCepas_ReadTransactionRecord : frmCommandPanel
     {
-        private NumericUpDown nmRecord = new NumericUpDown();
+        private NumericUpDown nmRecord;
 
         public frmCepas_ReadTransactionRecord()
             : base("ISO14443B → Cepas → Get Transaction Record", "Read 1 record of the Cepas purse's transaction log; record 0 is the latest. A record has its type, amount, date and time, and 8 bytes of user data.")
         {
-            Controls.Add(new Label { Text = "Record Number", Location = new Point(12, 54), AutoSize = true });
-            nmRecord.Location = new Point(116, 52);
-            nmRecord.Size = new Size(80, 22);
-            nmRecord.Maximum = 29;
-            nmRecord.TextAlign = HorizontalAlignment.Right;
-            Controls.Add(nmRecord);
+            nmRecord = AddRow("Record Number", new NumericUpDown { Size = new Size(80, 22), Maximum = 29, TextAlign = HorizontalAlignment.Right });
         }
 
         protected override void SendCommand()

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -6,17 +5,12 @@ namespace TelvaRia
 {
     public class frmISO14443B_APDU : frmCommandPanel
     {
-        private TextBox txtAPDU = new TextBox();
+        private TextBox txtAPDU;
 
         public frmISO14443B_APDU()
             : base("ISO14443B → Standard → APDU(T=CL)", "Send an APDU to the ISO14443B card (T=CL) and show the card's answer with its status word. The APDU is hex, 2 digits a byte.")
         {
-            Controls.Add(new Label { Text = "APDU", Location = new Point(12, 54), AutoSize = true });
-            txtAPDU.Location = new Point(109, 51);
-            txtAPDU.Size = new Size(420, 22);
-            txtAPDU.MaxLength = 496;
-            txtAPDU.Text = "00A404000E325041592E5359532E444446303100";
-            Controls.Add(txtAPDU);
+            txtAPDU = AddRow("APDU", new TextBox { Size = new Size(420, 22), MaxLength = 496, Text = "00A404000E325041592E5359532E444446303100" });
         }
 
         protected override void SendCommand()
@@ -29,10 +23,7 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            string strData = "";
-            for (int i = 0; i < pRxBytes[2] - 3; i++)
-                strData += pRxBytes[i + 6].ToString("X2");
-            m_strResponse += "Data:" + strData + Environment.NewLine;
+            ShowHex("Data:", pRxBytes);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -22,7 +21,7 @@ namespace TelvaRia
             string strData = "";
             for (int i = 0; i < pRxBytes[2] - 3; i++)
                 strData += pRxBytes[i + 6].ToString("X2");
-            m_strResponse += "Data:" + strData + Environment.NewLine;
+            ShowHex("Data:", pRxBytes);
             m_txtResponse.Text = m_strResponse;
 
             // The dialog reads the items from the hex text when it loads.

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -19,10 +18,7 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            string strUID = "";
-            for (int i = 0; i < pRxBytes[2] - 3; i++)
-                strUID += pRxBytes[i + 6].ToString("X2");
-            m_strResponse += "UID:" + strUID + Environment.NewLine;
+            ShowHex("UID:", pRxBytes);
         }
     }
 }

@@ -5,24 +5,14 @@ namespace TelvaRia
 {
     public class frmSRI_WriteBlock : frmCommandPanel
     {
-        private NumericUpDown nmBlock = new NumericUpDown();
-        private TextBox txtData = new TextBox();
+        private NumericUpDown nmBlock;
+        private TextBox txtData;
 
         public frmSRI_WriteBlock()
             : base("ISO14443B → SRI Series → Write Block", "Write data in 1 block of the SRI tag. Each block has 4 bytes data, 8 hex digits.")
         {
-            Controls.Add(new Label { Text = "Block Number", Location = new Point(12, 54), AutoSize = true });
-            nmBlock.Location = new Point(109, 52);
-            nmBlock.Size = new Size(80, 22);
-            nmBlock.Maximum = 255;
-            nmBlock.TextAlign = HorizontalAlignment.Right;
-            Controls.Add(nmBlock);
-            Controls.Add(new Label { Text = "Data", Location = new Point(12, 83), AutoSize = true });
-            txtData.Location = new Point(109, 80);
-            txtData.Size = new Size(80, 22);
-            txtData.MaxLength = 8;
-            txtData.Text = "00000000";
-            Controls.Add(txtData);
+            nmBlock = AddRow("Block Number", new NumericUpDown { Size = new Size(80, 22), Maximum = 255, TextAlign = HorizontalAlignment.Right });
+            txtData = AddRow("Data", new TextBox { Size = new Size(80, 22), MaxLength = 8, Text = "00000000" });
         }
 
         protected override void SendCommand()
