@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -21,7 +22,7 @@ namespace TelvaRia
             string strData = "";
             for (int i = 0; i < pRxBytes[2] - 3; i++)
                 strData += pRxBytes[i + 6].ToString("X2");
-            ShowHex("Data:", pRxBytes);
+            m_strResponse += "Data:" + strData + Environment.NewLine;
             m_txtResponse.Text = m_strResponse;
 
             // The dialog reads the items from the hex text when it loads.
