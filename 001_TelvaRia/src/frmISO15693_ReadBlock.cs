@@ -6,17 +6,12 @@ namespace TelvaRia
 {
     public class frmISO15693_ReadBlock : frmCommandPanel
     {
-        private NumericUpDown nmBlock = new NumericUpDown();
+        private NumericUpDown nmBlock;
 
         public frmISO15693_ReadBlock()
             : base("ISO15693 → Standard → Read Block", "Follow the ISO15693 standard command to read data in 1 block. Each block has 4 bytes data.")
         {
-            Controls.Add(new Label { Text = "Block Number", Location = new Point(12, 54), AutoSize = true });
-            nmBlock.Location = new Point(109, 52);
-            nmBlock.Maximum = 1024;
-            nmBlock.Size = new Size(80, 22);
-            nmBlock.TextAlign = HorizontalAlignment.Right;
-            Controls.Add(nmBlock);
+            nmBlock = AddRow("Block Number", new NumericUpDown { Maximum = 1024, Size = new Size(80, 22), TextAlign = HorizontalAlignment.Right });
         }
 
         protected override void SendCommand()

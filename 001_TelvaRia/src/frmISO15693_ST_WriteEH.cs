@@ -6,17 +6,12 @@ namespace TelvaRia
 {
     public class frmISO15693_ST_WriteEH : frmCommandPanel
     {
-        private TextBox txtEH = new TextBox();
+        private TextBox txtEH;
 
         public frmISO15693_ST_WriteEH()
             : base("ISO15693 → ST M24LR → Write EH", "Write the energy harvesting configuration byte of the ST M24LR tag: 1 byte, 2 hex digits.")
         {
-            Controls.Add(new Label { Text = "EH Config", Location = new Point(12, 54), AutoSize = true });
-            txtEH.Location = new Point(109, 51);
-            txtEH.MaxLength = 2;
-            txtEH.Size = new Size(80, 22);
-            txtEH.Text = "FC";
-            Controls.Add(txtEH);
+            txtEH = AddRow("EH Config", new TextBox { MaxLength = 2, Size = new Size(80, 22), Text = "FC" });
         }
 
         protected override void SendCommand()

@@ -6,17 +6,12 @@ namespace TelvaRia
 {
     public class frmISO7816_APDU : frmCommandPanel
     {
-        private TextBox txtAPDU = new TextBox();
+        private TextBox txtAPDU;
 
         public frmISO7816_APDU()
             : base("ISO7816 → Standard → APDU", "Follow the ISO7816 standard to send 1 APDU (hex digits, e.g. 00A4040007A0000000031010) to the contact card. The card's data and status word (SW) are shown.")
         {
-            Controls.Add(new Label { Text = "APDU", Location = new Point(12, 54), AutoSize = true });
-            txtAPDU.Location = new Point(109, 51);
-            txtAPDU.MaxLength = 500;
-            txtAPDU.Size = new Size(420, 22);
-            txtAPDU.Text = "00A404000E325041592E5359532E444446303100";
-            Controls.Add(txtAPDU);
+            txtAPDU = AddRow("APDU", new TextBox { MaxLength = 500, Size = new Size(420, 22), Text = "00A404000E325041592E5359532E444446303100" });
         }
 
         protected override void SendCommand()
