@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -6,16 +5,12 @@ namespace TelvaRia
 {
     public class frmISO14443A_APDU : frmCommandPanel
     {
-        private TextBox txtAPDU = new TextBox();
+        private TextBox txtAPDU;
 
         public frmISO14443A_APDU()
             : base("ISO14443A → Standard → APDU(T=CL)", "Send an APDU (hex, spaces allowed) to the card over T=CL. The data shows the card's answer with its status word, e.g. 9000.")
         {
-            Controls.Add(new Label { Text = "APDU", Location = new Point(12, 54), AutoSize = true });
-            txtAPDU.Location = new Point(109, 51);
-            txtAPDU.Size = new Size(420, 22);
-            txtAPDU.Text = "00A404000E325041592E5359532E444446303100";
-            Controls.Add(txtAPDU);
+            txtAPDU = AddRow("APDU", new TextBox { Size = new Size(420, 22), Text = "00A404000E325041592E5359532E444446303100" });
         }
 
         protected override void SendCommand()
@@ -28,9 +23,7 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            string strData = "";
-            for (int i = 0; i < pRxBytes[2] - 3; i++) strData += pRxBytes[i + 6].ToString("X2");
-            m_strResponse += "Data:" + strData + Environment.NewLine;
+            ShowHex("Data:", pRxBytes);
         }
     }
 }

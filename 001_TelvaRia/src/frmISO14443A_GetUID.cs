@@ -1,5 +1,3 @@
-using System;
-
 namespace TelvaRia
 {
     public class frmISO14443A_GetUID : frmCommandPanel
@@ -16,9 +14,7 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            string strUID = "";
-            for (int i = 0; i < pRxBytes[2] - 3; i++) strUID += pRxBytes[i + 6].ToString("X2");
-            m_strResponse += "UID:" + strUID + Environment.NewLine;
+            ShowHex("UID:", pRxBytes);
         }
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 namespace TelvaRia
 {
     public class frmISO14443A_RATS : frmCommandPanel
@@ -16,9 +14,7 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            string strATS = "";
-            for (int i = 0; i < pRxBytes[2] - 3; i++) strATS += pRxBytes[i + 6].ToString("X2");
-            m_strResponse += "ATS:" + strATS + Environment.NewLine;
+            ShowHex("ATS:", pRxBytes);
         }
     }
 }

@@ -5,17 +5,12 @@ namespace TelvaRia
 {
     public class frmUltralightC_Authenticate : frmCommandPanel
     {
-        private TextBox txtKey = new TextBox();
+        private TextBox txtKey;
 
         public frmUltralightC_Authenticate()
             : base("ISO14443A → Mifare Ultralight C → Authenticate", "Follow the Mifare Ultralight C 3DES authentication with the card's key (16 bytes, 32 hex digits). After it pages 40 to 47 can be read and written until the card is halted or deselected.")
         {
-            Controls.Add(new Label { Text = "Key", Location = new Point(12, 54), AutoSize = true });
-            txtKey.Location = new Point(109, 51);
-            txtKey.MaxLength = 32;
-            txtKey.Size = new Size(260, 22);
-            txtKey.Text = "49454D4B41455242214E4143554F5946";
-            Controls.Add(txtKey);
+            txtKey = AddRow("Key", new TextBox { MaxLength = 32, Size = new Size(260, 22), Text = "49454D4B41455242214E4143554F5946" });
         }
 
         protected override void SendCommand()

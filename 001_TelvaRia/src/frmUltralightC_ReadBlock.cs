@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -6,16 +5,12 @@ namespace TelvaRia
 {
     public class frmUltralightC_ReadBlock : frmCommandPanel
     {
-        private NumericUpDown nmBlock = new NumericUpDown();
+        private NumericUpDown nmBlock;
 
         public frmUltralightC_ReadBlock()
             : base("ISO14443A → Mifare Ultralight C → Read Page", "Follow the Mifare Ultralight C standard command to get data by page. Each page has 4 bytes data. Pages 40 to 47 need an Ultralight C or EV1 authentication first.")
         {
-            Controls.Add(new Label { Text = "Page Number", Location = new Point(12, 54), AutoSize = true });
-            nmBlock.Location = new Point(109, 52);
-            nmBlock.Maximum = 255;
-            nmBlock.Size = new Size(94, 22);
-            Controls.Add(nmBlock);
+            nmBlock = AddRow("Page Number", new NumericUpDown { Maximum = 255, Size = new Size(94, 22) });
         }
 
         protected override void SendCommand()
@@ -25,9 +20,7 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            string strData = "";
-            for (int i = 0; i < pRxBytes[2] - 3; i++) strData += pRxBytes[i + 6].ToString("X2");
-            m_strResponse += "Data:" + strData + Environment.NewLine;
+            ShowHex("Data:", pRxBytes);
         }
     }
 }
