@@ -5,16 +5,12 @@ namespace TelvaRia
 {
     public class frmGeneral_CF_DataSize : frmCommandPanel
     {
-        private NumericUpDown nmSize = new NumericUpDown();
+        private NumericUpDown nmSize;
 
         public frmGeneral_CF_DataSize()
             : base("General → Config Output Format → Data Size", "Set how many of a card's data bytes the reader puts out (0 for all; the reader takes at most 10).")
         {
-            Controls.Add(new Label { Text = "Data Size", Location = new Point(12, 54), AutoSize = true });
-            nmSize.Location = new Point(109, 52);
-            nmSize.Size = new Size(80, 22);
-            nmSize.Maximum = 255;
-            Controls.Add(nmSize);
+            nmSize = AddRow("Data Size", new NumericUpDown { Size = new Size(80, 22), Maximum = 255 });
         }
 
         protected override void SendCommand()

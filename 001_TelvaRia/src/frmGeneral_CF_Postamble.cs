@@ -5,15 +5,12 @@ namespace TelvaRia
 {
     public class frmGeneral_CF_Postamble : frmCommandPanel
     {
-        private TextBox txtPostamble = new TextBox();
+        private TextBox txtPostamble;
 
         public frmGeneral_CF_Postamble()
             : base("General → Config Output Format → Postamble", "Set the bytes the reader puts out after a card's data, in hex (at most 4 bytes; empty for none).")
         {
-            Controls.Add(new Label { Text = "Postamble", Location = new Point(12, 54), AutoSize = true });
-            txtPostamble.Location = new Point(109, 51);
-            txtPostamble.Size = new Size(80, 22);
-            Controls.Add(txtPostamble);
+            txtPostamble = AddRow("Postamble", new TextBox { Size = new Size(80, 22) });
         }
 
         protected override void SendCommand()

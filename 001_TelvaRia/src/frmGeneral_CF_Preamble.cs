@@ -5,15 +5,12 @@ namespace TelvaRia
 {
     public class frmGeneral_CF_Preamble : frmCommandPanel
     {
-        private TextBox txtPreamble = new TextBox();
+        private TextBox txtPreamble;
 
         public frmGeneral_CF_Preamble()
             : base("General → Config Output Format → Preamble", "Set the bytes the reader puts out before a card's data, in hex (at most 4 bytes; empty for none).")
         {
-            Controls.Add(new Label { Text = "Preamble", Location = new Point(12, 54), AutoSize = true });
-            txtPreamble.Location = new Point(109, 51);
-            txtPreamble.Size = new Size(80, 22);
-            Controls.Add(txtPreamble);
+            txtPreamble = AddRow("Preamble", new TextBox { Size = new Size(80, 22) });
         }
 
         protected override void SendCommand()

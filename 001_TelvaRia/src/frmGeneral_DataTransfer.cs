@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -6,17 +5,12 @@ namespace TelvaRia
 {
     public class frmGeneral_DataTransfer : frmCommandPanel
     {
-        private TextBox txtData = new TextBox();
+        private TextBox txtData;
 
         public frmGeneral_DataTransfer()
             : base("General → Data Transfer", "Hand the reader data (1 to 10 bytes in hex) to put out on its output interface as it puts out a card's data, in the configured output format; the reply shows what it put out.")
         {
-            Controls.Add(new Label { Text = "Data", Location = new Point(12, 54), AutoSize = true });
-            txtData.Location = new Point(109, 51);
-            txtData.Size = new Size(180, 22);
-            txtData.MaxLength = 20;
-            txtData.Text = "0A1B2C3D";
-            Controls.Add(txtData);
+            txtData = AddRow("Data", new TextBox { Size = new Size(180, 22), MaxLength = 20, Text = "0A1B2C3D" });
         }
 
         protected override void SendCommand()
@@ -28,9 +22,7 @@ namespace TelvaRia
 
         protected override void ShowData(byte[] pRxBytes)
         {
-            string strOutput = "";
-            for (int i = 6; i < pRxBytes.Length - 1; i++) strOutput += pRxBytes[i].ToString("X2");
-            m_strResponse += "Output:" + strOutput + Environment.NewLine;
+            ShowHex("Output:", pRxBytes);
         }
     }
 }

@@ -5,17 +5,12 @@ namespace TelvaRia
 {
     public class frmGeneral_SetMachineID : frmCommandPanel
     {
-        private TextBox txtMachineID = new TextBox();
+        private TextBox txtMachineID;
 
         public frmGeneral_SetMachineID()
             : base("General → Set Machine ID", "Set the reader's machine ID: 3 bytes, 6 hex digits.")
         {
-            Controls.Add(new Label { Text = "Machine ID", Location = new Point(12, 54), AutoSize = true });
-            txtMachineID.Location = new Point(109, 51);
-            txtMachineID.Size = new Size(80, 22);
-            txtMachineID.MaxLength = 6;
-            txtMachineID.Text = "000001";
-            Controls.Add(txtMachineID);
+            txtMachineID = AddRow("Machine ID", new TextBox { Size = new Size(80, 22), MaxLength = 6, Text = "000001" });
         }
 
         protected override void SendCommand()
