@@ -107,6 +107,21 @@ namespace TelvaRia
         }
 
         /// <summary>
+        /// Puts two radio buttons, the first checked, on the panel's next two rows.
+        /// </summary>
+        protected void AddChoice(RadioButton rbFirst, RadioButton rbSecond)
+        {
+            rbFirst.Checked = true;
+            foreach (RadioButton rb in new[] { rbFirst, rbSecond })
+            {
+                rb.AutoSize = true;
+                rb.Location = new Point(12, m_iNextRow - 1);
+                Controls.Add(rb);
+                m_iNextRow += 24;
+            }
+        }
+
+        /// <summary>
         /// Adds the reply's data (byte 6 on) to m_strResponse as hex after its name, e.g.
         /// "Data:0A1B2C3D".
         /// </summary>

@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using ObvaRa;
 
@@ -6,21 +5,13 @@ namespace TelvaRia
 {
     public class frmGeneral_AutoExecute : frmCommandPanel
     {
-        private RadioButton rbEnable = new RadioButton();
-        private RadioButton rbDisable = new RadioButton();
+        private RadioButton rbEnable = new RadioButton { Text = "Enable" };
+        private RadioButton rbDisable = new RadioButton { Text = "Disable" };
 
         public frmGeneral_AutoExecute()
             : base("General → Auto Execute", "Turn auto execute on or off: with it on, the reader runs the commands sent from the Config Command pane by itself each time it starts.")
         {
-            rbEnable.Text = "Enable";
-            rbEnable.AutoSize = true;
-            rbEnable.Checked = true;
-            rbEnable.Location = new Point(12, 51);
-            rbDisable.Text = "Disable";
-            rbDisable.AutoSize = true;
-            rbDisable.Location = new Point(12, 75);
-            Controls.Add(rbEnable);
-            Controls.Add(rbDisable);
+            AddChoice(rbEnable, rbDisable);
         }
 
         protected override void SendCommand()

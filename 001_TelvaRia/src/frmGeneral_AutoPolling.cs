@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using ObvaRa;
 
@@ -6,21 +5,13 @@ namespace TelvaRia
 {
     public class frmGeneral_AutoPolling : frmCommandPanel
     {
-        private RadioButton rbEnable = new RadioButton();
-        private RadioButton rbDisable = new RadioButton();
+        private RadioButton rbEnable = new RadioButton { Text = "Enable" };
+        private RadioButton rbDisable = new RadioButton { Text = "Disable" };
 
         public frmGeneral_AutoPolling()
             : base("General → Auto Polling", "Turn the reader's auto polling on or off: with it on, the reader looks for cards by itself.")
         {
-            rbEnable.Text = "Enable";
-            rbEnable.AutoSize = true;
-            rbEnable.Checked = true;
-            rbEnable.Location = new Point(12, 51);
-            rbDisable.Text = "Disable";
-            rbDisable.AutoSize = true;
-            rbDisable.Location = new Point(12, 75);
-            Controls.Add(rbEnable);
-            Controls.Add(rbDisable);
+            AddChoice(rbEnable, rbDisable);
         }
 
         protected override void SendCommand()

@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using ObvaRa;
 
@@ -6,21 +5,13 @@ namespace TelvaRia
 {
     public class frmGeneral_CF_DataInvert : frmCommandPanel
     {
-        private RadioButton rbEnable = new RadioButton();
-        private RadioButton rbDisable = new RadioButton();
+        private RadioButton rbEnable = new RadioButton { Text = "Enable" };
+        private RadioButton rbDisable = new RadioButton { Text = "Disable" };
 
         public frmGeneral_CF_DataInvert()
             : base("General → Config Output Format → Data Invert", "Put out a card's data bytes in reverse order (Enable) or as read (Disable).")
         {
-            rbEnable.Text = "Enable";
-            rbEnable.AutoSize = true;
-            rbEnable.Checked = true;
-            rbEnable.Location = new Point(12, 51);
-            rbDisable.Text = "Disable";
-            rbDisable.AutoSize = true;
-            rbDisable.Location = new Point(12, 75);
-            Controls.Add(rbEnable);
-            Controls.Add(rbDisable);
+            AddChoice(rbEnable, rbDisable);
         }
 
         protected override void SendCommand()

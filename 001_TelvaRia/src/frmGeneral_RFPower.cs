@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using ObvaRa;
 
@@ -6,21 +5,13 @@ namespace TelvaRia
 {
     public class frmGeneral_RFPower : frmCommandPanel
     {
-        private RadioButton rbTurnOn = new RadioButton();
-        private RadioButton rbTurnOff = new RadioButton();
+        private RadioButton rbTurnOn = new RadioButton { Text = "Turn On" };
+        private RadioButton rbTurnOff = new RadioButton { Text = "Turn Off" };
 
         public frmGeneral_RFPower()
             : base("General → RF Power", "Turn the reader's RF field on or off.")
         {
-            rbTurnOn.Text = "Turn On";
-            rbTurnOn.AutoSize = true;
-            rbTurnOn.Checked = true;
-            rbTurnOn.Location = new Point(12, 51);
-            rbTurnOff.Text = "Turn Off";
-            rbTurnOff.AutoSize = true;
-            rbTurnOff.Location = new Point(12, 75);
-            Controls.Add(rbTurnOn);
-            Controls.Add(rbTurnOff);
+            AddChoice(rbTurnOn, rbTurnOff);
         }
 
         protected override void SendCommand()
