@@ -6,17 +6,12 @@ namespace TelvaRia
 {
     public class frmDesfire_GetKeyVersion : frmCommandPanel
     {
-        private NumericUpDown nmKeyNo = new NumericUpDown();
+        private NumericUpDown nmKeyNo;
 
         public frmDesfire_GetKeyVersion()
             : base("ISO14443A → Mifare Desfire EV1 → Key Version", "Get Key Version is the Mifare Desfire standard command: it reads the version of key No. 0-13 of the selected application.The detail reference the Mifare Desfire standard document.")
         {
-            Controls.Add(new Label { Text = "Key No.", Location = new Point(12, 52), AutoSize = true });
-            nmKeyNo.Location = new Point(81, 50);
-            nmKeyNo.Size = new Size(58, 22);
-            nmKeyNo.Maximum = 13;
-            nmKeyNo.TextAlign = HorizontalAlignment.Right;
-            Controls.Add(nmKeyNo);
+            nmKeyNo = AddRow("Key No.", new NumericUpDown { Size = new Size(58, 22), Maximum = 13, TextAlign = HorizontalAlignment.Right });
         }
 
         protected override void SendCommand()
