@@ -131,6 +131,16 @@ namespace TelvaRia
         }
 
         /// <summary>
+        /// For a command that takes more than one exchange: ShowData calls this before it sends
+        /// the next command, whose reply comes to ShowData in the same way.
+        /// </summary>
+        protected void ReceiveNext()
+        {
+            m_objSDK.DataReceive -= new EventHandler(m_objSDK_DataReceive);
+            m_objSDK.DataReceive += new EventHandler(m_objSDK_DataReceive);
+        }
+
+        /// <summary>
         /// Reads hex pairs such as "0A1B"; an empty text, an odd length or a non-hex digit gives
         /// null, and the panel then sends nothing.
         /// </summary>
