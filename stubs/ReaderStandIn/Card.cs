@@ -1,9 +1,12 @@
 // Part of the reader stand-in (see Program.cs): the cards lying on the reader, as far as several
 // command families share them: the ISO14443A card (Get UID, RATS), the ISO14443B card (Get UID,
-// ATTRIB), the contact card (Get ATR), and APDUs over the three interfaces, which go to the card
-// application that the last SELECT by name chose.
+// ATTRIB), the contact card (Get ATR), APDUs over the three interfaces, which go to the card
+// application that the last SELECT by name chose, and the holder's face that the photo cards carry.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 
 namespace ReaderStandIn
 {
@@ -50,6 +53,33 @@ namespace ReaderStandIn
             m_lstApplet.Add(new SrtagApplet());
             m_lstApplet.Add(new Thailand711Applet());
             AddEPassport();
+        }
+
+        /// <summary>
+        /// The holder's face that the licence card and the passport chip carry: a small drawing,
+        /// as a JPEG of the given size.
+        /// </summary>
+        public static byte[] FaceJpeg(int iWidth, int iHeight)
+        {
+            using (Bitmap bmpFace = new Bitmap(36, 48))
+            using (Bitmap bmpSized = new Bitmap(iWidth, iHeight))
+            using (MemoryStream stmImage = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(bmpFace))
+                {
+                    g.Clear(Color.LightSkyBlue);
+                    g.FillRectangle(Brushes.SteelBlue, 4, 38, 28, 10);
+                    g.FillEllipse(Brushes.SaddleBrown, 7, 3, 22, 16);
+                    g.FillEllipse(Brushes.PeachPuff, 9, 8, 18, 26);
+                    g.FillEllipse(Brushes.Black, 13, 17, 3, 3);
+                    g.FillEllipse(Brushes.Black, 20, 17, 3, 3);
+                    g.DrawArc(Pens.Brown, 14, 22, 8, 6, 20, 140);
+                }
+                using (Graphics g = Graphics.FromImage(bmpSized))
+                    g.DrawImage(bmpFace, 0, 0, iWidth, iHeight);
+                bmpSized.Save(stmImage, ImageFormat.Jpeg);
+                return stmImage.ToArray();
+            }
         }
 
         /// <summary>

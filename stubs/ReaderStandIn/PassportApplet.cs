@@ -4,9 +4,6 @@
 // ePassport commands: Get MRZ and the chip's challenge over ISO14443A or B.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -169,20 +166,7 @@ namespace ReaderStandIn
         /// </summary>
         private static byte[] FaceRecord()
         {
-            MemoryStream stmImage = new MemoryStream();
-            using (Bitmap bmpFace = new Bitmap(36, 48))
-            using (Graphics g = Graphics.FromImage(bmpFace))
-            {
-                g.Clear(Color.LightSkyBlue);
-                g.FillRectangle(Brushes.SteelBlue, 4, 38, 28, 10);
-                g.FillEllipse(Brushes.SaddleBrown, 7, 3, 22, 16);
-                g.FillEllipse(Brushes.PeachPuff, 9, 8, 18, 26);
-                g.FillEllipse(Brushes.Black, 13, 17, 3, 3);
-                g.FillEllipse(Brushes.Black, 20, 17, 3, 3);
-                g.DrawArc(Pens.Brown, 14, 22, 8, 6, 20, 140);
-                bmpFace.Save(stmImage, ImageFormat.Jpeg);
-            }
-            byte[] byImage = stmImage.ToArray();
+            byte[] byImage = Reader.FaceJpeg(36, 48);
             int iInfo = 20 + 12 + byImage.Length;
             List<byte> lstRecord = new List<byte>(Ascii("FAC\0010\0"));
             lstRecord.AddRange(new byte[] { 0, 0, (byte)((14 + iInfo) >> 8), (byte)(14 + iInfo), 0x00, 0x01 });

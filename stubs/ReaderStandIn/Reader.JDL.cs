@@ -2,9 +2,6 @@
 // PINs, the licence's items (code, length, value; ended by FF) and the holder's photo (JPEG).
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.IO;
 using System.Linq;
 using System.Text;
 
@@ -36,18 +33,7 @@ namespace ReaderStandIn
 
         private void AddJDL()
         {
-            using (Bitmap bmpPhoto = new Bitmap(96, 120))
-            using (Graphics g = Graphics.FromImage(bmpPhoto))
-            using (MemoryStream stmPhoto = new MemoryStream())
-            {
-                g.Clear(Color.LightSkyBlue);
-                g.FillEllipse(Brushes.Navy, 8, 88, 80, 64);
-                g.FillEllipse(Brushes.PeachPuff, 26, 20, 44, 56);
-                g.FillEllipse(Brushes.Black, 37, 42, 6, 6);
-                g.FillEllipse(Brushes.Black, 53, 42, 6, 6);
-                bmpPhoto.Save(stmPhoto, ImageFormat.Jpeg);
-                m_byJDL_Photo = stmPhoto.ToArray();
-            }
+            m_byJDL_Photo = FaceJpeg(96, 120);
             m_dicCommand[0x0210] = (d, r) => JDL_Auth(d, m_strJDL_PIN1, ref m_bJDL_PIN1);
             m_dicCommand[0x0211] = (d, r) => JDL_Auth(d, m_strJDL_PIN2, ref m_bJDL_PIN2);
             m_dicCommand[0x0212] = JDL_ReadData;
