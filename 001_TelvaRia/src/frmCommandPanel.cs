@@ -141,6 +141,21 @@ namespace TelvaRia
         }
 
         /// <summary>
+        /// For a panel's own chain of commands under LockMessage, as the siblings' chains: a step
+        /// whose status is not 0x01 shows the error and ends the chain, clearing LockMessage.
+        /// </summary>
+        protected bool Special_Result()
+        {
+            byte[] pRxBytes = m_objSDK.RxData;
+            if (pRxBytes[5] == 0x01)
+                return true;
+            m_strResponse = "Response Error:" + pRxBytes[5].ToString("X2") + Environment.NewLine + m_objSDK.GetReaderErrorName(pRxBytes[5]);
+            m_txtResponse.Text = m_strResponse;
+            m_objSDK.LockMessage = false;
+            return false;
+        }
+
+        /// <summary>
         /// Reads hex pairs such as "0A1B"; an empty text, an odd length or a non-hex digit gives
         /// null, and the panel then sends nothing.
         /// </summary>

@@ -86,21 +86,6 @@ namespace TelvaRia
             m_txtResponse.Text = m_strResponse;
         }
 
-        /// <summary>
-        /// As the siblings' chains: a step whose status is not 0x01 shows the error and ends the
-        /// chain, clearing LockMessage.
-        /// </summary>
-        private bool Special_Result()
-        {
-            byte[] pRxBytes = m_objSDK.RxData;
-            if (pRxBytes[5] == 0x01)
-                return true;
-            m_strResponse = "Response Error:" + pRxBytes[5].ToString("X2") + Environment.NewLine + m_objSDK.GetReaderErrorName(pRxBytes[5]);
-            m_txtResponse.Text = m_strResponse;
-            m_objSDK.LockMessage = false;
-            return false;
-        }
-
         private static string ByteArrayToHexString(byte[] byData)
         {
             return BitConverter.ToString(byData).Replace("-", "");
