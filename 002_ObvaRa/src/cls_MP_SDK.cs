@@ -151,6 +151,23 @@ namespace ObvaRa
             { "Desfire_FormatPICC", 0x06FC },
             { "Desfire_GetVersion", 0x0660 },
             { "Desfire_ReadRecords", 0x06BB },
+            { "Desfire_GetFileIDs", 0x066F },
+            { "Desfire_ChangeFileSettings", 0x065F },
+            { "Desfire_CreateStandardDataFile", 0x06CD },
+            { "Desfire_CreateValueFile", 0x06CC },
+            { "Desfire_CreateLinearRecordFile", 0x06C1 },
+            { "Desfire_CreateCyclicRecordFile", 0x06C0 },
+            { "Desfire_DeleteFile", 0x06DF },
+            { "Desfire_ReadData", 0x06BD },
+            { "Desfire_WriteData", 0x063D },
+            { "Desfire_GetValue", 0x066C },
+            { "Desfire_Credit", 0x060C },
+            { "Desfire_Debit", 0x06DC },
+            { "Desfire_LimitedCredit", 0x061C },
+            { "Desfire_WriteRecord", 0x063B },
+            { "Desfire_ClearRecordFile", 0x06EB },
+            { "Desfire_CommitTransaction", 0x06C7 },
+            { "Desfire_AbortTransaction", 0x06A7 },
             { "EPassport_GetMRZ", 0x0A01 },
             { "EPassport_ChallengeTypeA", 0x0A02 },
             { "EPassport_ChallengeTypeB", 0x0A03 }
@@ -407,13 +424,57 @@ namespace ObvaRa
         }
         public void Desfire_CreateBackupDataFile(int iFileNo, int iReadAccess, int iWriteAccess, int iReadWriteAccess, int iChangeAccess, int iFileSize)
         {
-            Send(new byte[] { (byte)iFileNo, 0x00, (byte)((iReadWriteAccess << 4) | iChangeAccess), (byte)((iReadAccess << 4) | iWriteAccess), (byte)iFileSize, (byte)(iFileSize >> 8), (byte)(iFileSize >> 16) });
+            Send(DesfireFileSettings(iFileNo, 0, iReadAccess, iWriteAccess, iReadWriteAccess, iChangeAccess, Bytes3(iFileSize)));
         }
+        public void Desfire_CreateStandardDataFile(int iFileNo, int iReadAccess, int iWriteAccess, int iReadWriteAccess, int iChangeAccess, int iFileSize, int iMode)
+        {
+            Send(DesfireFileSettings(iFileNo, iMode, iReadAccess, iWriteAccess, iReadWriteAccess, iChangeAccess, Bytes3(iFileSize)));
+        }
+        public void Desfire_CreateValueFile(int iFileNo, int iReadAccess, int iWriteAccess, int iReadWriteAccess, int iChangeAccess, int iLowerLimit, int iUpperLimit, int iValue, bool bLimitedCredit)
+        {
+            Send(DesfireFileSettings(iFileNo, 0, iReadAccess, iWriteAccess, iReadWriteAccess, iChangeAccess, BitConverter.GetBytes(iLowerLimit),
+                BitConverter.GetBytes(iUpperLimit), BitConverter.GetBytes(iValue), new byte[] { (byte)(bLimitedCredit ? 1 : 0) }));
+        }
+        public void Desfire_CreateLinearRecordFile(int iFileNo, int iReadAccess, int iWriteAccess, int iReadWriteAccess, int iChangeAccess, int iRecordSize, int iMaxRecords)
+        {
+            Send(DesfireFileSettings(iFileNo, 0, iReadAccess, iWriteAccess, iReadWriteAccess, iChangeAccess, Bytes3(iRecordSize), Bytes3(iMaxRecords)));
+        }
+        public void Desfire_CreateCyclicRecordFile(int iFileNo, int iReadAccess, int iWriteAccess, int iReadWriteAccess, int iChangeAccess, int iRecordSize, int iMaxRecords)
+        {
+            Send(DesfireFileSettings(iFileNo, 0, iReadAccess, iWriteAccess, iReadWriteAccess, iChangeAccess, Bytes3(iRecordSize), Bytes3(iMaxRecords)));
+        }
+        public void Desfire_ChangeFileSettings(int iFileNo, int iReadAccess, int iWriteAccess, int iReadWriteAccess, int iChangeAccess, int iMode)
+        {
+            Send(DesfireFileSettings(iFileNo, iMode, iReadAccess, iWriteAccess, iReadWriteAccess, iChangeAccess));
+        }
+        public void Desfire_GetFileIDs() { Send(null); }
+        public void Desfire_DeleteFile(int iFileNo) { Send(new byte[] { (byte)iFileNo }); }
+        // Read Data, Read Records, Write Data and Write Record: file number, offset and length in 3 bytes each, then the data.
+        public void Desfire_ReadData(int iFileNo, int iOffset, int iLength)
+        {
+            Send(DesfireFileData(iFileNo, iOffset, iLength, new byte[0]));
+        }
+        public void Desfire_WriteData(int iFileNo, int iOffset, byte[] byData)
+        {
+            Send(DesfireFileData(iFileNo, iOffset, byData.Length, byData));
+        }
+        public void Desfire_WriteRecord(int iFileNo, int iOffset, byte[] byData)
+        {
+            Send(DesfireFileData(iFileNo, iOffset, byData.Length, byData));
+        }
+        public void Desfire_ClearRecordFile(int iFileNo) { Send(new byte[] { (byte)iFileNo }); }
+        // Values and amounts are 4 bytes, low byte first.
+        public void Desfire_GetValue(int iFileNo) { Send(new byte[] { (byte)iFileNo }); }
+        public void Desfire_Credit(int iFileNo, int iAmount) { Send(DesfireAmount(iFileNo, iAmount)); }
+        public void Desfire_Debit(int iFileNo, int iAmount) { Send(DesfireAmount(iFileNo, iAmount)); }
+        public void Desfire_LimitedCredit(int iFileNo, int iAmount) { Send(DesfireAmount(iFileNo, iAmount)); }
+        public void Desfire_CommitTransaction() { Send(null); }
+        public void Desfire_AbortTransaction() { Send(null); }
         public void Desfire_DeleteApplication(byte[] byAID) { Send(byAID); }
         public void Desfire_GetFileSetting(int iFileNo) { Send(new byte[] { (byte)iFileNo }); }
         public void Desfire_ReadRecords(int iFileNo, int iOffset, int iRecords)
         {
-            Send(new byte[] { (byte)iFileNo, (byte)iOffset, (byte)(iOffset >> 8), (byte)(iOffset >> 16), (byte)iRecords, (byte)(iRecords >> 8), (byte)(iRecords >> 16) });
+            Send(DesfireFileData(iFileNo, iOffset, iRecords, new byte[0]));
         }
         // Keys are 16 bytes. Change Master Key is the card's Change Key of key 0, the key the
         // session is authenticated with, so it needs no old key.
@@ -449,6 +510,39 @@ namespace ObvaRa
         public void Desfire_GetKeySettings() { Send(null); }
         public void Desfire_FormatPICC() { Send(null); }
         public void Desfire_GetVersion() { Send(null); }
+
+        /// <summary>
+        /// What Create ... File and Change File Settings start with: the file number, communication
+        /// mode and the access rights (read/write and change key, then read and write key), followed
+        /// by the file's own parameters.
+        /// </summary>
+        private static byte[] DesfireFileSettings(int iFileNo, int iMode, int iReadAccess, int iWriteAccess, int iReadWriteAccess, int iChangeAccess, params byte[][] byParameters)
+        {
+            List<byte> lstData = new List<byte> { (byte)iFileNo, (byte)iMode, (byte)((iReadWriteAccess << 4) | iChangeAccess), (byte)((iReadAccess << 4) | iWriteAccess) };
+            foreach (byte[] byParameter in byParameters) lstData.AddRange(byParameter);
+            return lstData.ToArray();
+        }
+
+        private static byte[] DesfireAmount(int iFileNo, int iAmount)
+        {
+            List<byte> lstData = new List<byte> { (byte)iFileNo };
+            lstData.AddRange(BitConverter.GetBytes(iAmount));
+            return lstData.ToArray();
+        }
+
+        private static byte[] DesfireFileData(int iFileNo, int iOffset, int iLength, byte[] byData)
+        {
+            List<byte> lstData = new List<byte> { (byte)iFileNo };
+            lstData.AddRange(Bytes3(iOffset));
+            lstData.AddRange(Bytes3(iLength));
+            lstData.AddRange(byData);
+            return lstData.ToArray();
+        }
+
+        private static byte[] Bytes3(int iValue)
+        {
+            return new byte[] { (byte)iValue, (byte)(iValue >> 8), (byte)(iValue >> 16) };
+        }
 
         // ePassport Basic Access Control (ICAO Doc 9303 part 11): the keys derived from the MRZ
         // information and this side's random numbers, then the session keys and the send sequence
