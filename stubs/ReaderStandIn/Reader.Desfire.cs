@@ -1,6 +1,7 @@
 // Part of the reader stand-in (see Program.cs): the Mifare Desfire EV1 card (the ISO14443A card on
 // the reader): its PICC and applications with their key settings, keys and key versions, the free
-// memory, the selected application and the key it is authenticated with.
+// memory, the selected application and the key it is authenticated with. Its files are in
+// Reader.DesfireFiles.cs.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -8,7 +9,8 @@ namespace ReaderStandIn
 {
     /// <summary>
     /// The PICC (AID 000000) or an application of the Desfire card: its key settings, its 16-byte
-    /// keys (all zero when made) with their versions, and the card memory it takes.
+    /// keys (all zero when made) with their versions, the card memory it takes, and its files:
+    /// those that a transaction changes have their changed copy in Pending until it ends.
     /// </summary>
     class DesfireApplication
     {
@@ -17,6 +19,8 @@ namespace ReaderStandIn
         public byte[][] Keys;
         public byte[] KeyVersions;
         public int Memory;
+        public Dictionary<byte, DesfireFile> Files = new Dictionary<byte, DesfireFile>();
+        public Dictionary<byte, DesfireFile> Pending = new Dictionary<byte, DesfireFile>();
 
         public DesfireApplication(byte[] byAID, byte byKeySettings, int iKeys)
         {
@@ -60,6 +64,7 @@ namespace ReaderStandIn
             AddDesfireCommand(0x45, DesfireGetKeySettings);
             AddDesfireCommand(0xFC, DesfireFormatPICC);
             AddDesfireCommand(0x60, DesfireGetVersion);
+            AddDesfireFiles();
         }
 
         /// <summary>
@@ -140,13 +145,15 @@ namespace ReaderStandIn
         }
 
         /// <summary>
-        /// AID 000000 selects the PICC level; any select ends the authentication.
+        /// AID 000000 selects the PICC level; any select ends the authentication and aborts the
+        /// transaction.
         /// </summary>
         private byte DesfireSelectApplication(byte[] byData, List<byte> lstReply)
         {
             if (byData.Length != 3) return PARAMETER_ERROR;
             DesfireApplication objApp = FindDesfireApplication(byData);
             if (objApp == null) return DesfireError(lstReply, DF_APPLICATION_NOT_FOUND);
+            m_objDesfireSelected.Pending.Clear();
             m_objDesfireSelected = objApp;
             m_iDesfireAuthKey = -1;
             return OK;
@@ -203,7 +210,7 @@ namespace ReaderStandIn
 
         private int DesfireFreeBytes()
         {
-            return DESFIRE_MEMORY - m_lstDesfire.Skip(1).Sum(a => a.Memory);
+            return (int)(DESFIRE_MEMORY - m_lstDesfire.Skip(1).Sum(a => a.Memory + a.Files.Values.Sum(f => f.Memory)));
         }
 
         /// <summary>
