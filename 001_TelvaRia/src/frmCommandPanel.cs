@@ -25,6 +25,8 @@ namespace TelvaRia
         protected string m_strResponse = "";
         private string m_strInformation = "";
         private int m_iNextRow = 52;
+        // Where AddRow puts the inputs; a panel with longer labels moves them right.
+        protected int m_iInputLeft = 109;
 
         #endregion
 
@@ -100,7 +102,7 @@ namespace TelvaRia
         protected T AddRow<T>(string strLabel, T ctlInput) where T : Control
         {
             Controls.Add(new Label { Text = strLabel, Location = new Point(12, m_iNextRow + 2), AutoSize = true });
-            ctlInput.Location = new Point(109, m_iNextRow);
+            ctlInput.Location = new Point(m_iInputLeft, m_iNextRow);
             Controls.Add(ctlInput);
             m_iNextRow += 30;
             return ctlInput;
