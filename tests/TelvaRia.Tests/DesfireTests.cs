@@ -10,37 +10,37 @@ namespace TelvaRia.Tests
     /// </summary>
     public class DesfireTests
     {
-        private const string ZERO_KEY = "00000000000000000000000000000000";
+        internal const string ZERO_KEY = "00000000000000000000000000000000";
 
         /// <summary>
         /// Picks the job under ISO14443A → Mifare Desfire EV1, fills the panel on the UI thread
         /// and presses Send Command; returns the Response pane.
         /// </summary>
-        private static string Run(MainWindow w, string strJob, Action<Form> fnFill = null)
+        internal static string Run(MainWindow w, string strJob, Action<Form> fnFill = null)
         {
             Form panel = w.Pick("ISO14443A\\Mifare Desfire EV1\\" + strJob);
             if (fnFill != null) w.Ui(() => fnFill(panel));
             return w.Send(panel);
         }
 
-        private static void Set(Form panel, string strName, object objValue)
+        internal static void Set(Form panel, string strName, object objValue)
         {
             Control ctl = MainWindow.Field<Control>(panel, strName);
             if (ctl is NumericUpDown) ((NumericUpDown)ctl).Value = Convert.ToDecimal(objValue);
             else ctl.Text = (string)objValue;
         }
 
-        private static string Authenticate(MainWindow w, int iKeyNo, string strKey)
+        internal static string Authenticate(MainWindow w, int iKeyNo, string strKey)
         {
             return Run(w, "Security Level\\Authenticate", p => { Set(p, "nmKeyNo", iKeyNo); Set(p, "txtKey", strKey); });
         }
 
-        private static string Select(MainWindow w, string strAID)
+        internal static string Select(MainWindow w, string strAID)
         {
             return Run(w, "PICC Level\\Select Application", p => Set(p, "txtAID", strAID));
         }
 
-        private static string Create(MainWindow w, string strAID, int iKeySettings, int iKeys)
+        internal static string Create(MainWindow w, string strAID, int iKeySettings, int iKeys)
         {
             return Run(w, "PICC Level\\Create Application", p => { Set(p, "txtAID", strAID); Set(p, "nmKeySettings", iKeySettings); Set(p, "nmKeys", iKeys); });
         }
