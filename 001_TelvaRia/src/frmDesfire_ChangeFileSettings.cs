@@ -3,7 +3,7 @@ namespace TelvaRia
     public class frmDesfire_ChangeFileSettings : frmDesfireFilePanel
     {
         public frmDesfire_ChangeFileSettings()
-            : base("ISO14443A → Mifare Desfire EV1 → Application Level → Change File Settings", "Change File Settings is the Mifare Desfire standard command: it sets a file's access rights (key No. 0-13) and communication mode, with the key of its change access.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Change File Settings", "Change File Settings is the Mifare Desfire standard command: it sets a file's access rights (key No. 0-13) and communication mode, with the key of its change access.The detail reference the Mifare Desfire standard document.")
         {
             AddAccessRows();
             AddFileNo();

@@ -3,7 +3,7 @@ namespace TelvaRia
     public class frmDesfire_ClearRecords : frmDesfireFilePanel
     {
         public frmDesfire_ClearRecords()
-            : base("ISO14443A → Mifare Desfire EV1 → Data Manipulation → Clear Record File", "Clear Record File is the Mifare Desfire standard command: it empties a record file at Commit Transaction.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Clear Record File", "Clear Record File is the Mifare Desfire standard command: it empties a record file at Commit Transaction.The detail reference the Mifare Desfire standard document.")
         {
             AddFileNo();
         }

@@ -7,7 +7,7 @@ namespace TelvaRia
         protected NumericUpDown nmRecordSize, nmMaxRecords;
 
         public frmDesfire_CreateLinearRecordFile()
-            : this("ISO14443A → Mifare Desfire EV1 → Application Level → Create Linear Record File", "Create Linear Record File is the Mifare Desfire standard command: file No. 0-31, access rights key No. 0-13, record size in bytes and the most records; a full file takes no more records until it is cleared.The detail reference the Mifare Desfire standard document.")
+            : this("ISO14443A → Mifare Desfire EV1 → Create Linear Record File", "Create Linear Record File is the Mifare Desfire standard command: file No. 0-31, access rights key No. 0-13, record size in bytes and the most records; a full file takes no more records until it is cleared.The detail reference the Mifare Desfire standard document.")
         {
         }
 

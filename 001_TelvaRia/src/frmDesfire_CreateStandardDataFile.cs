@@ -5,7 +5,7 @@ namespace TelvaRia
         private System.Windows.Forms.NumericUpDown nmFileSize;
 
         public frmDesfire_CreateStandardDataFile()
-            : base("ISO14443A → Mifare Desfire EV1 → Application Level → Create Standard Data File", "Create Standard Data File is the Mifare Desfire standard command: file No. 0-31, access rights key No. 0-13, size in bytes, communication mode. Written data counts at once.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Create Standard Data File", "Create Standard Data File is the Mifare Desfire standard command: file No. 0-31, access rights key No. 0-13, size in bytes, communication mode. Written data counts at once.The detail reference the Mifare Desfire standard document.")
         {
             AddAccessRows();
             AddFileNo();

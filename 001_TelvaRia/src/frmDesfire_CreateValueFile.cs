@@ -9,7 +9,7 @@ namespace TelvaRia
         private CheckBox chkLimitedCredit;
 
         public frmDesfire_CreateValueFile()
-            : base("ISO14443A → Mifare Desfire EV1 → Application Level → Create Value File", "Create Value File is the Mifare Desfire standard command: file No. 0-31, access rights key No. 0-13, lower and upper limit, the value between them, and whether Limited Credit may give back what the last Debit took.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Create Value File", "Create Value File is the Mifare Desfire standard command: file No. 0-31, access rights key No. 0-13, lower and upper limit, the value between them, and whether Limited Credit may give back what the last Debit took.The detail reference the Mifare Desfire standard document.")
         {
             AddAccessRows();
             AddFileNo();

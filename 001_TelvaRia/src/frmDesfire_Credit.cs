@@ -7,7 +7,7 @@ namespace TelvaRia
         protected NumericUpDown nmAmount;
 
         public frmDesfire_Credit()
-            : this("ISO14443A → Mifare Desfire EV1 → Data Manipulation → Credit", "Credit is the Mifare Desfire standard command: it adds the amount to a value file, up to its upper limit, at Commit Transaction.The detail reference the Mifare Desfire standard document.")
+            : this("ISO14443A → Mifare Desfire EV1 → Credit", "Credit is the Mifare Desfire standard command: it adds the amount to a value file, up to its upper limit, at Commit Transaction.The detail reference the Mifare Desfire standard document.")
         {
         }
 

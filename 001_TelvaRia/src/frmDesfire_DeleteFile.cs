@@ -3,7 +3,7 @@ namespace TelvaRia
     public class frmDesfire_DeleteFile : frmDesfireFilePanel
     {
         public frmDesfire_DeleteFile()
-            : base("ISO14443A → Mifare Desfire EV1 → Application Level → Delete File", "Delete File is the Mifare Desfire standard command: it deletes a file of the selected application.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Delete File", "Delete File is the Mifare Desfire standard command: it deletes a file of the selected application.The detail reference the Mifare Desfire standard document.")
         {
             AddFileNo();
         }

@@ -5,7 +5,7 @@ namespace TelvaRia
     public class frmDesfire_GetFileIDs : frmCommandPanel
     {
         public frmDesfire_GetFileIDs()
-            : base("ISO14443A → Mifare Desfire EV1 → Application Level → Get File IDs", "Get File IDs is the Mifare Desfire standard command: it lists the numbers of the selected application's files.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Get File IDs", "Get File IDs is the Mifare Desfire standard command: it lists the numbers of the selected application's files.The detail reference the Mifare Desfire standard document.")
         {
         }
 

@@ -5,7 +5,7 @@ namespace TelvaRia
     public class frmDesfire_GetValue : frmDesfireFilePanel
     {
         public frmDesfire_GetValue()
-            : base("ISO14443A → Mifare Desfire EV1 → Data Manipulation → Get Value", "Get Value is the Mifare Desfire standard command: it reads the committed value of a value file.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Get Value", "Get Value is the Mifare Desfire standard command: it reads the committed value of a value file.The detail reference the Mifare Desfire standard document.")
         {
             AddFileNo();
         }

@@ -7,7 +7,7 @@ namespace TelvaRia
         private NumericUpDown nmOffset, nmLength;
 
         public frmDesfire_ReadData()
-            : base("ISO14443A → Mifare Desfire EV1 → Data Manipulation → Read Data", "Read Data is the Mifare Desfire standard command: it reads at most 252 bytes of a standard or backup data file from the offset; a backup file gives what was last committed.The detail reference the Mifare Desfire standard document.")
+            : base("ISO14443A → Mifare Desfire EV1 → Read Data", "Read Data is the Mifare Desfire standard command: it reads at most 252 bytes of a standard or backup data file from the offset; a backup file gives what was last committed.The detail reference the Mifare Desfire standard document.")
         {
             AddFileNo();
             nmOffset = AddRow("Offset", Spinner(0, 16777215));

@@ -9,7 +9,7 @@ namespace TelvaRia
         protected TextBox txtData;
 
         public frmDesfire_WriteData()
-            : this("ISO14443A → Mifare Desfire EV1 → Data Manipulation → Write Data", "Write Data is the Mifare Desfire standard command: it writes the data, in hex, into a standard or backup data file from the offset; a backup file keeps it only at Commit Transaction.The detail reference the Mifare Desfire standard document.")
+            : this("ISO14443A → Mifare Desfire EV1 → Write Data", "Write Data is the Mifare Desfire standard command: it writes the data, in hex, into a standard or backup data file from the offset; a backup file keeps it only at Commit Transaction.The detail reference the Mifare Desfire standard document.")
         {
         }
 
