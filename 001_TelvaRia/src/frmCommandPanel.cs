@@ -321,7 +321,9 @@ namespace TelvaRia
             // 
             this.AutoScaleDimensions = new SizeF(7F, 14F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.AutoSize = true;
+            // frmMain sizes the panel to the Parameter pane. Growing to fit a tall panel made Mono
+            // widen the anchored toolbar on each layout, so the pane showed scroll bars.
+            this.AutoSize = false;
             this.BackColor = Color.LightGreen;
             this.ClientSize = new Size(544, 310);
             this.Controls.Add(this.toolStrip1);
