@@ -82,6 +82,15 @@ namespace ReaderStandIn
             return DESFIRE_ERROR;
         }
 
+        /// <summary>
+        /// Whether the selected level's key settings allow the command freely (bit 1 directory list,
+        /// bit 2 create/delete) or the session is authenticated with its master key.
+        /// </summary>
+        private bool DesfireFreeOrMasterKey(byte bySettingsBit)
+        {
+            return (m_objDesfireSelected.KeySettings & bySettingsBit) != 0 || m_iDesfireAuthKey == 0;
+        }
+
         private DesfireApplication FindDesfireApplication(byte[] byAID)
         {
             return m_lstDesfire.FirstOrDefault(a => a.AID.SequenceEqual(byAID));
@@ -167,7 +176,7 @@ namespace ReaderStandIn
         {
             if (byData.Length != 5) return PARAMETER_ERROR;
             if (m_objDesfireSelected != m_lstDesfire[0]) return DesfireError(lstReply, DF_PERMISSION_DENIED);
-            if ((m_lstDesfire[0].KeySettings & 0x04) == 0 && m_iDesfireAuthKey != 0) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
+            if (!DesfireFreeOrMasterKey(0x04)) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
             byte[] byAID = byData.Take(3).ToArray();
             if (byData[4] < 1 || byData[4] > 14 || byAID.All(b => b == 0)) return DesfireError(lstReply, DF_PARAMETER_ERROR);
             if (FindDesfireApplication(byAID) != null) return DesfireError(lstReply, DF_DUPLICATE_ERROR);
@@ -203,7 +212,7 @@ namespace ReaderStandIn
         private byte DesfireGetApplicationIDs(byte[] byData, List<byte> lstReply)
         {
             if (m_objDesfireSelected != m_lstDesfire[0]) return DesfireError(lstReply, DF_PERMISSION_DENIED);
-            if ((m_lstDesfire[0].KeySettings & 0x02) == 0 && m_iDesfireAuthKey != 0) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
+            if (!DesfireFreeOrMasterKey(0x02)) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
             foreach (DesfireApplication objApp in m_lstDesfire.Skip(1)) lstReply.AddRange(objApp.AID);
             return OK;
         }
@@ -229,7 +238,7 @@ namespace ReaderStandIn
         /// </summary>
         private byte DesfireGetKeySettings(byte[] byData, List<byte> lstReply)
         {
-            if ((m_objDesfireSelected.KeySettings & 0x02) == 0 && m_iDesfireAuthKey != 0) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
+            if (!DesfireFreeOrMasterKey(0x02)) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
             lstReply.Add(m_objDesfireSelected.KeySettings);
             lstReply.Add((byte)m_objDesfireSelected.Keys.Length);
             return OK;

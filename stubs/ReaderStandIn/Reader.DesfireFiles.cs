@@ -112,17 +112,9 @@ namespace ReaderStandIn
             return OK;
         }
 
-        /// <summary>
-        /// With the application's master key unless its settings' bit 1 (free directory list) is set.
-        /// </summary>
-        private bool DesfireListAllowed()
-        {
-            return (m_objDesfireSelected.KeySettings & 0x02) != 0 || m_iDesfireAuthKey == 0;
-        }
-
         private byte DesfireGetFileIDs(byte[] byData, List<byte> lstReply)
         {
-            if (!DesfireListAllowed()) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
+            if (!DesfireFreeOrMasterKey(0x02)) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
             lstReply.AddRange(m_objDesfireSelected.Files.Keys.OrderBy(b => b));
             return OK;
         }
@@ -136,7 +128,7 @@ namespace ReaderStandIn
         {
             DesfireFile objFile;
             if (byData.Length != 1) return PARAMETER_ERROR;
-            if (!DesfireListAllowed()) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
+            if (!DesfireFreeOrMasterKey(0x02)) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
             if (!m_objDesfireSelected.Files.TryGetValue(byData[0], out objFile)) return DesfireError(lstReply, DF_FILE_NOT_FOUND);
             lstReply.Add(objFile.Type);
             lstReply.AddRange(objFile.Access);
@@ -176,7 +168,7 @@ namespace ReaderStandIn
         {
             DesfireApplication objApp = m_objDesfireSelected;
             if (objApp == m_lstDesfire[0]) return DesfireError(lstReply, DF_PERMISSION_DENIED);
-            if ((objApp.KeySettings & 0x04) == 0 && m_iDesfireAuthKey != 0) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
+            if (!DesfireFreeOrMasterKey(0x04)) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
             if (byData[0] > 31) return DesfireError(lstReply, DF_PARAMETER_ERROR);
             if (objApp.Files.ContainsKey(byData[0])) return DesfireError(lstReply, DF_DUPLICATE_ERROR);
             if (objFile.Memory > DesfireFreeBytes()) return DesfireError(lstReply, DF_OUT_OF_EEPROM);
@@ -227,7 +219,7 @@ namespace ReaderStandIn
         {
             if (byData.Length != 1) return PARAMETER_ERROR;
             DesfireApplication objApp = m_objDesfireSelected;
-            if ((objApp.KeySettings & 0x04) == 0 && m_iDesfireAuthKey != 0) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
+            if (!DesfireFreeOrMasterKey(0x04)) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
             if (!objApp.Files.Remove(byData[0])) return DesfireError(lstReply, DF_FILE_NOT_FOUND);
             objApp.Pending.Remove(byData[0]);
             return OK;
