@@ -268,14 +268,12 @@ namespace ReaderStandIn
         }
 
         /// <summary>
-        /// File number and amount for Credit, Debit and Limited Credit: the value in the
+        /// Credit, Debit and Limited Credit take the file number and amount: the value in the
         /// transaction moves by the amount and must stay within the limits.
         /// </summary>
-        private byte DesfireChangeValue(byte[] byData, List<byte> lstReply, int iSign, out DesfireFile objFile, params int[] iRights)
+        private byte DesfireChangeValue(DesfireFile objFile, long lAmount, List<byte> lstReply)
         {
-            byte byStatus = DesfireFileFor(byData, 5, VALUE_FILES, true, lstReply, out objFile, iRights);
-            if (byStatus != OK) return byStatus;
-            long lValue = objFile.Value + (long)iSign * BitConverter.ToInt32(byData, 1);
+            long lValue = objFile.Value + lAmount;
             if (lValue < objFile.Lower || lValue > objFile.Upper) return DesfireError(lstReply, DF_BOUNDARY_ERROR);
             objFile.Value = (int)lValue;
             return OK;
@@ -284,29 +282,34 @@ namespace ReaderStandIn
         private byte DesfireCredit(byte[] byData, List<byte> lstReply)
         {
             DesfireFile objFile;
-            return DesfireChangeValue(byData, lstReply, 1, out objFile, RIGHT_READWRITE);
+            byte byStatus = DesfireFileFor(byData, 5, VALUE_FILES, true, lstReply, out objFile, RIGHT_READWRITE);
+            return byStatus != OK ? byStatus : DesfireChangeValue(objFile, BitConverter.ToInt32(byData, 1), lstReply);
         }
 
         private byte DesfireDebit(byte[] byData, List<byte> lstReply)
         {
             DesfireFile objFile;
-            byte byStatus = DesfireChangeValue(byData, lstReply, -1, out objFile, RIGHT_READ, RIGHT_WRITE, RIGHT_READWRITE);
-            if (byStatus == OK) objFile.Debited += BitConverter.ToInt32(byData, 1);
+            byte byStatus = DesfireFileFor(byData, 5, VALUE_FILES, true, lstReply, out objFile, RIGHT_READ, RIGHT_WRITE, RIGHT_READWRITE);
+            if (byStatus != OK) return byStatus;
+            int iAmount = BitConverter.ToInt32(byData, 1);
+            byStatus = DesfireChangeValue(objFile, -(long)iAmount, lstReply);
+            if (byStatus == OK) objFile.Debited += iAmount;
             return byStatus;
         }
 
         /// <summary>
         /// Only on a file made with Limited Credit on, and at most what the last committed debits
-        /// took; it can be used once.
+        /// took; it can be used once, also within one transaction.
         /// </summary>
         private byte DesfireLimitedCredit(byte[] byData, List<byte> lstReply)
         {
             DesfireFile objFile;
-            byte byStatus = DesfireFileFor(byData, 5, VALUE_FILES, false, lstReply, out objFile, RIGHT_WRITE, RIGHT_READWRITE);
+            byte byStatus = DesfireFileFor(byData, 5, VALUE_FILES, true, lstReply, out objFile, RIGHT_WRITE, RIGHT_READWRITE);
             if (byStatus != OK) return byStatus;
+            int iAmount = BitConverter.ToInt32(byData, 1);
             if (!objFile.LimitedCredit) return DesfireError(lstReply, DF_PERMISSION_DENIED);
-            if (BitConverter.ToInt32(byData, 1) > objFile.LimitedCreditValue) return DesfireError(lstReply, DF_BOUNDARY_ERROR);
-            byStatus = DesfireChangeValue(byData, lstReply, 1, out objFile, RIGHT_WRITE, RIGHT_READWRITE);
+            if (iAmount > objFile.LimitedCreditValue) return DesfireError(lstReply, DF_BOUNDARY_ERROR);
+            byStatus = DesfireChangeValue(objFile, iAmount, lstReply);
             if (byStatus == OK) objFile.LimitedCreditValue = 0;
             return byStatus;
         }

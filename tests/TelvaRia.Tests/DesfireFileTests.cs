@@ -124,6 +124,7 @@ namespace TelvaRia.Tests
                 // Limited Credit gives back at most what the last Debit took, once.
                 Assert.Contains("Desfire Error:BE(BOUNDARY_ERROR)", OnFile(w, "Data Manipulation\\Limited Credit", 3, "nmAmount", 21));
                 Assert.Contains("Response OK", OnFile(w, "Data Manipulation\\Limited Credit", 3, "nmAmount", 20));
+                Assert.Contains("Desfire Error:BE(BOUNDARY_ERROR)", OnFile(w, "Data Manipulation\\Limited Credit", 3, "nmAmount", 20));
                 Commit(w);
                 Assert.Contains("Value:60", OnFile(w, "Data Manipulation\\Get Value", 3));
                 Assert.Contains("Desfire Error:BE(BOUNDARY_ERROR)", OnFile(w, "Data Manipulation\\Limited Credit", 3, "nmAmount", 1));
