@@ -33,8 +33,8 @@ namespace TelvaRia
         #region Event
 
         /// <summary>
-        /// Unsubscribes first so one reply is handled once. A reply whose length byte disagrees
-        /// with the array length is ignored.
+        /// Unsubscribes first so one reply is handled once. A reply whose length (bytes 1 and 2)
+        /// disagrees with the array length is ignored.
         /// </summary>
         private void m_objSDK_DataReceive(object sender, EventArgs e)
         {
@@ -42,7 +42,7 @@ namespace TelvaRia
             byte[] pRxBytes = m_objSDK.RxData;
             if (pRxBytes == null)
                 return;
-            if (pRxBytes[2] + 4 != pRxBytes.Length)
+            if (((pRxBytes[1] << 8) | pRxBytes[2]) + 4 != pRxBytes.Length)
                 return;
 
             m_strResponse = "";
@@ -129,7 +129,7 @@ namespace TelvaRia
         /// </summary>
         protected void ShowHex(string strName, byte[] pRxBytes)
         {
-            m_strResponse += strName + BitConverter.ToString(pRxBytes, 6, pRxBytes[2] - 3).Replace("-", "") + Environment.NewLine;
+            m_strResponse += strName + BitConverter.ToString(pRxBytes, 6, ((pRxBytes[1] << 8) | pRxBytes[2]) - 3).Replace("-", "") + Environment.NewLine;
         }
 
         /// <summary>

@@ -54,6 +54,25 @@ namespace TelvaRia.Tests
         }
 
         [Fact]
+        public void AnAPDUAnswerLongerThan252BytesIsShown()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.OpenPort();
+                Form panel = w.Pick("ISO14443A\\Standard\\APDU(T=CL)");
+                // The SRTAG's NDEF application and file, then 255 bytes of it: the frame's length
+                // takes bytes 1 and 2.
+                foreach (string strAPDU in new[] { "00A4040007D276000085010100", "00A4000C020001" })
+                {
+                    w.Ui(() => Field<TextBox>(panel, "txtAPDU").Text = strAPDU);
+                    Assert.Contains("Data:9000", w.Send(panel));
+                }
+                w.Ui(() => Field<TextBox>(panel, "txtAPDU").Text = "00B00000FF");
+                Assert.Contains("Data:" + new string('0', 510) + "9000", w.Send(panel));
+            }
+        }
+
+        [Fact]
         public void HaltAndDeselectTakeTheCardOutUntilTheNextGetUID()
         {
             using (MainWindow w = new MainWindow())
