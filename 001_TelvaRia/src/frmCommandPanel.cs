@@ -166,7 +166,7 @@ namespace TelvaRia
             if (strHex.Length == 0 || strHex.Length % 2 != 0) return null;
             byte[] byData = new byte[strHex.Length / 2];
             for (int i = 0; i < byData.Length; i++)
-                if (!byte.TryParse(strHex.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber, null, out byData[i])) return null;
+                if (!byte.TryParse(strHex.Substring(i * 2, 2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out byData[i])) return null;
             return byData;
         }
 
@@ -186,10 +186,13 @@ namespace TelvaRia
         {
             if (m_objSDK == null || m_frmConfigCommand == null)
                 return;
+            // A panel that refuses its input builds no frame, and nothing is added.
+            m_objSDK.Package = null;
             m_objSDK.bStopOutput = true;
             SendCommand();
             m_objSDK.bStopOutput = false;
-            m_frmConfigCommand.AddCommand(labCommand.Text, m_objSDK.Package);
+            if (m_objSDK.Package != null)
+                m_frmConfigCommand.AddCommand(labCommand.Text, m_objSDK.Package);
         }
 
         private void frmCommandPanel_Shown(object sender, EventArgs e)

@@ -183,5 +183,21 @@ namespace TelvaRia.Tests
                 Assert.Contains("Response OK", w.Send(panel));
             }
         }
+
+        [Fact]
+        public void AddListsNothingWhenThePanelRefusesItsInput()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.OpenPort();
+                Assert.Contains("Response OK", w.Send(w.Pick("General\\Get Machine ID")));
+                Form write = w.Pick("ISO14443A\\Mifare Classic\\Write Block");
+                // Blanks are not hex digits either.
+                foreach (string strData in new[] { "ZZ", string.Concat(Enumerable.Repeat("F ", 16)) })
+                    w.Ui(() => { Field<TextBox>(write, "txtData").Text = strData; Field<ToolStripButton>(write, "btnAdd").PerformClick(); });
+                ListView lvCommands = MainWindow.Field<ListView>(w.Field<frmConfigCommand>("m_frmConfigCommand"), "lvCommands");
+                Assert.Equal(0, w.Ui(() => lvCommands.Items.Count));
+            }
+        }
     }
 }
