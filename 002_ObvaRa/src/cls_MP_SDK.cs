@@ -327,7 +327,7 @@ namespace ObvaRa
         public void ISO14443A_GetUID() { Send(null); }
         public void ISO14443A_RATS() { Send(null); }
         public void ISO14443A_APDU(byte[] byAPDU) { Send(byAPDU); }
-        public void ISO14443A_UltralightEV1_ReadPage(uint uiPage) { Send(new byte[] { (byte)uiPage }); }
+        public void ISO14443A_UltralightEV1_ReadPage(uint uiPage) { Send(new byte[] { (byte)(uiPage >> 8), (byte)uiPage }); }
         public void ISO14443A_Halt() { Send(null); }
         public void ISO14443A_Deselect() { Send(null); }
         // The Mifare members send the block, the key type (0 = key A, 1 = key B), the key and

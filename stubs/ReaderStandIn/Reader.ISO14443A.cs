@@ -47,11 +47,11 @@ namespace ReaderStandIn
             m_dicCommand[0x0118] = (d, r) => Mifare(d, 16, 0, (b, v) => { r.AddRange(ReadBlock(b)); return OK; });
             // Page reads (EV1, Ultralight, Ultralight C, NTag) and writes (Ultralight, Ultralight C,
             // EV1, NTag) share the one page memory; Ultralight C and EV1 Authenticate open its
-            // protected pages.
+            // protected pages. EV1 Read Page sends its page in two bytes, the others in one.
             foreach (int iRead in new[] { 0x0120, 0x0121, 0x0123, 0x0128 })
-                m_dicCommand[iRead] = (d, r) => Page(d, 0, p => { r.AddRange(m_byPage[p]); return OK; });
+                m_dicCommand[iRead] = (d, r) => Page(d, iRead == 0x0120 ? 2 : 1, 0, p => { r.AddRange(m_byPage[p]); return OK; });
             foreach (int iWrite in new[] { 0x0122, 0x0124, 0x0126, 0x0129 })
-                m_dicCommand[iWrite] = (d, r) => Page(d, 4, p => { if (p < 2) return CARD_ERROR; Array.Copy(d, 1, m_byPage[p], 0, 4); return OK; });
+                m_dicCommand[iWrite] = (d, r) => Page(d, 1, 4, p => { if (p < 2) return CARD_ERROR; Array.Copy(d, 1, m_byPage[p], 0, 4); return OK; });
             m_dicCommand[0x0125] = (d, r) => Authenticate(d, m_by3DESKey, r, new byte[0]);
             m_dicCommand[0x0127] = (d, r) => Authenticate(d, m_byPassword, r, m_byPACK);
         }
@@ -113,16 +113,17 @@ namespace ReaderStandIn
         }
 
         /// <summary>
-        /// Page number and iDataLength bytes more; fnDo gets the page once it is in range and, when
-        /// protected, authenticated.
+        /// Page number (iPageLength bytes, high byte first) and iDataLength bytes more; fnDo gets
+        /// the page once it is in range and, when protected, authenticated.
         /// </summary>
-        private byte Page(byte[] byData, int iDataLength, Func<int, byte> fnDo)
+        private byte Page(byte[] byData, int iPageLength, int iDataLength, Func<int, byte> fnDo)
         {
             if (!m_bActive_A) return NO_CARD;
-            if (byData.Length != 1 + iDataLength) return PARAMETER_ERROR;
-            if (byData[0] >= m_byPage.Length) return OUT_OF_RANGE;
-            if (byData[0] >= PROTECTED_PAGE && !m_bPagesAuthenticated) return AUTHENTICATION_FAIL;
-            return fnDo(byData[0]);
+            if (byData.Length != iPageLength + iDataLength) return PARAMETER_ERROR;
+            int iPage = iPageLength == 2 ? (byData[0] << 8) | byData[1] : byData[0];
+            if (iPage >= m_byPage.Length) return OUT_OF_RANGE;
+            if (iPage >= PROTECTED_PAGE && !m_bPagesAuthenticated) return AUTHENTICATION_FAIL;
+            return fnDo(iPage);
         }
 
         private byte Authenticate(byte[] byData, byte[] bySecret, List<byte> lstReply, byte[] byAnswer)

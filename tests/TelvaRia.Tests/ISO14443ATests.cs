@@ -199,6 +199,8 @@ namespace TelvaRia.Tests
                 Assert.Contains("PACK:8080", w.Send(panel));
                 Assert.Contains("Response OK", w.Send(Page(w, "Mifare Ultralight EV1\\Write Page", 44, "CAFEBABE")));
                 Assert.Contains("Data:CAFEBABE", w.Send(Page(w, "Mifare Ultralight EV1\\Read Page", 44)));
+                // The page goes in two bytes: 266 is past the card, not page 10.
+                Assert.Contains("Response Error:07(OUT_OF_RANGE)", w.Send(Page(w, "Mifare Ultralight EV1\\Read Page", 266)));
                 // Halt ends the authentication.
                 w.Send(w.Pick("ISO14443A\\Standard\\Halt"));
                 w.Send(w.Pick("ISO14443A\\Standard\\Get UID"));
