@@ -39,28 +39,12 @@ namespace TelvaRia
                 m_lstPhoto.Add(pRxBytes[i + 6]);
             if (pRxBytes[2] - 3 == 240)
             {
-                m_objSDK.DataReceive += new EventHandler(After_ReadPhoto);
+                ReceiveNext();
                 m_objSDK.ISO14443B_JDL_ReadPhoto((uint)m_lstPhoto.Count);
                 return;
             }
             m_strResponse += "Photo Size:" + m_lstPhoto.Count.ToString() + Environment.NewLine;
             picPhoto.Image = Image.FromStream(new MemoryStream(m_lstPhoto.ToArray()));
-        }
-
-        private void After_ReadPhoto(object sender, EventArgs e)
-        {
-            m_objSDK.DataReceive -= new EventHandler(After_ReadPhoto);
-            byte[] pRxBytes = m_objSDK.RxData;
-            if (pRxBytes == null || pRxBytes[2] + 4 != pRxBytes.Length)
-                return;
-            if (pRxBytes[5] != 0x01)
-            {
-                m_strResponse = "Response Time:" + DateTime.Now.ToString("HH:mm:ss.fff") + Environment.NewLine;
-                m_strResponse += "Response Error:" + pRxBytes[5].ToString("X2") + m_objSDK.GetReaderErrorName(pRxBytes[5]);
-            }
-            else
-                ShowData(pRxBytes);
-            m_txtResponse.Text = m_strResponse;
         }
     }
 }

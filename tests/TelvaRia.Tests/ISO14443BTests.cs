@@ -138,6 +138,32 @@ namespace TelvaRia.Tests
         }
 
         [Fact]
+        public void JapanDriverLicenseReadPhotoStopsWhenItsPanelIsLeft()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.OpenPort();
+                Assert.Contains("Response OK", Send(w, "ISO14443B\\Japan Driver License\\Authenticate", p => Field<TextBox>(p, "txtPinCode").Text = "1234"));
+                Assert.Contains("Response OK", Send(w, "ISO14443B\\Japan Driver License\\Authenticate", p =>
+                {
+                    Field<ComboBox>(p, "cboType").SelectedIndex = 1;
+                    Field<TextBox>(p, "txtPinCode").Text = "5678";
+                }));
+                Form frmPhoto = w.Pick("ISO14443B\\Japan Driver License\\Read Photo");
+                w.Ui(() => Field<ToolStripButton>(frmPhoto, "btnSendCommmand").PerformClick());
+                // Once the first part is in, the SRI panel is picked while the next part is read.
+                RichTextBox txtResponse = w.Field<frmResponse>("m_frmResponse").txtResponse;
+                w.WaitFor(() => txtResponse.Text == "" ? "" : (w.Pick("ISO14443B\\SRI Series\\Get UID") == null ? "" : "left"));
+                Thread.Sleep(500);
+                Assert.Equal("", w.Ui(() => txtResponse.Text));
+                string strUID = Send(w, "ISO14443B\\SRI Series\\Get UID");
+                Thread.Sleep(300);
+                Assert.Contains("UID:D0021B4A71953308", strUID);
+                Assert.DoesNotContain("Photo", w.Ui(() => txtResponse.Text));
+            }
+        }
+
+        [Fact]
         public void JapanDriverLicenseNeedsTheRightPINs()
         {
             using (MainWindow w = new MainWindow())
