@@ -39,13 +39,14 @@ namespace TelvaRia
         }
 
         /// <summary>
-        /// The reply to Select File: on 90 00 the SSC counts it and the first read follows.
+        /// The reply to Select File: on 90 00 the SSC counts it and the first read follows;
+        /// otherwise "Response Fail" stands in place of "Response OK", as on the DG1 panel.
         /// </summary>
         protected override void ShowData(byte[] pRxBytes)
         {
             if (pRxBytes[pRxBytes.Length - 3] != 0x90 || pRxBytes[pRxBytes.Length - 2] != 0x00)
             {
-                m_strResponse += "Response Fail" + Environment.NewLine;
+                m_strResponse = m_strResponse.Replace("Response OK", "Response Fail");
                 return;
             }
             m_objSDK.IncreaseSSCWith1();

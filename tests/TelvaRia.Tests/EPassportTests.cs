@@ -107,6 +107,9 @@ namespace TelvaRia.Tests
                 w.Ui(() => Field<ToolStripComboBox>(auth, "cboSample").SelectedIndex = 1);
                 Assert.Contains("Response Fail", w.Send(w.Pick("ePassport\\Authenticate")));
                 Assert.Contains("Response Fail", w.Send(w.Pick("ePassport\\EF.DG1")));
+                string strDG2 = w.Send(w.Pick("ePassport\\EF.DG2"));
+                Assert.Contains("Response Fail", strDG2);
+                Assert.DoesNotContain("Response OK", strDG2);
             }
         }
     }
