@@ -96,7 +96,8 @@ namespace ReaderStandIn
         /// Finds the selected application's file that the data's first byte names, for a command
         /// of iLength data bytes on the file types in iTypes that one of the rights allows. A
         /// command that changes a backup, value or record file gets the file's copy in the
-        /// transaction.
+        /// transaction, or a new copy that DesfireChanged puts in the transaction once the change
+        /// is made.
         /// </summary>
         private byte DesfireFileFor(byte[] byData, int iLength, int iTypes, bool bChange, List<byte> lstReply, out DesfireFile objFile, params int[] iRights)
         {
@@ -108,8 +109,18 @@ namespace ReaderStandIn
             DesfireFile objFound = objFile;
             if (!iRights.Any(i => Right(objFound, i) == 0x0E || Right(objFound, i) == m_iDesfireAuthKey)) return DesfireError(lstReply, DF_AUTHENTICATION_ERROR);
             if (!bChange || objFile.Type == 0) return OK;
-            if (!objApp.Pending.TryGetValue(byData[0], out objFile)) objApp.Pending[byData[0]] = objFile = objFound.Copy();
+            if (!objApp.Pending.TryGetValue(byData[0], out objFile)) objFile = objFound.Copy();
             return OK;
+        }
+
+        /// <summary>
+        /// A change that the card made puts the file's copy in the transaction; a refused one
+        /// leaves the transaction as it was.
+        /// </summary>
+        private byte DesfireChanged(byte[] byData, DesfireFile objFile, byte byStatus)
+        {
+            if (byStatus == OK && objFile.Type != 0) m_objDesfireSelected.Pending[byData[0]] = objFile;
+            return byStatus;
         }
 
         private byte DesfireGetFileIDs(byte[] byData, List<byte> lstReply)
@@ -252,7 +263,7 @@ namespace ReaderStandIn
             if (byData.Length != 7 + iLength) return DesfireError(lstReply, DF_LENGTH_ERROR);
             if (iOffset + iLength > objFile.Data.Length) return DesfireError(lstReply, DF_BOUNDARY_ERROR);
             Array.Copy(byData, 7, objFile.Data, iOffset, iLength);
-            return OK;
+            return DesfireChanged(byData, objFile, OK);
         }
 
         /// <summary>
@@ -283,7 +294,7 @@ namespace ReaderStandIn
         {
             DesfireFile objFile;
             byte byStatus = DesfireFileFor(byData, 5, VALUE_FILES, true, lstReply, out objFile, RIGHT_READWRITE);
-            return byStatus != OK ? byStatus : DesfireChangeValue(objFile, BitConverter.ToInt32(byData, 1), lstReply);
+            return byStatus != OK ? byStatus : DesfireChanged(byData, objFile, DesfireChangeValue(objFile, BitConverter.ToInt32(byData, 1), lstReply));
         }
 
         private byte DesfireDebit(byte[] byData, List<byte> lstReply)
@@ -294,7 +305,7 @@ namespace ReaderStandIn
             int iAmount = BitConverter.ToInt32(byData, 1);
             byStatus = DesfireChangeValue(objFile, -(long)iAmount, lstReply);
             if (byStatus == OK) objFile.Debited += iAmount;
-            return byStatus;
+            return DesfireChanged(byData, objFile, byStatus);
         }
 
         /// <summary>
@@ -311,7 +322,7 @@ namespace ReaderStandIn
             if (iAmount > objFile.LimitedCreditValue) return DesfireError(lstReply, DF_BOUNDARY_ERROR);
             byStatus = DesfireChangeValue(objFile, iAmount, lstReply);
             if (byStatus == OK) objFile.LimitedCreditValue = 0;
-            return byStatus;
+            return DesfireChanged(byData, objFile, byStatus);
         }
 
         /// <summary>
@@ -335,7 +346,7 @@ namespace ReaderStandIn
                 objFile.RecordOpen = true;
             }
             Array.Copy(byData, 7, objFile.Records[objFile.Records.Count - 1], iOffset, iLength);
-            return OK;
+            return DesfireChanged(byData, objFile, OK);
         }
 
         /// <summary>
@@ -361,12 +372,13 @@ namespace ReaderStandIn
             if (byStatus != OK) return byStatus;
             objFile.Records.Clear();
             objFile.RecordOpen = false;
-            return OK;
+            return DesfireChanged(byData, objFile, OK);
         }
 
         /// <summary>
-        /// The transaction's copies become the files; what a Debit took may come back by Limited
-        /// Credit.
+        /// The transaction's copies become the files, with the files' own mode and access rights,
+        /// which Change File Settings may have changed since; what a Debit took may come back by
+        /// Limited Credit.
         /// </summary>
         private byte DesfireCommitTransaction(byte[] byData, List<byte> lstReply)
         {
@@ -375,6 +387,8 @@ namespace ReaderStandIn
             foreach (KeyValuePair<byte, DesfireFile> objPending in objApp.Pending)
             {
                 DesfireFile objFile = objPending.Value;
+                objFile.Mode = objApp.Files[objPending.Key].Mode;
+                objFile.Access = objApp.Files[objPending.Key].Access;
                 if (objFile.Debited > 0) objFile.LimitedCreditValue = objFile.Debited;
                 objFile.Debited = 0;
                 objFile.RecordOpen = false;

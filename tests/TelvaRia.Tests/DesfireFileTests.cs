@@ -101,6 +101,11 @@ namespace TelvaRia.Tests
                 Assert.Contains("Response OK", Run(w, "Data Manipulation\\Abort Transaction"));
                 Assert.Contains("Data:1122", ReadData(w, 2, 0, 2));
                 Assert.Contains("Desfire Error:0C(NO_CHANGES)", Commit(w));
+                // Commit keeps the settings that Change File Settings gave the file after the write.
+                Write(w, "Write Data", 2, 0, "5566");
+                Run(w, "Application Level\\Change File Settings", p => { DesfireTests.Set(p, "nmFileNo", 2); DesfireTests.Set(p, "nmRead", 1); });
+                Commit(w);
+                Assert.Contains("Read Access:1", FileSettings(w, 2));
             }
         }
 
@@ -130,6 +135,8 @@ namespace TelvaRia.Tests
                 Assert.Contains("Desfire Error:BE(BOUNDARY_ERROR)", OnFile(w, "Data Manipulation\\Limited Credit", 3, "nmAmount", 1));
                 Assert.Contains("Desfire Error:BE(BOUNDARY_ERROR)", OnFile(w, "Data Manipulation\\Credit", 3, "nmAmount", 41));
                 Assert.Contains("Desfire Error:BE(BOUNDARY_ERROR)", OnFile(w, "Data Manipulation\\Debit", 3, "nmAmount", 61));
+                // Refused changes leave nothing to commit.
+                Assert.Contains("Desfire Error:0C(NO_CHANGES)", Commit(w));
             }
         }
 
@@ -150,6 +157,7 @@ namespace TelvaRia.Tests
                 Write(w, "Write Record", 4, 0, "0304");
                 Commit(w);
                 Assert.Contains("Desfire Error:BE(BOUNDARY_ERROR)", Write(w, "Write Record", 4, 0, "0506"));
+                Assert.Contains("Desfire Error:0C(NO_CHANGES)", Run(w, "Data Manipulation\\Abort Transaction"));
                 Assert.Contains("Record 0:0102" + NL + "Record 1:0304", ReadRecords(w, 4, 0, 2));
                 Assert.Contains("File Type:Linear Record File", FileSettings(w, 4));
                 Assert.Contains("Current Record:2", FileSettings(w, 4));
