@@ -49,8 +49,12 @@ namespace ReaderStandIn
             Array.Copy(byFrame, 5, byData, 0, byData.Length);
             Command fnCommand;
             byte byStatus;
+            int iCode = (byFrame[3] << 8) | byFrame[4];
             if (Frame.Checksum(byFrame) != byFrame[byFrame.Length - 1]) byStatus = CHECKSUM_ERROR;
-            else if (!m_dicCommand.TryGetValue((byFrame[3] << 8) | byFrame[4], out fnCommand)) byStatus = UNKNOWN_COMMAND;
+            else if (!m_dicCommand.TryGetValue(iCode, out fnCommand)) byStatus = UNKNOWN_COMMAND;
+            // With the RF field off no card answers; the General commands, the contact card and
+            // the reader's own MRZ reading (ePassport Get MRZ) do not need it.
+            else if (!m_bRFOn && byFrame[3] != 0x00 && byFrame[3] != 0x04 && iCode != 0x0A01) byStatus = NO_CARD;
             else byStatus = fnCommand(byData, lstReply);
             if (byStatus != OK && byStatus != DESFIRE_ERROR) lstReply.Clear();
             return Frame.Reply(byFrame[3], byFrame[4], byStatus, lstReply.ToArray());

@@ -59,6 +59,11 @@ namespace TelvaRia.Tests
                 Assert.Contains("Response OK", w.Send(panel));
                 string strLogs = w.WaitFor(() => w.Field<frmCommunicationLogs>("m_frmCommunicationLogs").txtCommunicationLogs.Text);
                 Assert.Contains(" TX: AE 00 03 00 0D 00 0E", strLogs);
+                // With the field off no card answers until it is turned on again.
+                Assert.Contains("Response Error:05(NO_CARD)", w.Send(w.Pick("ISO14443A\\Standard\\Get UID")));
+                w.Ui(() => Field<RadioButton>(panel, "rbTurnOn").Checked = true);
+                w.Send(panel);
+                Assert.Contains("UID:", w.Send(w.Pick("ISO14443A\\Standard\\Get UID")));
             }
         }
 
