@@ -30,7 +30,8 @@ namespace ReaderStandIn
         private byte[] m_byATS = { 0x06, 0x75, 0x77, 0x81, 0x02, 0x80 };
         private byte[] m_byPUPI = { 0x3A, 0x91, 0x5C, 0x07 };
         private byte[] m_byATR = { 0x3B, 0x68, 0x00, 0x00, 0x00, 0x73, 0xC8, 0x40, 0x12, 0x00, 0x90, 0x00 };
-        // A card taken out of the active state (Halt, Deselect) answers nothing until the next Get UID.
+        // A card taken out of the active state (Halt, Deselect) answers nothing until the next Get
+        // UID, which activates it again with no page authentication and no application selected.
         private bool m_bActive_A = true;
         private bool m_bActive_B = true;
         private List<Applet> m_lstApplet = new List<Applet>();
@@ -38,10 +39,10 @@ namespace ReaderStandIn
 
         private void AddCards()
         {
-            m_dicCommand[0x0101] = (d, r) => { m_bActive_A = true; r.AddRange(m_byUID_A); return OK; };
+            m_dicCommand[0x0101] = (d, r) => { m_bActive_A = true; m_bPagesAuthenticated = false; m_objApplet = null; r.AddRange(m_byUID_A); return OK; };
             m_dicCommand[0x0102] = (d, r) => { if (!m_bActive_A) return NO_CARD; r.AddRange(m_byATS); return OK; };
             m_dicCommand[0x0105] = (d, r) => m_bActive_A ? Apdu(d, r) : NO_CARD;
-            m_dicCommand[0x0201] = (d, r) => { m_bActive_B = true; r.AddRange(m_byPUPI); return OK; };
+            m_dicCommand[0x0201] = (d, r) => { m_bActive_B = true; m_objApplet = null; r.AddRange(m_byPUPI); return OK; };
             m_dicCommand[0x0202] = (d, r) => m_bActive_B ? OK : NO_CARD;
             m_dicCommand[0x0205] = (d, r) => m_bActive_B ? Apdu(d, r) : NO_CARD;
             m_dicCommand[0x0401] = (d, r) => { r.AddRange(m_byATR); return OK; };

@@ -179,6 +179,10 @@ namespace TelvaRia.Tests
                 Assert.Contains("Response OK", w.Send(panel));
                 Assert.Contains("Response OK", w.Send(Page(w, "Mifare Ultralight C\\Write Page", 40, "11223344")));
                 Assert.Contains("Data:11223344", w.Send(Page(w, "Mifare Ultralight C\\Read Page", 40)));
+                // Get UID activates the card again, without the authentication.
+                w.Send(w.Pick("ISO14443A\\Standard\\Get UID"));
+                Assert.Contains("Response Error:06(AUTHENTICATION_FAIL)", w.Send(Page(w, "Mifare Ultralight C\\Read Page", 40)));
+                Assert.Contains("Response OK", w.Send(panel));
 
                 w.Ui(() => Field<TextBox>(panel, "txtKey").Text = "00000000000000000000000000000000");
                 Assert.Contains("Response Error:06(AUTHENTICATION_FAIL)", w.Send(panel));

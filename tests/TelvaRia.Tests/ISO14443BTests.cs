@@ -45,11 +45,13 @@ namespace TelvaRia.Tests
             using (MainWindow w = new MainWindow())
             {
                 w.OpenPort();
+                Assert.Contains("9000", Send(w, "ISO14443B\\Standard\\APDU(T=CL)", p => Field<TextBox>(p, "txtAPDU").Text = "00A4040007A0000000031010"));
                 Assert.Contains("Response OK", Send(w, "ISO14443B\\Standard\\Deselect"));
                 Assert.EndsWith("Response Error:05(NO_CARD)", Send(w, "ISO14443B\\Standard\\APDU(T=CL)"));
                 Assert.EndsWith("Response Error:05(NO_CARD)", Send(w, "ISO14443B\\Standard\\Deselect"));
                 Assert.Contains("UID:3A915C07", Send(w, "ISO14443B\\Standard\\Get UID"));
-                Assert.Contains("9000", Send(w, "ISO14443B\\Standard\\APDU(T=CL)"));
+                // The card answers again, but has forgotten the VISA application: READ RECORD finds none.
+                Assert.Contains("Data:6D00", Send(w, "ISO14443B\\Standard\\APDU(T=CL)", p => Field<TextBox>(p, "txtAPDU").Text = "00B2010C00"));
             }
         }
 
