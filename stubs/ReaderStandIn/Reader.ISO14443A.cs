@@ -60,7 +60,6 @@ namespace ReaderStandIn
         {
             if (!m_bActive_A) return NO_CARD;
             m_bActive_A = false;
-            m_bPagesAuthenticated = false;
             return OK;
         }
 
