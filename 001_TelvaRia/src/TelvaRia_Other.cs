@@ -173,13 +173,16 @@ namespace TelvaRia
 			// Output is held off while the command is built, so the packet can be taken from
 			// Package and stored without being sent.
 			m_objSDK.bStopOutput = true;
+			// As in Send, "keep state" stores General_LED_Init and otherwise General_LED_Control.
 			if (rbTurnOn.Checked)
 			{
-				m_objSDK.General_LED_Control((uint)cboLEDs.SelectedIndex, cls_MP_SDK.LED_State.TrunOn);
+				if (chkKeepState.Checked) m_objSDK.General_LED_Init((uint)cboLEDs.SelectedIndex, cls_MP_SDK.LED_State.TrunOn);
+				else m_objSDK.General_LED_Control((uint)cboLEDs.SelectedIndex, cls_MP_SDK.LED_State.TrunOn);
 			}
 			if (rbTurnOff.Checked)
 			{
-				m_objSDK.General_LED_Control((uint)cboLEDs.SelectedIndex, cls_MP_SDK.LED_State.TurnOff);
+				if (chkKeepState.Checked) m_objSDK.General_LED_Init((uint)cboLEDs.SelectedIndex, cls_MP_SDK.LED_State.TurnOff);
+				else m_objSDK.General_LED_Control((uint)cboLEDs.SelectedIndex, cls_MP_SDK.LED_State.TurnOff);
 			}
 			m_objSDK.bStopOutput = false;
 			m_frmConfigCommand.AddCommand("General → LED", m_objSDK.Package);

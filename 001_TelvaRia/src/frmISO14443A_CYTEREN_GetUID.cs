@@ -175,14 +175,22 @@ namespace TelvaRia
         private void After_ISO14443A_PayWave_SelectFile2(object sender, EventArgs e)
         {
             this.m_objSDK.DataReceive -= new System.EventHandler(this.After_ISO14443A_PayWave_SelectFile2);
-            if (!Special_Result(m_txtResponse)) return;
+            if (!Special_Result(m_txtResponse))
+            {
+                this.m_objSDK.LockMessage = false;
+                return;
+            }
             this.m_objSDK.LockMessage = false;
             m_vResult_ISO14443A_PayWave_GetUID();
         }
         private void After_ISO14443A_PayWave_ReadData(object sender, EventArgs e)
         {
             this.m_objSDK.DataReceive -= new System.EventHandler(this.After_ISO14443A_PayWave_ReadData);
-            if (!Special_Result(m_txtResponse)) return;
+            if (!Special_Result(m_txtResponse))
+            {
+                this.m_objSDK.LockMessage = false;
+                return;
+            }
             this.m_objSDK.LockMessage = false;
             m_vResult_ISO14443A_PayWave_GetUID();
         }

@@ -229,9 +229,12 @@ namespace TelvaRia
         private void After_ISO14443A_Thailand711_ReadData(object sender, EventArgs e)
         {
             m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_Thailand711_ReadData);
-            // On failure this step returns without clearing LockMessage, unlike steps 1 to 3.
+            // A failed read ends the chain and releases LockMessage, as in steps 1 to 3.
             if (!Special_Result(m_txtResponse))
+            {
+                m_objSDK.LockMessage = false;
                 return;
+            }
 
             m_objSDK.LockMessage = false;
             byte[] pRxBytes = m_objSDK.RxData;

@@ -295,9 +295,9 @@ namespace TelvaRia
         private void After_ISO14443A_PayWave_ReadData(object sender, EventArgs e)
         {
             m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_ReadData);
-            // On failure this step returns without clearing LockMessage, unlike the steps before
-            // it; on success it is cleared before the result is parsed.
-            if (!Special_Result(m_txtResponse))            return;
+            // LockMessage is cleared on failure, as in the steps before it, and on success before
+            // the result is parsed.
+            if (!Special_Result(m_txtResponse))            { m_objSDK.LockMessage = false; return; }
 
             m_objSDK.LockMessage = false;
             m_vResult_ISO14443A_PayWave_GetUID(); 

@@ -282,9 +282,12 @@ namespace TelvaRia
         {
             m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_ReadData);
 
-            // On failure LockMessage stays true here; only the success path clears it.
+            // A failed read ends the chain and releases LockMessage, as the steps before it do.
             if (Special_Result(m_txtResponse) == false)
+            {
+                m_objSDK.LockMessage = false;
                 return;
+            }
 
             m_objSDK.LockMessage = false;
             m_vResult_ISO14443A_PayWave_GetUID();

@@ -117,14 +117,14 @@ namespace TelvaRia.Tests
             }
         }
 
-        private static byte[] Reply(byte byCommand, byte byStatus, params byte[] byData)
+        internal static byte[] Reply(byte byCommand, byte byStatus, params byte[] byData)
         {
-            byte[] byFrame = new byte[] { 0xAE, 0x00, (byte)(byData.Length + 3), 0x00, byCommand, byStatus }.Concat(byData).Concat(new byte[1]).ToArray();
+            byte[] byFrame = new byte[] { 0xAE, (byte)((byData.Length + 3) >> 8), (byte)(byData.Length + 3), 0x00, byCommand, byStatus }.Concat(byData).Concat(new byte[1]).ToArray();
             for (int i = 1; i < byFrame.Length - 1; i++) byFrame[byFrame.Length - 1] ^= byFrame[i];
             return byFrame;
         }
 
-        private static void Write(FileStream stmReader, params byte[][] byParts)
+        internal static void Write(FileStream stmReader, params byte[][] byParts)
         {
             foreach (byte[] byPart in byParts)
             {
@@ -169,6 +169,28 @@ namespace TelvaRia.Tests
         }
 
         [Fact]
+        public void AChainOfCommandsReleasesLockMessageWhenItsLastStepFails()
+        {
+            using (MainWindow w = new MainWindow())
+            using (FileStream stmReader = w.OpenPort(true))
+            {
+                string[] strPaths = { "ISO14443A\\Special\\Thailand 7-11", "ISO7816\\Special\\Pay Wave/Pass", "ISO14443B\\Special\\Pay Wave/Pass" };
+                int[] iSteps = { 4, 4, 5 };
+                for (int i = 0; i < strPaths.Length; i++)
+                {
+                    Form panel = w.Pick(strPaths[i]);
+                    w.Ui(() => Field<ToolStripButton>(panel, "btnSendCommmand").PerformClick());
+                    // The steps before the last answer OK with 40 bytes, which the Pay Wave steps
+                    // read the application and the card type from; the last answers NO_CARD.
+                    for (int j = 1; j < iSteps[i]; j++)
+                        Write(stmReader, Reply(0x00, 0x01, new byte[40]));
+                    Write(stmReader, Reply(0x00, 0x05));
+                    Assert.False(w.Ui(() => w.Main.g_objSDK.LockMessage), strPaths[i]);
+                }
+            }
+        }
+
+        [Fact]
         public void AddPutsTheFrameInTheConfigCommandPaneAndSendsNothing()
         {
             using (MainWindow w = new MainWindow())
@@ -179,6 +201,9 @@ namespace TelvaRia.Tests
                 Thread.Sleep(300);
                 ListView lvCommands = MainWindow.Field<ListView>(w.Field<frmConfigCommand>("m_frmConfigCommand"), "lvCommands");
                 Assert.Equal(new[] { "General → LED", "AE00040004000000" }, w.Ui(() => lvCommands.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text).ToArray()));
+                // With "keep state" ticked the stored command sets the LED's start state (0005).
+                w.Ui(() => { Field<CheckBox>(panel, "chkKeepState").Checked = true; Field<ToolStripButton>(panel, "btnAdd").PerformClick(); });
+                Assert.Equal("AE00040005000001", w.Ui(() => lvCommands.Items[1].SubItems[1].Text));
                 Assert.Equal("", w.Ui(() => w.Field<frmCommunicationLogs>("m_frmCommunicationLogs").txtCommunicationLogs.Text));
                 Assert.Contains("Response OK", w.Send(panel));
             }
