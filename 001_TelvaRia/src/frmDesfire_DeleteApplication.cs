@@ -33,7 +33,10 @@ namespace TelvaRia
             m_objSDK.DataReceive += new System.EventHandler(this.m_objSDK_DataReceive);
             m_strResponse = "";
             m_txtResponse.Text = "";
-            m_objSDK.Desfire_DeleteApplication(GetAID());
+            // An AID that is not hex deletes nothing.
+            byte[] byAID = GetAID();
+            if (byAID == null) return;
+            m_objSDK.Desfire_DeleteApplication(byAID);
         }
 
         private void m_objSDK_DataReceive(object sender, EventArgs e)
@@ -118,7 +121,7 @@ namespace TelvaRia
 
         /// <summary>
         /// Reads a 3-byte AID from six hex digits. If the text is not exactly 6 characters long,
-        /// the result is all zeros.
+        /// the result is all zeros; if a pair is not hex, it is null.
         /// </summary>
         public byte[] GetAID()
         {
@@ -128,7 +131,6 @@ namespace TelvaRia
             if (txtAID.Text.Length != 6)
                 return byAID;
 
-            // With an invalid hex pair, the bytes already parsed are kept and the rest stay zero.
             try
             {
                 for (int iRun = 0; iRun < 3; iRun++)
@@ -138,7 +140,7 @@ namespace TelvaRia
             }
             catch
             {
- 
+                return null;
             }
             return byAID;
         }

@@ -220,12 +220,15 @@ namespace TelvaRia
                 this.m_objSDK.DataReceive += new EventHandler(this.m_objSDK_DataReceive);
                 this.m_strResponse = "";
                 this.m_txtResponse.Text = "";
-                // Exactly ten characters are required; a shorter or longer code sends nothing and
-                // leaves the response blank.
+                // Exactly ten digits are required; a shorter or longer code, or one that is not all
+                // digits, sends nothing and leaves the response blank.
                 if (this.txtData.Text.Length != 10)
                     return;
+                byte[] byData = GetData();
+                if (byData == null)
+                    return;
 
-                this.m_objSDK.ISO14443A_APDU(GetData());
+                this.m_objSDK.ISO14443A_APDU(byData);
                 
             }
         }
@@ -259,7 +262,7 @@ namespace TelvaRia
 
         /// <summary>
         /// Builds an 11-byte payload: 0x04 followed by the ten digits as ASCII, so "1234567890"
-        /// becomes 04 31 32 ... 39 30.
+        /// becomes 04 31 32 ... 39 30. A character that is not a digit gives null.
         /// </summary>
         public byte[] GetData()
         {
@@ -281,6 +284,7 @@ namespace TelvaRia
             }
             catch
             {
+                return null;
             }
             return bRt;
         }

@@ -57,10 +57,9 @@ namespace TelvaRia
                     int iIndex = 0;
 
                     m_strResponse += "Response OK" + Environment.NewLine;
-                    // Block labels are rebuilt from the current control values, not from the
-                    // request. If the user changes start or count before the reply arrives, the
-                    // labels and the number of bytes read follow the new values.
-                    for (int iBlockno = (int)nmStartBlock.Value; iBlockno < (int)(nmStartBlock.Value + nmBlocks.Value); iBlockno++)
+                    // Block labels count on from the start block; the blocks are those the reply
+                    // holds, 4 bytes each, however many were asked for.
+                    for (int iBlockno = (int)nmStartBlock.Value; iIndex + 4 <= pRxBytes[2] - 3; iBlockno++)
                     {
                         string strData = "";
                         // Each block is taken as exactly 4 bytes. For example, start 10 and count

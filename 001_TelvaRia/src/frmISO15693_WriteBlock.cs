@@ -95,8 +95,12 @@ namespace TelvaRia
             m_strResponse = "";
             m_txtResponse.Text = "";
 
-            // The block number is 0 to 1024 as limited by nmBlock's Maximum.
-            m_objSDK.ISO15693_Write((uint)nmBlock.Value,GetData());
+            // The block number is 0 to 1024 as limited by nmBlock's Maximum. Data that is not 8
+            // hex digits writes nothing.
+            byte[] byData = GetData();
+            if (byData == null)
+                return;
+            m_objSDK.ISO15693_Write((uint)nmBlock.Value,byData);
         }
 
         private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
@@ -139,14 +143,13 @@ namespace TelvaRia
 
         /// <summary>
         /// Returns four bytes parsed as hex pairs, e.g. "0A1B2C3D" gives 0A 1B 2C 3D. Text not
-        /// exactly 8 characters gives all zeros, and a bad pair stops parsing, leaving earlier
-        /// bytes set and the rest zero.
+        /// exactly 8 characters, or with a pair that is not hex, gives null.
         /// </summary>
         public byte[] GetData()
         {
             byte[] bytResult = new byte[4];
             if (txtData.Text.Length != 8)
-                return bytResult;
+                return null;
 
             try
             {
@@ -157,7 +160,7 @@ namespace TelvaRia
             }
             catch
             {
-
+                return null;
             }
             return bytResult;
         }

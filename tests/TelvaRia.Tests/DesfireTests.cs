@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -91,6 +92,12 @@ namespace TelvaRia.Tests
                 Assert.Contains("Response OK", Authenticate(w, 0, ZERO_KEY));
                 Assert.Contains("Response OK", Run(w, "PICC Level\\Delete Application", p => Set(p, "txtAID", "112233")));
                 Assert.DoesNotContain("112233", Run(w, "PICC Level\\Get Application IDs"));
+                // An AID that is not all hex deletes nothing.
+                Create(w, "445500", 0x0F, 1);
+                Form delete = w.Pick("ISO14443A\\Mifare Desfire EV1\\PICC Level\\Delete Application");
+                w.Ui(() => { Set(delete, "txtAID", "4455ZZ"); MainWindow.Field<ToolStripButton>(delete, "btnSendCommmand").PerformClick(); });
+                Thread.Sleep(300);
+                Assert.Contains("445500", Run(w, "PICC Level\\Get Application IDs"));
                 Assert.Contains("Response OK", Run(w, "PICC Level\\Format PICC"));
                 Assert.DoesNotContain("AID:", Run(w, "PICC Level\\Get Application IDs"));
                 Assert.Contains("Free Memory:7936 bytes", Run(w, "PICC Level\\Free Memory"));

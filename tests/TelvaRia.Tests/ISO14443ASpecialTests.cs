@@ -87,7 +87,7 @@ namespace TelvaRia.Tests
 
                 Form set = Pick(w, "CYTEREN\\Set Rental Code");
                 w.Ui(() => Field<TextBox>(set, "txtData").Text = "12345ABCDE");
-                Assert.Contains("Code:6A80", w.Send(set));
+                Assert.Equal("", SendRefused(w, set));
                 w.Ui(() => Field<TextBox>(set, "txtData").Text = "123");
                 Assert.Equal("", SendRefused(w, set));
                 Form write = Pick(w, "CYTEREN\\Write Data");

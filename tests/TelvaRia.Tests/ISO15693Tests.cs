@@ -1,3 +1,4 @@
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -59,6 +60,32 @@ namespace TelvaRia.Tests
                 Assert.Contains("Block 4 :00000000", strRead);
                 Assert.Contains("Block 5 :0A1B2C3D", strRead);
                 Assert.Contains("Block 6 :11223344", strRead);
+
+                // Data that is short or not hex writes nothing over block 5.
+                foreach (string strData in new[] { "0A1B", "0A1B2C3G" })
+                {
+                    Form write = w.Pick("ISO15693\\Standard\\Write Block");
+                    w.Ui(() => { Field<NumericUpDown>(write, "nmBlock").Value = 5; Field<TextBox>(write, "txtData").Text = strData; Field<ToolStripButton>(write, "btnSendCommmand").PerformClick(); });
+                }
+                Thread.Sleep(300);
+                Assert.Contains("Block 5 :0A1B2C3D", SendBlock(w, "ISO15693\\Standard\\Read Block", 5));
+            }
+        }
+
+        [Fact]
+        public void ReadMultipleBlockShowsTheBlocksTheTagReturns()
+        {
+            using (MainWindow w = new MainWindow())
+            using (FileStream stmReader = w.OpenPort(true))
+            {
+                Form panel = w.Pick("ISO15693\\Standard\\Read Multiple Block");
+                w.Ui(() => { Field<NumericUpDown>(panel, "nmStartBlock").Value = 4; Field<NumericUpDown>(panel, "nmBlocks").Value = 4; });
+                w.Ui(() => Field<ToolStripButton>(panel, "btnSendCommmand").PerformClick());
+                // Asked for four blocks, the tag gives two.
+                ReaderTests.Write(stmReader, ReaderTests.Reply(0x04, 0x01, 1, 2, 3, 4, 5, 6, 7, 8));
+                string strRead = w.WaitFor(() => w.Field<frmResponse>("m_frmResponse").txtResponse.Text);
+                Assert.Contains("Block 4 :01020304" + System.Environment.NewLine + "Block 5 :05060708", strRead);
+                Assert.DoesNotContain("Block 6", strRead);
             }
         }
 
