@@ -5,8 +5,8 @@ namespace TelvaRia
 {
     /// <summary>
     /// What the Desfire file panels share, laid out as Create Backup Data File: the four access
-    /// rights (key numbers 0-13) on the panels that set them, the file number (0-255) and the
-    /// communication mode of a standard data file.
+    /// rights (key numbers 0-13, 14 free, 15 never) on the panels that set them, the file number
+    /// (0-255) and the communication mode of a standard data file.
     /// </summary>
     public class frmDesfireFilePanel : frmCommandPanel
     {
@@ -26,10 +26,10 @@ namespace TelvaRia
         protected void AddAccessRows()
         {
             m_iInputLeft = 144;
-            nmRead = AddRow("Read Access", Spinner(0, 13));
-            nmWrite = AddRow("Write Access", Spinner(0, 13));
-            nmReadWrite = AddRow("Read/Write Access", Spinner(0, 13));
-            nmChange = AddRow("Change Access", Spinner(0, 13));
+            nmRead = AddRow("Read Access", Spinner(0, 15));
+            nmWrite = AddRow("Write Access", Spinner(0, 15));
+            nmReadWrite = AddRow("Read/Write Access", Spinner(0, 15));
+            nmChange = AddRow("Change Access", Spinner(0, 15));
         }
 
         protected void AddFileNo()

@@ -160,7 +160,7 @@ namespace TelvaRia
             // 
             this.nmChange.Location = new global::System.Drawing.Point(144, 133);
             this.nmChange.Maximum = new decimal(new int[] {
-            13,
+            15,
             0,
             0,
             0});
@@ -173,7 +173,7 @@ namespace TelvaRia
             // 
             this.nmWrite.Location = new global::System.Drawing.Point(144, 77);
             this.nmWrite.Maximum = new decimal(new int[] {
-            13,
+            15,
             0,
             0,
             0});
@@ -186,7 +186,7 @@ namespace TelvaRia
             // 
             this.nmRead.Location = new global::System.Drawing.Point(144, 49);
             this.nmRead.Maximum = new decimal(new int[] {
-            13,
+            15,
             0,
             0,
             0});
@@ -226,7 +226,7 @@ namespace TelvaRia
             // 
             this.nmReadWrite.Location = new global::System.Drawing.Point(144, 105);
             this.nmReadWrite.Maximum = new decimal(new int[] {
-            13,
+            15,
             0,
             0,
             0});
@@ -411,7 +411,8 @@ namespace TelvaRia
 
 
         /// <summary>
-        /// The four access values are limited to 0 to 13 by their spinners.
+        /// The four access values are limited to 0 to 15 by their spinners: a key number 0 to 13,
+        /// 14 for free access and 15 for never.
         /// </summary>
         public int GetReadAccess()
         {

@@ -246,9 +246,9 @@ namespace TelvaRia
             byte[] btRxData = m_objSDK.RxData;
             if (btRxData == null) return;
             int nLength = m_objSDK.RxData.Length;
-            // Only frames whose total length equals byte 2 plus 4 are parsed; any other frame is
-            // dropped without changing the display.
-            if (btRxData[2] + 4 != nLength) return;
+            // Only frames whose total length equals bytes 1 and 2 plus 4 are parsed; any other
+            // frame is dropped without changing the display.
+            if (((btRxData[1] << 8) | btRxData[2]) + 4 != nLength) return;
 
             m_strResponse = "";
             m_strResponse += "Response Time:" + DateTime.Now.ToString("HH:mm:ss.fff") + Environment.NewLine;

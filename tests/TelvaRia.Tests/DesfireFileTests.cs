@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -106,6 +108,10 @@ namespace TelvaRia.Tests
                 Run(w, "Application Level\\Change File Settings", p => { DesfireTests.Set(p, "nmFileNo", 2); DesfireTests.Set(p, "nmRead", 1); });
                 Commit(w);
                 Assert.Contains("Read Access:1", FileSettings(w, 2));
+                // Read access 14 is free: the file reads without an authentication.
+                Run(w, "Application Level\\Create Backup Data File", p => { DesfireTests.Set(p, "nmFileNo", 7); DesfireTests.Set(p, "nmFileSize", 8); DesfireTests.Set(p, "nmRead", 14); });
+                DesfireTests.Select(w, "010203");
+                Assert.Contains("Data:0000", ReadData(w, 7, 0, 2));
             }
         }
 
@@ -186,6 +192,20 @@ namespace TelvaRia.Tests
                 }
                 Assert.Contains("Record 0:0B" + NL + "Record 1:0C", ReadRecords(w, 5, 0, 2));
                 Assert.Contains("Record 0:0B", ReadRecords(w, 5, 1, 1));
+            }
+        }
+
+        [Fact]
+        public void ReadRecordsShowsAReplyOfMoreThan255Bytes()
+        {
+            using (MainWindow w = new MainWindow())
+            using (FileStream stmReader = w.OpenPort(true))
+            {
+                Form panel = w.Pick("ISO14443A\\Mifare Desfire EV1\\Data Manipulation\\Read Records");
+                w.Ui(() => { DesfireTests.Set(panel, "nmRecords", 3); MainWindow.Field<ToolStripButton>(panel, "btnSendCommmand").PerformClick(); });
+                // Three records of 100 bytes: the reply's length takes bytes 1 and 2.
+                ReaderTests.Write(stmReader, ReaderTests.Reply(0xBB, 0x01, Enumerable.Repeat((byte)0xAA, 300).ToArray()));
+                Assert.Contains("Record 2:" + new string('A', 200), w.WaitFor(() => w.Field<frmResponse>("m_frmResponse").txtResponse.Text));
             }
         }
 
