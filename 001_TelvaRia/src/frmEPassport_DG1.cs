@@ -264,14 +264,19 @@ namespace TelvaRia
 
                 
                 Result += "Tag Data:" + Environment.NewLine;
-                // The MRZ is shown as two equal halves, matching two lines of a 44-character pair
-                // for an 88-character zone.
-                Result += "\t" + ssMRZ.Substring(0, ssMRZ.Length / 2) + Environment.NewLine;
-                Result += "\t" + ssMRZ.Substring(ssMRZ.Length / 2) + Environment.NewLine;
+                // The MRZ is shown in its lines: two of 44 characters on a passport, two of 36 on a
+                // visa and three of 30 on an identity card (90 characters).
+                int nLines = ssMRZ.Length == 90 ? 3 : 2;
+                for (int i = 0; i < nLines; i++)
+                {
+                    int nStart = i * ssMRZ.Length / nLines;
+                    Result += "\t" + ssMRZ.Substring(nStart, (i + 1) * ssMRZ.Length / nLines - nStart) + Environment.NewLine;
+                }
                 Result += Environment.NewLine;
 
-                // The offsets below assume that 88-character two-line layout; a shorter zone makes
-                // Substring throw.
+                // The offsets below are those of the 88-character passport zone; another zone shows
+                // only its lines.
+                if (ssMRZ.Length != 88) return Result;
                 Result += "\t1.Document Type\t" + ssMRZ.Substring(0, 2).Replace("<", " ") + Environment.NewLine;
                 Result += "\t2.Issuing State\t" + ssMRZ.Substring(2, 3).Replace("<", " ") + Environment.NewLine;
                 Result += "\t3.Name \t\t" + ssMRZ.Substring(5, 39).Replace("<", " ") + Environment.NewLine;

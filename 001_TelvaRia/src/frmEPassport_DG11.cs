@@ -128,18 +128,21 @@ namespace TelvaRia
 
             strReturn += "File Type:" + (byData[0] == 0x6B ? "Additional Personal Details" : "Unknow");
             strReturn += "(" + byData[0].ToString("X2") + ")" + System.Environment.NewLine;
-            // Only one length byte is read, so a length given in long form shows its first length
-            // byte, not the real length.
-            strReturn += "All Data Length:" + byData[1].ToString() + System.Environment.NewLine;
+            // A length of more than 127 bytes follows 81 or 82 in one or two more bytes, which
+            // move everything after them on.
+            int iLengthBytes = byData[1] == 0x81 ? 1 : byData[1] == 0x82 ? 2 : 0;
+            if (!HasBytes(byData, 2 + iLengthBytes, 1))
+                return strReturn;
+            strReturn += "All Data Length:" + (iLengthBytes == 0 ? byData[1] : iLengthBytes == 1 ? byData[2] : (byData[2] << 8) | byData[3]).ToString() + System.Environment.NewLine;
 
-            // Without a tag list (0x5C) at byData[2], only the header is shown.
-            if (byData[2] != 0x5c)
+            // Without a tag list (0x5C) after the length, only the header is shown.
+            if (byData[2 + iLengthBytes] != 0x5c)
             {
                 return strReturn;
             }
 
             strReturn += System.Environment.NewLine;
-            iCurrentPosition = 1;
+            iCurrentPosition = 1 + iLengthBytes;
             if (!HasBytes(byData, 2 + iCurrentPosition, 1))
                 return strReturn;
             // The tag list holds two-byte tags, so its byte length divided by 2 gives the tag

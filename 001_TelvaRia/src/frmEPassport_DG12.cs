@@ -314,20 +314,21 @@ namespace TelvaRia
         {
 
             string strResponse = Environment.NewLine ?? "" ;
-            // Every later index is 2 + iParseOffset, so index 2 is the first byte after the
-            // one-byte length at index 1; a length that needs more than one byte would shift every
-            // later read.
+            // Every later index is 2 + iParseOffset, so index 2 is the first byte after a
+            // one-byte length at index 1; a length of more than 127 bytes follows 81 or 82 in one
+            // or two more bytes, which start iParseOffset on.
             int iParseOffset = 0;
             if (byData == null || byData.Length < 2)
                 return strResponse;
+            int iLengthBytes = byData[1] == 0x81 ? 1 : byData[1] == 0x82 ? 2 : 0;
             strResponse += "File Type:" + ((byData[0] == 0x6C) ? "Additional Document Details" : "Unknow") + "(" + byData[0].ToString("X2") + ")" + Environment.NewLine;
-            strResponse += "All Data Length:" + byData[1].ToString() + Environment.NewLine;
+            strResponse += "All Data Length:" + (iLengthBytes == 0 ? byData[1] : iLengthBytes == 1 ? byData[2] : (byData[2] << 8) | byData[3]).ToString() + Environment.NewLine;
 
 
 
             // Only a tag list starting with 0x5C is parsed; otherwise the output stops after the
             // file type and the total length.
-            if (byData.Length < 3 || byData[2] != 0x5C)
+            if (byData.Length < 3 + iLengthBytes || byData[2 + iLengthBytes] != 0x5C)
                 return strResponse;
             else
             {
@@ -336,7 +337,7 @@ namespace TelvaRia
                 strResponse += Environment.NewLine;
 
                 //ASCII Length
-                iParseOffset = 1;
+                iParseOffset = 1 + iLengthBytes;
                 if (2 + iParseOffset >= byData.Length)
                     return strResponse;
                 // The list holds two bytes for each tag, so half its length is the tag count.

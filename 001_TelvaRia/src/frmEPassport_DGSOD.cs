@@ -506,11 +506,11 @@ namespace TelvaRia
 		string AnalyzeEFDG13(byte[] byData)
 		{
 			string strMsg = Environment.NewLine;
-			// Tag 0x6D is the only one recognised here; the length shown is the single byte after
-			// the tag.
+			// Tag 0x6D is the only one recognised here; the length shown is the byte after the
+			// tag, or the one or two bytes after 81 or 82 for more than 127 bytes.
 			strMsg += "File Type:" +  ((byData[0] == 0x6D)? "Optional Details" : "Unknow");
 			strMsg += "(" + byData[0].ToString("X2") + ")" + Environment.NewLine ;
-			strMsg += "All Data Length:" + byData[1].ToString() + Environment.NewLine;
+			strMsg += "All Data Length:" + (byData[1] == 0x81 ? byData[2] : byData[1] == 0x82 ? (byData[2] << 8) | byData[3] : byData[1]).ToString() + Environment.NewLine;
 			return strMsg;
 		}
 

@@ -580,7 +580,7 @@ namespace TelvaRia
             if (rbISO14443B.Checked == true)
             {
                 m_objSDK.DataReceive += new System.EventHandler(this.m_vConfigProtocol);
-                m_objSDK.General_SelectProtocol(ObvaRa.cls_MP_SDK.CommunicationProtocol.ISO14443A);
+                m_objSDK.General_SelectProtocol(ObvaRa.cls_MP_SDK.CommunicationProtocol.ISO14443B);
             }
 
             if (rbISO7816.Checked == true)
@@ -935,7 +935,7 @@ namespace TelvaRia
                 }
                 if (rbISO14443B.Checked == true)
                 {
-                    m_objSDK.ISO14443A_APDU(byAPDU);
+                    m_objSDK.ISO14443B_APDU(byAPDU);
                 }
                 if (rbISO7816.Checked == true)
                 {
@@ -979,7 +979,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(APDU);
+                m_objSDK.ISO14443B_APDU(APDU);
             }
 
             if (rbISO7816.Checked == true)
@@ -1028,7 +1028,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(general_authenticate);
+                m_objSDK.ISO14443B_APDU(general_authenticate);
             }
 
             if (rbISO7816.Checked == true)
@@ -1079,7 +1079,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(byAPDU);
+                m_objSDK.ISO14443B_APDU(byAPDU);
             }
 
             if (rbISO7816.Checked == true)
@@ -1121,7 +1121,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(ReadMacData);
+                m_objSDK.ISO14443B_APDU(ReadMacData);
             }
 
             if (rbISO7816.Checked == true)
@@ -1186,7 +1186,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(byReadData);
+                m_objSDK.ISO14443B_APDU(byReadData);
             }
 
             if (rbISO7816.Checked == true)
@@ -1400,7 +1400,7 @@ namespace TelvaRia
 
                 if (rbISO14443B.Checked == true)
                 {
-                    m_objSDK.ISO14443A_APDU(byAPDU);
+                    m_objSDK.ISO14443B_APDU(byAPDU);
                 }
 
                 if (rbISO7816.Checked == true)
@@ -1441,7 +1441,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(ReadMacData);
+                m_objSDK.ISO14443B_APDU(ReadMacData);
             }
 
             if (rbISO7816.Checked == true)
@@ -1507,7 +1507,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(byReadData);
+                m_objSDK.ISO14443B_APDU(byReadData);
             }
 
             if (rbISO7816.Checked == true)
@@ -1650,7 +1650,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(ReadMacData);
+                m_objSDK.ISO14443B_APDU(ReadMacData);
             }
 
             if (rbISO7816.Checked == true)
@@ -1702,10 +1702,11 @@ namespace TelvaRia
             decrypt_tripDES.Padding = PaddingMode.None;
             decrypt_tripDES.IV = new byte[8];
             decrypt_tripDES.CreateDecryptor().TransformBlock(deciphered, 0, deciphered.Length, deciphered_output, 0);
-            m_i32ReadDataSize =(int) System.Convert.ToUInt32(deciphered_output[1]) + 2;
+            // A file of more than 127 bytes gives its length in the byte after 81.
+            m_i32ReadDataSize = deciphered_output[1] == 0x81 ? deciphered_output[2] + 3 : (int)System.Convert.ToUInt32(deciphered_output[1]) + 2;
             for (int i32Loop = 0; i32Loop < 4; i32Loop++)
                 m_byReadData[i32Loop] = deciphered_output[i32Loop];
-            byte[] byReadData=ReadData2((int)System.Convert.ToUInt32(deciphered_output[1]) + 2 - 4);
+            byte[] byReadData=ReadData2(m_i32ReadDataSize - 4);
 
             m_objSDK.DataReceive += new System.EventHandler(this.After_APDU_DG_11_Read2);
             if (rbISO14443A.Checked == true)
@@ -1715,7 +1716,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(byReadData);
+                m_objSDK.ISO14443B_APDU(byReadData);
             }
 
             if (rbISO7816.Checked == true)
@@ -1754,12 +1755,14 @@ namespace TelvaRia
             }
 
             byte[] byData = HexStringToByteArray(strData);
-            byte[] deciphered = new byte[(System.Convert.ToUInt32(byData[1]) - 1)];
-            byte[] deciphered_output = new byte[(System.Convert.ToUInt32(byData[1]) - 1)];
+            // A DO87 of more than 127 bytes gives its length in the byte after 81.
+            int iLong = byData[1] == 0x81 ? 1 : 0;
+            byte[] deciphered = new byte[(System.Convert.ToUInt32(byData[1 + iLong]) - 1)];
+            byte[] deciphered_output = new byte[(System.Convert.ToUInt32(byData[1 + iLong]) - 1)];
 
-            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1]) - 1); i32Loop++)
+            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1 + iLong]) - 1); i32Loop++)
             {
-                deciphered[i32Loop] = byData[i32Loop + 3];
+                deciphered[i32Loop] = byData[i32Loop + 3 + iLong];
             }
 
 
@@ -1771,7 +1774,7 @@ namespace TelvaRia
             decrypt_tripDES.Padding = PaddingMode.None;
             decrypt_tripDES.IV = new byte[8];
             decrypt_tripDES.CreateDecryptor().TransformBlock(deciphered, 0, deciphered.Length, deciphered_output, 0);
-            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1]) - 1); i32Loop++)
+            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1 + iLong]) - 1); i32Loop++)
                 m_byReadData[i32Loop + 4] = deciphered_output[i32Loop];
             byte[] byReadData = new byte[m_i32ReadDataSize];
             MemCopy(byReadData, m_byReadData, m_i32ReadDataSize);
@@ -1797,13 +1800,16 @@ namespace TelvaRia
 
             labDG11_TagFile.Text = "Tag:" + byData[i32Inx].ToString("X2");
 
-            if (byData[1] != byData.Length - 2)
+            // A length of more than 127 bytes follows 81 or 82 in one or two more bytes.
+            int iLengthBytes = byData[1] == 0x81 ? 1 : byData[1] == 0x82 ? 2 : 0;
+            int iLength = iLengthBytes == 0 ? byData[1] : iLengthBytes == 1 ? byData[2] : (byData[2] << 8) | byData[3];
+            if (iLength != byData.Length - 2 - iLengthBytes)
             {
                 labDG11_Len.Text = "Length:Fail";
                 return;
             }
-            labDG11_Len.Text = "Length:" + byData[1].ToString("00");
-            i32Inx = 2;
+            labDG11_Len.Text = "Length:" + iLength.ToString("00");
+            i32Inx = 2 + iLengthBytes;
 
             if (byData[i32Inx] != 0x5C)
                 return;
@@ -1897,7 +1903,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(ReadMacData);
+                m_objSDK.ISO14443B_APDU(ReadMacData);
             }
 
             if (rbISO7816.Checked == true)
@@ -1948,10 +1954,11 @@ namespace TelvaRia
             decrypt_tripDES.Padding = PaddingMode.None;
             decrypt_tripDES.IV = new byte[8];
             decrypt_tripDES.CreateDecryptor().TransformBlock(deciphered, 0, deciphered.Length, deciphered_output, 0);
-            m_i32ReadDataSize = (int)System.Convert.ToUInt32(deciphered_output[1]) + 2;
+            // A file of more than 127 bytes gives its length in the byte after 81.
+            m_i32ReadDataSize = deciphered_output[1] == 0x81 ? deciphered_output[2] + 3 : (int)System.Convert.ToUInt32(deciphered_output[1]) + 2;
             for (int i32Loop = 0; i32Loop < 4; i32Loop++)
                 m_byReadData[i32Loop] = deciphered_output[i32Loop];
-            byte[] byReadData = ReadData2((int)System.Convert.ToUInt32(deciphered_output[1]) + 2 - 4);
+            byte[] byReadData = ReadData2(m_i32ReadDataSize - 4);
 
             m_objSDK.DataReceive += new System.EventHandler(this.After_APDU_DG_12_Read2);
             if (rbISO14443A.Checked == true)
@@ -1961,7 +1968,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(byReadData);
+                m_objSDK.ISO14443B_APDU(byReadData);
             }
 
             if (rbISO7816.Checked == true)
@@ -2000,12 +2007,14 @@ namespace TelvaRia
             }
 
             byte[] byData = HexStringToByteArray(strData);
-            byte[] deciphered = new byte[(System.Convert.ToUInt32(byData[1]) - 1)];
-            byte[] deciphered_output = new byte[(System.Convert.ToUInt32(byData[1]) - 1)];
+            // A DO87 of more than 127 bytes gives its length in the byte after 81.
+            int iLong = byData[1] == 0x81 ? 1 : 0;
+            byte[] deciphered = new byte[(System.Convert.ToUInt32(byData[1 + iLong]) - 1)];
+            byte[] deciphered_output = new byte[(System.Convert.ToUInt32(byData[1 + iLong]) - 1)];
 
-            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1]) - 1); i32Loop++)
+            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1 + iLong]) - 1); i32Loop++)
             {
-                deciphered[i32Loop] = byData[i32Loop + 3];
+                deciphered[i32Loop] = byData[i32Loop + 3 + iLong];
             }
 
 
@@ -2017,7 +2026,7 @@ namespace TelvaRia
             decrypt_tripDES.Padding = PaddingMode.None;
             decrypt_tripDES.IV = new byte[8];
             decrypt_tripDES.CreateDecryptor().TransformBlock(deciphered, 0, deciphered.Length, deciphered_output, 0);
-            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1]) - 1); i32Loop++)
+            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1 + iLong]) - 1); i32Loop++)
                 m_byReadData[i32Loop + 4] = deciphered_output[i32Loop];
             byte[] byReadData = new byte[m_i32ReadDataSize];
             MemCopy(byReadData, m_byReadData, m_i32ReadDataSize);
@@ -2043,13 +2052,16 @@ namespace TelvaRia
 
             labDG12_TagFile.Text = "Tag:" + byData[i32Inx].ToString("X2");
 
-            if (byData[1] != byData.Length - 2)
+            // A length of more than 127 bytes follows 81 or 82 in one or two more bytes.
+            int iLengthBytes = byData[1] == 0x81 ? 1 : byData[1] == 0x82 ? 2 : 0;
+            int iLength = iLengthBytes == 0 ? byData[1] : iLengthBytes == 1 ? byData[2] : (byData[2] << 8) | byData[3];
+            if (iLength != byData.Length - 2 - iLengthBytes)
             {
                 labDG12_Len.Text = "Length:Fail";
                 return;
             }
-            labDG12_Len.Text = "Length:" + byData[1].ToString("00");
-            i32Inx = 2;
+            labDG12_Len.Text = "Length:" + iLength.ToString("00");
+            i32Inx = 2 + iLengthBytes;
 
             if (byData[i32Inx] != 0x5C)
                 return;
@@ -2142,7 +2154,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(ReadMacData);
+                m_objSDK.ISO14443B_APDU(ReadMacData);
             }
 
             if (rbISO7816.Checked == true)
@@ -2193,10 +2205,11 @@ namespace TelvaRia
             decrypt_tripDES.Padding = PaddingMode.None;
             decrypt_tripDES.IV = new byte[8];
             decrypt_tripDES.CreateDecryptor().TransformBlock(deciphered, 0, deciphered.Length, deciphered_output, 0);
-            m_i32ReadDataSize = (int)System.Convert.ToUInt32(deciphered_output[1]) + 2;
+            // A file of more than 127 bytes gives its length in the byte after 81.
+            m_i32ReadDataSize = deciphered_output[1] == 0x81 ? deciphered_output[2] + 3 : (int)System.Convert.ToUInt32(deciphered_output[1]) + 2;
             for (int i32Loop = 0; i32Loop < 4; i32Loop++)
                 m_byReadData[i32Loop] = deciphered_output[i32Loop];
-            byte[] byReadData = ReadData2((int)System.Convert.ToUInt32(deciphered_output[1]) + 2 - 4);
+            byte[] byReadData = ReadData2(m_i32ReadDataSize - 4);
 
             m_objSDK.DataReceive += new System.EventHandler(this.After_APDU_DG_13_Read2);
             if (rbISO14443A.Checked == true)
@@ -2206,7 +2219,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(byReadData);
+                m_objSDK.ISO14443B_APDU(byReadData);
             }
 
             if (rbISO7816.Checked == true)
@@ -2245,12 +2258,14 @@ namespace TelvaRia
             }
 
             byte[] byData = HexStringToByteArray(strData);
-            byte[] deciphered = new byte[(System.Convert.ToUInt32(byData[1]) - 1)];
-            byte[] deciphered_output = new byte[(System.Convert.ToUInt32(byData[1]) - 1)];
+            // A DO87 of more than 127 bytes gives its length in the byte after 81.
+            int iLong = byData[1] == 0x81 ? 1 : 0;
+            byte[] deciphered = new byte[(System.Convert.ToUInt32(byData[1 + iLong]) - 1)];
+            byte[] deciphered_output = new byte[(System.Convert.ToUInt32(byData[1 + iLong]) - 1)];
 
-            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1]) - 1); i32Loop++)
+            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1 + iLong]) - 1); i32Loop++)
             {
-                deciphered[i32Loop] = byData[i32Loop + 3];
+                deciphered[i32Loop] = byData[i32Loop + 3 + iLong];
             }
 
 
@@ -2262,7 +2277,7 @@ namespace TelvaRia
             decrypt_tripDES.Padding = PaddingMode.None;
             decrypt_tripDES.IV = new byte[8];
             decrypt_tripDES.CreateDecryptor().TransformBlock(deciphered, 0, deciphered.Length, deciphered_output, 0);
-            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1]) - 1); i32Loop++)
+            for (int i32Loop = 0; i32Loop < (System.Convert.ToUInt32(byData[1 + iLong]) - 1); i32Loop++)
                 m_byReadData[i32Loop + 4] = deciphered_output[i32Loop];
             byte[] byReadData = new byte[m_i32ReadDataSize];
             MemCopy(byReadData, m_byReadData, m_i32ReadDataSize);
@@ -2309,7 +2324,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(ReadMacData);
+                m_objSDK.ISO14443B_APDU(ReadMacData);
             }
 
             if (rbISO7816.Checked == true)
@@ -2390,7 +2405,7 @@ namespace TelvaRia
 
             if (rbISO14443B.Checked == true)
             {
-                m_objSDK.ISO14443A_APDU(byData1);
+                m_objSDK.ISO14443B_APDU(byData1);
             }
 
             if (rbISO7816.Checked == true)
@@ -2483,7 +2498,7 @@ namespace TelvaRia
 
                 if (rbISO14443B.Checked == true)
                 {
-                    m_objSDK.ISO14443A_APDU(byData1);
+                    m_objSDK.ISO14443B_APDU(byData1);
                 }
 
                 if (rbISO7816.Checked == true)
@@ -2716,7 +2731,17 @@ namespace TelvaRia
             
 
             System.IO.Stream s = new System.IO.MemoryStream(byRawData, i32RawInx, byRawData.Length - i32RawInx);
-            System.Drawing.Image img=System.Drawing.Image.FromStream(s);
+            // GDI+ reads JPEG but not JPEG 2000: a format it cannot read throws ArgumentException
+            // and leaves the picture box empty, as in frmEPassport_Photo.
+            System.Drawing.Image img;
+            try
+            {
+                img = System.Drawing.Image.FromStream(s);
+            }
+            catch (ArgumentException)
+            {
+                return;
+            }
             this.pictureBox1.Image = img;
 
         }

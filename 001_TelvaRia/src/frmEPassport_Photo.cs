@@ -517,7 +517,13 @@ namespace TelvaRia
         private void pictureBox1_DoubleClick(object sender, EventArgs e)
         {
             if (pictureBox1.Image != null)
-                pictureBox1.Image.Save(@"C:\code\1.jpg" ,System.Drawing.Imaging.ImageFormat.Jpeg);
+            {
+                // The photo is saved where the user chooses, as the logs are saved from frmMain.
+                SaveFileDialog dlg = new SaveFileDialog();
+                dlg.Filter = "JPEG File|*.jpg";
+                if (dlg.ShowDialog() == DialogResult.OK)
+                    pictureBox1.Image.Save(dlg.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
         }
     }
 }

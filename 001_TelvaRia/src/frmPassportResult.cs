@@ -163,16 +163,19 @@ namespace TelvaRia
                 return;
             }
             labDG11_TagFile.Text = "Tag:" + byData[0].ToString("X2");
-            if (byData[1] != (byData.Length - 2))
+            // A length of more than 127 bytes follows 81 or 82 in one or two more bytes.
+            int iLengthBytes = byData[1] == 0x81 ? 1 : byData[1] == 0x82 ? 2 : 0;
+            int iLength = iLengthBytes == 0 ? byData[1] : iLengthBytes == 1 ? byData[2] : (byData[2] << 8) | byData[3];
+            if (iLength != (byData.Length - 2 - iLengthBytes))
             {
                 labDG11_Len.Text = "Length:Fail";
                 return;
             }
             else
             {
-                labDG11_Len.Text = "Length:" + byData[1].ToString("00");
+                labDG11_Len.Text = "Length:" + iLength.ToString("00");
                 //Get Tag List
-                iInx = 2;
+                iInx = 2 + iLengthBytes;
                 if (byData[iInx] != 0x5C) return;
                 iInx++;
                 int iTagNums = byData[iInx] / 2;
@@ -231,16 +234,19 @@ namespace TelvaRia
                 return;
             }
             labDG12_TagFile.Text = "Tag:" + byData[0].ToString("X2");
-            if (byData[1] != (byData.Length - 2))
+            // A length of more than 127 bytes follows 81 or 82 in one or two more bytes.
+            int iLengthBytes = byData[1] == 0x81 ? 1 : byData[1] == 0x82 ? 2 : 0;
+            int iLength = iLengthBytes == 0 ? byData[1] : iLengthBytes == 1 ? byData[2] : (byData[2] << 8) | byData[3];
+            if (iLength != (byData.Length - 2 - iLengthBytes))
             {
                 labDG12_Len.Text = "Length:Fail";
                 return;
             }
             else
             {
-                labDG12_Len.Text = "Length:" + byData[1].ToString("00");
+                labDG12_Len.Text = "Length:" + iLength.ToString("00");
                 //Get Tag List
-                iInx = 2;
+                iInx = 2 + iLengthBytes;
                 if (byData[iInx] != 0x5C) return;
                 iInx++;
                 int iTagNums = byData[iInx] / 2;
@@ -649,7 +655,17 @@ namespace TelvaRia
 
             //Get Image Datas
             Stream ms = new MemoryStream(byRawData, i32RawInx, byRawData.Length - i32RawInx);
-            Image returnImage = Image.FromStream(ms);
+            // GDI+ reads JPEG but not JPEG 2000: a format it cannot read throws ArgumentException
+            // and leaves the picture box empty, as in frmEPassport_Photo.
+            Image returnImage;
+            try
+            {
+                returnImage = Image.FromStream(ms);
+            }
+            catch (ArgumentException)
+            {
+                return;
+            }
             pictureBox1.Image = returnImage;
         }
 

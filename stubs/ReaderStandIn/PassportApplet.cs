@@ -63,11 +63,14 @@ namespace ReaderStandIn
             m_dicFile[0x0102] = Tlv(0x75, Tlv(0x7F61, Tlv(0x02, new byte[] { 0x01 }), Tlv(0x7F60,
                 Tlv(0xA1, Tlv(0x80, new byte[] { 0x01, 0x01 }), Tlv(0x81, new byte[] { 0x02 }), Tlv(0x87, new byte[] { 0x01, 0x01 }), Tlv(0x88, new byte[] { 0x00, 0x08 })),
                 Tlv(0x5F2E, FaceRecord()))));
-            m_dicFile[0x010B] = Tlv(0x6B, Tlv(0x5C, new byte[] { 0x5F, 0x10, 0x5F, 0x2B, 0x5F, 0x11, 0x5F, 0x13 }),
-                Tlv(0x5F10, Ascii("UTO-850714-2233")), Tlv(0x5F2B, Ascii("19850714")), Tlv(0x5F11, Ascii("ZENITH<UTOPIA")), Tlv(0x5F13, Ascii("ENGINEER")));
-            m_dicFile[0x010C] = Tlv(0x6C, Tlv(0x5C, new byte[] { 0x5F, 0x19, 0x5F, 0x26 }),
-                Tlv(0x5F19, Ascii("PASSPORT<OFFICE<ZENITH")), Tlv(0x5F26, Ascii("20210303")));
-            m_dicFile[0x010D] = Tlv(0x6D, Tlv(0x53, Ascii("RESIDENT<NO<00421")));
+            // DG11, DG12 and DG13 are longer than 127 bytes, so their lengths follow 81.
+            m_dicFile[0x010B] = Tlv(0x6B, Tlv(0x5C, new byte[] { 0x5F, 0x10, 0x5F, 0x2B, 0x5F, 0x11, 0x5F, 0x13, 0x5F, 0x42, 0x5F, 0x12 }),
+                Tlv(0x5F10, Ascii("UTO-850714-2233")), Tlv(0x5F2B, Ascii("19850714")), Tlv(0x5F11, Ascii("ZENITH<UTOPIA")), Tlv(0x5F13, Ascii("ENGINEER")),
+                Tlv(0x5F42, Ascii("12<HARBOUR<ROAD<OLD<TOWN<ZENITH<CITY<UTOPIA")), Tlv(0x5F12, Ascii("+99<555<0100<123")));
+            m_dicFile[0x010C] = Tlv(0x6C, Tlv(0x5C, new byte[] { 0x5F, 0x19, 0x5F, 0x26, 0x5F, 0x1B }),
+                Tlv(0x5F19, Ascii("PASSPORT<OFFICE<ZENITH")), Tlv(0x5F26, Ascii("20210303")),
+                Tlv(0x5F1B, Ascii("VALID<FOR<ALL<COUNTRIES<EXCEPT<THOSE<NAMED<BY<THE<ISSUING<STATE<AT<THE<TIME<OF<TRAVEL")));
+            m_dicFile[0x010D] = Tlv(0x6D, Tlv(0x53, Ascii("RESIDENT<NO<00421<ISSUED<BY<THE<PASSPORT<OFFICE<ZENITH<UNDER<THE<RESIDENCE<ACT<OF<UTOPIA<VALID<UNTIL<THE<EXPIRY<OF<THE<PASSPORT")));
         }
 
         public override byte[] Select(byte[] byAID)

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -65,10 +67,34 @@ namespace TelvaRia.Tests
             {
                 w.OpenPort();
                 Authenticate(w, false);
+                // The three files are longer than 127 bytes: their lengths take two bytes, 81 and
+                // the length.
                 Assert.Contains(" (ZENITH UTOPIA)", w.Send(w.Pick("ePassport\\EF.DG11")));
                 Assert.Contains(" (PASSPORT OFFICE ZENITH)", w.Send(w.Pick("ePassport\\EF.DG12")));
                 Assert.Contains("Response OK", Authenticate(w, true));
-                Assert.Contains("File Type:Optional Details(6D)", w.Send(w.Pick("ePassport\\EF.DG13")));
+                string strDG13 = w.Send(w.Pick("ePassport\\EF.DG13"));
+                Assert.Contains("File Type:Optional Details(6D)", strDG13);
+                Assert.Contains("All Data Length:129", strDG13);
+            }
+        }
+
+        [Fact]
+        public void DG1ShowsTheZoneOfAnIdentityCardInThreeLinesAndOfAVisaInTwo()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                Form panel = w.Pick("ePassport\\EF.DG1");
+                MethodInfo fnAnalyze = panel.GetType().GetMethod("AnalyzeEFDG1", BindingFlags.Instance | BindingFlags.NonPublic);
+                string[] strCard = { "I<UTOD231458907<<<<<<<<<<<<<<<", "7408122F1204159UTO<<<<<<<<<<<6", "ERIKSSON<<ANNA<MARIA<<<<<<<<<<" };
+                string[] strVisa = { "V<UTOERIKSSON<<ANNA<MARIA<<<<<<<<<<<", "L8988901C4XXX4009078F9612109<<<<<<<<" };
+                foreach (string[] strLines in new[] { strCard, strVisa })
+                {
+                    byte[] byZone = Encoding.ASCII.GetBytes(string.Concat(strLines));
+                    byte[] byDG1 = new byte[] { 0x61, (byte)(byZone.Length + 3), 0x5F, 0x1F, (byte)byZone.Length }.Concat(byZone).ToArray();
+                    string strResult = w.Ui(() => (string)fnAnalyze.Invoke(panel, new object[] { byDG1 }));
+                    foreach (string strLine in strLines)
+                        Assert.Contains("\t" + strLine + Environment.NewLine, strResult);
+                }
             }
         }
 
