@@ -92,7 +92,7 @@ namespace TelvaRia
 				if(ACK!=0x79)
 				{
 					MessageBox.Show ("Try again.", "Caption", MessageBoxButtons.OK);
-					this.Close();
+					this.Invoke(new MethodInvoker(this.Close));
 				}
 				else
 				{
@@ -114,7 +114,7 @@ namespace TelvaRia
 				if(ACK!=0x79)
 				{
 					MessageBox.Show ("Try again.", "Caption", MessageBoxButtons.OK);
-					this.Close();
+					this.Invoke(new MethodInvoker(this.Close));
 				}
 				else
 				{
@@ -134,11 +134,11 @@ namespace TelvaRia
 				if(ACK!=0x79)
 				{
 					MessageBox.Show ("Try again.", "Caption", MessageBoxButtons.OK);
-					this.Close();
+					this.Invoke(new MethodInvoker(this.Close));
 				}
 				else
 				{
-					this.Close();
+					this.Invoke(new MethodInvoker(this.Close));
 				}
 
 		}
@@ -149,7 +149,7 @@ namespace TelvaRia
 				if(ACK!=0x79)
 				{
 					MessageBox.Show ("Try again.", "Caption", MessageBoxButtons.OK);
-					this.Close();
+					this.Invoke(new MethodInvoker(this.Close));
 				}
 				else
 				{
@@ -195,7 +195,7 @@ namespace TelvaRia
 				if(ACK!=0x79)
 				{
 					MessageBox.Show ("Try again.", "Caption", MessageBoxButtons.OK);
-					this.Close();
+					this.Invoke(new MethodInvoker(this.Close));
 				}
 				else
 				{
@@ -215,14 +215,11 @@ namespace TelvaRia
 		void m_vStep6(object sender, System.EventArgs e)
 		{
 			spModem.DataReceived-=new SerialDataReceivedEventHandler(m_vStep6);
-			// This turns off the cross-thread check for every control, because the gauge is
-			// updated from the serial event thread.
-			Control.CheckForIllegalCrossThreadCalls = false;
 			ACK=(byte)spModem.ReadByte();
 				if(ACK!=0x79)
 				{
 					MessageBox.Show ("Try again.", "Caption", MessageBoxButtons.OK);
-					this.Close();
+					this.Invoke(new MethodInvoker(this.Close));
 				}
 				else
 				{
@@ -231,8 +228,13 @@ namespace TelvaRia
 					// are 252, 252, 252 and 244 bytes.
 					Transmit[0]=(byte)(i32DataLen>252?252:BitConverter.GetBytes(i32DataLen)[0]);
 					//In progress bar 
-					aquaGauge1.Value = ((((byarrFile.Length - i32DataLen)*100)/byarrFile.Length) +1);
-					aquaGauge1.ThresholdPercent=aquaGauge1.Value; 
+					// The steps run on the serial port's event thread, so the gauge and the form
+					// are changed on their own thread through Invoke.
+					this.Invoke((MethodInvoker)delegate
+					{
+						aquaGauge1.Value = ((((byarrFile.Length - i32DataLen)*100)/byarrFile.Length) +1);
+						aquaGauge1.ThresholdPercent=aquaGauge1.Value; 
+					});
 					Transmit[0]--;
 					for(int i=0;i<Transmit[0]+1;i++)
 					{
@@ -257,7 +259,7 @@ namespace TelvaRia
 				if(ACK!=0x79)
 				{
 					MessageBox.Show ("Try again.", "Caption", MessageBoxButtons.OK);
-					this.Close();
+					this.Invoke(new MethodInvoker(this.Close));
 				}
 				else
 				{
@@ -281,12 +283,15 @@ namespace TelvaRia
 				if(ACK!=0x79)
 				{
 					MessageBox.Show ("Try again.", "Caption", MessageBoxButtons.OK);
-					this.Close();
+					this.Invoke(new MethodInvoker(this.Close));
 				}
 				else
 				{
-					aquaGauge1.MaxValue = 100;
-					aquaGauge1.DialText = "Updating";
+					this.Invoke((MethodInvoker)delegate
+					{
+						aquaGauge1.MaxValue = 100;
+						aquaGauge1.DialText = "Updating";
+					});
 					m_vStep4(sender, e);
 				}
 			}

@@ -130,14 +130,24 @@ namespace TelvaRia
         private void WaittingACK(object sender, EventArgs e)
         {
             this.spYModem.DataReceived -= new SerialDataReceivedEventHandler(this.WaittingACK);
-            while (true)
+            // A read timeout before an ACK, here and after EOT and the closing block, ends the
+            // upgrade as a missed block ACK does.
+            try
             {
-                // No try here, so a read timeout before ACK throws out of the event handler.
-                byte byBuffer = (byte)this.spYModem.ReadByte();
-                if (byBuffer == 0x06)
+                while (true)
                 {
-                    break;
+                    byte byBuffer = (byte)this.spYModem.ReadByte();
+                    if (byBuffer == 0x06)
+                    {
+                        break;
+                    }
                 }
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show("Please try update bootloader.", "Caption", MessageBoxButtons.OK);
+                Close();
+                return;
             }
             int iPackageIndex = 1;
             aquaGauge1.MaxValue = 100;
@@ -205,13 +215,22 @@ namespace TelvaRia
             }
             /////////Control EOT/////////
             spYModem.Write(Convert.ToString((char)EOT));
-            while (true)
+            try
             {
-                byte byBuffer = (byte)this.spYModem.ReadByte();
-                if (byBuffer == 0x06)
+                while (true)
                 {
-                    break;
+                    byte byBuffer = (byte)this.spYModem.ReadByte();
+                    if (byBuffer == 0x06)
+                    {
+                        break;
+                    }
                 }
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show("Please try update bootloader.", "Caption", MessageBoxButtons.OK);
+                Close();
+                return;
             }
             ////////Send Final Package/////////
             for (int j = 0; j < 128; j++)
@@ -226,13 +245,22 @@ namespace TelvaRia
             spYModem.Write(byarrData, 0, 128);
             spYModem.Write(byarrCRC, 0, 2);
 
-            while (true)
+            try
             {
-                byte byBuffer = (byte)this.spYModem.ReadByte();
-                if (byBuffer == 0x06)
+                while (true)
                 {
-                    break;
+                    byte byBuffer = (byte)this.spYModem.ReadByte();
+                    if (byBuffer == 0x06)
+                    {
+                        break;
+                    }
                 }
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show("Please try update bootloader.", "Caption", MessageBoxButtons.OK);
+                Close();
+                return;
             }
             // Discards trailing bytes until the read times out, so "2" goes out on a quiet line.
             while (true)

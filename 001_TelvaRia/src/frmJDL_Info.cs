@@ -259,11 +259,12 @@ namespace TelvaRia
 
             strReturn = "";
 
-            //Meiji(M), Taisho(T), Showa(S) or Heisei(H).
+            //Meiji(M), Taisho(T), Showa(S), Heisei(H) or Reiwa(R).
             if(strData.Substring(0,1)=="1") strReturn="明治";
             if(strData.Substring(0,1)=="2") strReturn="大正";
             if(strData.Substring(0,1)=="3") strReturn="昭和";
             if(strData.Substring(0,1)=="4") strReturn="平成";
+            if(strData.Substring(0,1)=="5") strReturn="令和";
             
             // Year, month and day are copied as they stand, keeping any leading zero. They are not
             // checked against a calendar.

@@ -627,8 +627,8 @@ namespace TelvaRia
             #region Pressure 1
 
             {
-                objAquaGaugeTemperature3.MaxValue = 0;
-                objAquaGaugeTemperature3.MinValue = 100;
+                objAquaGaugeTemperature3.MaxValue = 100;
+                objAquaGaugeTemperature3.MinValue = 0;
                 objAquaGaugeTemperature3.DialText = "TAG 1(kPa)";
                 objAquaGaugeTemperature3.NoOfDivisions = 10;
                 objAquaGaugeTemperature3.NoOfSubDivisions = 4;
@@ -655,8 +655,8 @@ namespace TelvaRia
             #region Pressure 2
 
             {
-                objAquaGaugeTemperature4.MaxValue = 0;
-                objAquaGaugeTemperature4.MinValue = 100;
+                objAquaGaugeTemperature4.MaxValue = 100;
+                objAquaGaugeTemperature4.MinValue = 0;
                 objAquaGaugeTemperature4.DialText = "TAG 2(kPa)";
                 objAquaGaugeTemperature4.NoOfDivisions = 10;
                 objAquaGaugeTemperature4.NoOfSubDivisions = 4;

@@ -12,7 +12,7 @@ namespace ReaderStandIn
         private string m_strJDL_PIN1 = "1234", m_strJDL_PIN2 = "5678";
         private bool m_bJDL_PIN1 = false, m_bJDL_PIN2 = false;
         // Item code and value: names, addresses and the like in JIS X 0208 (two bytes a
-        // character), dates as era digit and YYMMDD (4 = Heisei), numbers in ASCII.
+        // character), dates as era digit and YYMMDD (3 Showa, 4 Heisei, 5 Reiwa), numbers in ASCII.
         private List<Tuple<byte, byte[]>> m_lstJDL_Item = new List<Tuple<byte, byte[]>>
         {
             Tuple.Create((byte)0x11, Encoding.ASCII.GetBytes("002")),
@@ -22,7 +22,7 @@ namespace ReaderStandIn
             Tuple.Create((byte)0x18, Encoding.ASCII.GetBytes("4280610")),
             Tuple.Create((byte)0x19, Encoding.ASCII.GetBytes("12345")),
             Tuple.Create((byte)0x1A, Jis("優良")),
-            Tuple.Create((byte)0x1B, Encoding.ASCII.GetBytes("4310712")),
+            Tuple.Create((byte)0x1B, Encoding.ASCII.GetBytes("5080712")),
             Tuple.Create((byte)0x1C, Jis("眼鏡等")),
             Tuple.Create((byte)0x20, Jis("東京都公安委員会")),
             Tuple.Create((byte)0x21, Encoding.ASCII.GetBytes("301234567890")),

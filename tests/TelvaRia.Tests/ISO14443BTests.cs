@@ -125,6 +125,7 @@ namespace TelvaRia.Tests
                 }).Split('\n');
                 Assert.Contains("12|山田太郎", strRows);
                 Assert.Contains("16|昭和55年04月12日", strRows);
+                Assert.Contains("1B|令和08年07月12日", strRows);
                 Assert.Contains("17|東京都千代田区霞が関２丁目１番２号", strRows);
                 Assert.Contains("21|301234567890", strRows);
                 Assert.Equal(13, strRows.Length);
