@@ -146,18 +146,21 @@ namespace TelvaRia
             catch
             {
                 System.Windows.Forms.MessageBox.Show("Please try update bootloader.", "Caption", MessageBoxButtons.OK);
-                Close();
+                Invoke(new MethodInvoker(Close));
                 return;
             }
             int iPackageIndex = 1;
-            aquaGauge1.MaxValue = 100;
+            Invoke((MethodInvoker)delegate { aquaGauge1.MaxValue = 100; });
             int i = 0;
             for (; i < byarrFile.Length; i += 128)
             {
                 // Percent sent before this block plus one, so the first block shows 1; e.g. i =
                 // 256 of a 1024-byte file gives 26.
-                aquaGauge1.Value = (i * 100 / byarrFile.Length) + 1;
-                aquaGauge1.ThresholdPercent = aquaGauge1.Value;
+                Invoke((MethodInvoker)delegate
+                {
+                    aquaGauge1.Value = (i * 100 / byarrFile.Length) + 1;
+                    aquaGauge1.ThresholdPercent = aquaGauge1.Value;
+                });
 
                 //////Send Package//////
                 for (int j = 0; j < 128; j++)
@@ -199,7 +202,7 @@ namespace TelvaRia
                 catch
                 {
                     System.Windows.Forms.MessageBox.Show("Please try update bootloader.", "Caption", MessageBoxButtons.OK);
-                    Close();
+                    Invoke(new MethodInvoker(Close));
                     return;
                 }
                 // Block numbers wrap from 0xFF back to 0, keeping Convert.ToByte in range.
@@ -229,7 +232,7 @@ namespace TelvaRia
             catch
             {
                 System.Windows.Forms.MessageBox.Show("Please try update bootloader.", "Caption", MessageBoxButtons.OK);
-                Close();
+                Invoke(new MethodInvoker(Close));
                 return;
             }
             ////////Send Final Package/////////
@@ -259,7 +262,7 @@ namespace TelvaRia
             catch
             {
                 System.Windows.Forms.MessageBox.Show("Please try update bootloader.", "Caption", MessageBoxButtons.OK);
-                Close();
+                Invoke(new MethodInvoker(Close));
                 return;
             }
             // Discards trailing bytes until the read times out, so "2" goes out on a quiet line.
@@ -275,10 +278,10 @@ namespace TelvaRia
                 }
             }
 
-            aquaGauge1.DialText = "Done.";
+            Invoke((MethodInvoker)delegate { aquaGauge1.DialText = "Done."; });
 
             spYModem.Write("2");
-            Close();
+            Invoke(new MethodInvoker(Close));
             return;
         }
         /// <summary>
@@ -290,11 +293,13 @@ namespace TelvaRia
 
             for (int i = 0; i < 128; i++)
                 byarrData[i] = 0;
-            // The later stages run on the serial port's event thread and touch the gauge directly;
-            // turning this check off stops cross-thread exceptions.
-            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
-            aquaGauge1.DialText = "Updating";
-            aquaGauge1.Refresh();
+            // This and the later stages run on the serial port's event thread, so the gauge and the
+            // form are changed on their own thread through Invoke.
+            Invoke((MethodInvoker)delegate
+            {
+                aquaGauge1.DialText = "Updating";
+                aquaGauge1.Refresh();
+            });
 
             ///////////Setting update File Name///////////
             string strName = "ROM-T1285.bin";

@@ -1720,7 +1720,8 @@ namespace TelvaRia
             // Bare line feeds are turned into the platform newline so the pasted text keeps its
             // line breaks in other programs.
             strData = strData.Replace("\n", System.Environment.NewLine);
-            Clipboard.SetText(strData);
+            // Clipboard.SetText refuses an empty text, so an empty pane copies nothing.
+            if (strData != "") Clipboard.SetText(strData);
         }
 
         private void mnuTCPConnect_Click(object sender, EventArgs e)
@@ -1807,7 +1808,7 @@ namespace TelvaRia
 
         private void copyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(m_frmCommunicationLogs.txtCommunicationLogs.Text);
+            if (m_frmCommunicationLogs.txtCommunicationLogs.Text != "") Clipboard.SetText(m_frmCommunicationLogs.txtCommunicationLogs.Text);
         }
 
         private void configToolStripMenuItem_Click(object sender, EventArgs e)

@@ -53,7 +53,8 @@ namespace TelvaRia
             panel1.Controls.Add(m_objGetChart2());
 
 
-            // The result is not checked. If binding fails, g_objUDP stays null.
+            // The result is not checked. If binding fails, g_objUDP stays null and nothing is
+            // broadcast.
             m_bUDPStart();
 
             // The timer starts last so the charts, gauges and socket all exist before the first
@@ -376,11 +377,10 @@ namespace TelvaRia
                 }
 
 
-                // This sends Points[0], the oldest of the retained temperature points, not the
-                // value just added. BitConverter gives the 8 bytes of the double in the machine's
-                // byte order.
-                byte[] writebyte = BitConverter.GetBytes(m_objChart.Series[m_strTitle1].Points[0].YValues[0]);
-                g_objUDP.Send(writebyte, writebyte.Length, g_strIP, g_i32Port); //把值送到另外一個 Form.
+                // This sends the temperature just read. BitConverter gives the 8 bytes of the double
+                // in the machine's byte order. Without a bound socket nothing is sent.
+                byte[] writebyte = BitConverter.GetBytes(rtnTemperature);
+                if (g_objUDP != null) g_objUDP.Send(writebyte, writebyte.Length, g_strIP, g_i32Port); //把值送到另外一個 Form.
 
                 
             }
@@ -523,10 +523,10 @@ namespace TelvaRia
                 }
 
 
-                // Same broadcast as the zero-reading path: the oldest kept temperature as 8 raw
+                // Same broadcast as the zero-reading path: the temperature just read as 8 raw
                 // bytes.
-                byte[] writebyte = BitConverter.GetBytes(m_objChart.Series[m_strTitle1].Points[0].YValues[0]);
-                g_objUDP.Send(writebyte, writebyte.Length, g_strIP, g_i32Port); //把值送到另外一個 Form.
+                byte[] writebyte = BitConverter.GetBytes(rtnTemperature);
+                if (g_objUDP != null) g_objUDP.Send(writebyte, writebyte.Length, g_strIP, g_i32Port); //把值送到另外一個 Form.
             }
         }
         #endregion
