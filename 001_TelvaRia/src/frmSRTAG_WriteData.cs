@@ -97,13 +97,13 @@ namespace TelvaRia
         }
 
         /// <summary>
-        /// Errors are swallowed because m_objSDK may still be null when the parent changes.
+        /// The handler is taken off the SRTAG commands' event, where Send put it.
         /// </summary>
         private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
         {
             try
             {
-                m_objSDK.DataReceive -= m_objSDK_DataReceive;
+                m_objSRTag.DataReceive -= m_objSDK_DataReceive;
             }
             catch
             {
@@ -118,6 +118,7 @@ namespace TelvaRia
             string strContent = "Follow the ISO14443A standard command to get card UID.";
             objForm.g_strContent = strContent;
             objForm.ShowDialog();
+            objForm.Dispose();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -129,7 +130,7 @@ namespace TelvaRia
         }
         /// <summary>
         /// Strips spaces, commas and 0x/0X prefixes, then parses pairs of hex digits. It returns
-        /// null if the text is empty or has an odd number of digits.
+        /// null if the text is empty, has an odd number of digits or a pair that is not hex.
         /// </summary>
         public byte[] GetCommand()
         {
@@ -139,8 +140,6 @@ namespace TelvaRia
             txtCommand.Text = txtCommand.Text.Replace("0X", "");
             if (txtCommand.Text == "" || (txtCommand.Text.Length % 2) != 0) return null;
             byte[] byssCommand = new byte[txtCommand.Text.Length / 2];
-            // If a pair is not valid hex, parsing stops there. The bytes already parsed are kept
-            // and the rest stay zero.
             try
             {
                 for (int index = 0; index < txtCommand.Text.Length / 2; index++)
@@ -150,7 +149,7 @@ namespace TelvaRia
             }
             catch
             {
-
+                return null;
             }
             return byssCommand;
         }

@@ -223,6 +223,8 @@ namespace TelvaRia.Tests
                 Form write = Pick(w, "SRTAG\\Write Data");
                 w.Ui(() => Field<RichTextBox>(write, "txtCommand").Text = "123");
                 Assert.Equal("", SendRefused(w, write));
+                w.Ui(() => Field<RichTextBox>(write, "txtCommand").Text = "0G01");
+                Assert.Equal("", SendRefused(w, write));
             }
         }
 
