@@ -38,6 +38,10 @@ namespace TelvaRia
             // Nothing is sent until the owner has assigned the SDK object.
             if (m_objSDK == null) return;
             //1.加入處理Response的函式
+            // The read steps of an earlier chain are taken off, so the select's reply is handled
+            // once.
+            m_objSDK.DataReceive -= m_vReadData;
+            m_objSDK.DataReceive -= m_vReadData2;
             m_objSDK.DataReceive -= m_objSDK_DataReceive;
             m_objSDK.DataReceive += m_objSDK_DataReceive;
             //2.清空Response訊息
@@ -51,8 +55,13 @@ namespace TelvaRia
                 if (m_objSDK.PassportType == 0) m_objSDK.ISO14443A_APDU(m_objSDK.SelectFile("1E"));
                 else m_objSDK.ISO14443B_APDU(m_objSDK.SelectFile("1E"));
             }
-            catch
+            catch (Exception ex)
             {
+                // A select that cannot be built or sent (no authentication yet, say) shows why and
+                // waits for no reply.
+                m_objSDK.DataReceive -= m_objSDK_DataReceive;
+                m_strResponse = ex.Message;
+                m_txtResponse.Text = m_strResponse;
             }
         }
         //===============================================================================
@@ -73,9 +82,11 @@ namespace TelvaRia
             //先解除處理Response的函式
             try
             {
-                // The handler is detached whenever the panel is moved to a new parent. The try
-                // block covers the case where m_objSDK is still null.
+                // Every step's handler is detached whenever the panel is moved to a new parent.
+                // The try block covers the case where m_objSDK is still null.
                 m_objSDK.DataReceive -= m_objSDK_DataReceive;
+                m_objSDK.DataReceive -= m_vReadData;
+                m_objSDK.DataReceive -= m_vReadData2;
             }
             catch
             {
@@ -93,6 +104,7 @@ namespace TelvaRia
             objFrmInformation.g_strContent = strMessage;
             //啟動表單
             objFrmInformation.ShowDialog();
+            objFrmInformation.Dispose();
         }
         //===============================================================================
         // 當Select File的Response訊息到來

@@ -471,8 +471,10 @@ namespace TelvaRia
         private void btnSendCommmand_Click(object sender, EventArgs e)
         {
             if (m_objSDK == null) return;
-            // Replaces any earlier subscription so a repeated click starts a single chain from
-            // select.
+            // Replaces any earlier subscription, read steps included, so a repeated click starts a
+            // single chain from select.
+            m_objSDK.DataReceive -= m_vReadData;
+            m_objSDK.DataReceive -= m_vReadData2;
             m_objSDK.DataReceive -= m_objSDK_DataReceive;
             m_objSDK.DataReceive += m_objSDK_DataReceive;
             m_strResponse = "";
@@ -480,14 +482,19 @@ namespace TelvaRia
 
             try
             {
-                // Failures while building or sending the select command are swallowed, leaving the
-                // response area empty.
+                // A failure while building or sending the select command (no authentication yet,
+                // say) is shown, and no reply is waited for.
                 if (m_objSDK.PassportType == 0)
                     m_objSDK.ISO14443A_APDU(m_objSDK.SelectFile("01"));
                 else
                     m_objSDK.ISO14443B_APDU(m_objSDK.SelectFile("01"));
             }
-            catch { }
+            catch (Exception ex)
+            {
+                m_objSDK.DataReceive -= m_objSDK_DataReceive;
+                m_strResponse = ex.Message;
+                m_txtResponse.Text = m_strResponse;
+            }
         }
         /// <summary>
         /// 显示形
@@ -505,9 +512,11 @@ namespace TelvaRia
         {
             try
             {
-                // Only the select handler is removed here; the read-step handlers remove
-                // themselves when their reply arrives.
+                // The select handler and the read-step handlers are all removed, so none waits on
+                // replies meant for another panel.
                 m_objSDK.DataReceive -= m_objSDK_DataReceive;
+                m_objSDK.DataReceive -= m_vReadData;
+                m_objSDK.DataReceive -= m_vReadData2;
             }
             catch { }
         }
@@ -522,6 +531,7 @@ namespace TelvaRia
             string strValue = "Follow the ISO14443A standard command to get card UID.";
             frm.g_strContent = strValue;
             frm.ShowDialog();
+            frm.Dispose();
             return;
         }
 

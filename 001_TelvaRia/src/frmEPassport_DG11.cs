@@ -30,7 +30,10 @@ namespace TelvaRia
             if (m_objSDK == null) return;
 
             // Unsubscribing before subscribing means repeated clicks never leave duplicate
-            // handlers. Removing a handler that is not attached has no effect.
+            // handlers, nor read steps of an earlier chain. Removing a handler that is not
+            // attached has no effect.
+            m_objSDK.DataReceive -= new System.EventHandler(this.m_vReadData);
+            m_objSDK.DataReceive -= new System.EventHandler(this.m_vReadData2);
             m_objSDK.DataReceive -= new System.EventHandler(this.m_objSDK_DataReceive);
             m_objSDK.DataReceive += new System.EventHandler(this.m_objSDK_DataReceive);
             m_strResponse = "";
@@ -38,15 +41,17 @@ namespace TelvaRia
             try
             {
                 // PassportType 0 sends the command over ISO14443A, and any other value sends it
-                // over ISO14443B. Exceptions from the send are swallowed, so a failed send shows
-                // nothing.
+                // over ISO14443B. A failed send shows its error and waits for no reply.
                 if (m_objSDK.PassportType == 0)
                     m_objSDK.ISO14443A_APDU(m_objSDK.SelectFile("0B"));
                 else
                     m_objSDK.ISO14443B_APDU(m_objSDK.SelectFile("0B"));
             }
-            catch
+            catch (Exception ex)
             {
+                m_objSDK.DataReceive -= new System.EventHandler(this.m_objSDK_DataReceive);
+                m_strResponse = ex.Message;
+                m_txtResponse.Text = m_strResponse;
             }
         }
 
@@ -420,14 +425,16 @@ namespace TelvaRia
         }
 
         /// <summary>
-        /// Detaches the first-step handler when the form is moved to another parent. The read
-        /// handlers stay attached until they run. The try covers m_objSDK being null.
+        /// Detaches the handlers of all three steps when the form is moved to another parent. The
+        /// try covers m_objSDK being null.
         /// </summary>
         private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
         {
             try
             {
                 m_objSDK.DataReceive -= new System.EventHandler(this.m_objSDK_DataReceive);
+                m_objSDK.DataReceive -= new System.EventHandler(this.m_vReadData);
+                m_objSDK.DataReceive -= new System.EventHandler(this.m_vReadData2);
             }
             catch
             {
@@ -444,6 +451,7 @@ namespace TelvaRia
 
             frm.g_strContent = strContent;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         public frmConfigCommand m_frmConfigCommand = null;

@@ -29,7 +29,9 @@ namespace TelvaRia
             if (m_objSDK == null)
                 return;
             // The handler is removed before it is added so that repeated clicks never attach it
-            // twice, which would handle one reply twice.
+            // twice, which would handle one reply twice; so are the read steps of an earlier chain.
+            m_objSDK.DataReceive -= new EventHandler(m_vReadData);
+            m_objSDK.DataReceive -= new EventHandler(m_vReadData2);
             m_objSDK.DataReceive -= new EventHandler(m_objSDK_DataReceive);
             m_objSDK.DataReceive += new EventHandler(m_objSDK_DataReceive);
 
@@ -45,8 +47,13 @@ namespace TelvaRia
                 else
                     m_objSDK.ISO14443B_APDU(m_objSDK.SelectFile("0C"));
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                // A select that cannot be built or sent shows why and waits for no reply.
+                m_objSDK.DataReceive -= new EventHandler(m_objSDK_DataReceive);
+                m_strResponse = ex.Message;
+                m_txtResponse.Text = m_strResponse;
+            }
 
 
 
@@ -60,14 +67,16 @@ namespace TelvaRia
         }
 
         /// <summary>
-        /// Once the panel leaves its parent, the first-step handler is removed so replies for other
-        /// panels do not reach this one.
+        /// Once the panel leaves its parent, the handlers of all its steps are removed so replies
+        /// for other panels do not reach this one.
         /// </summary>
         private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
         {
             try
             {
                 m_objSDK.DataReceive -= new EventHandler(m_objSDK_DataReceive);
+                m_objSDK.DataReceive -= new EventHandler(m_vReadData);
+                m_objSDK.DataReceive -= new EventHandler(m_vReadData2);
             }
             catch
             { }
@@ -80,6 +89,7 @@ namespace TelvaRia
             string m_strInformation = "Follow the ISO14443A standard command to get card UID.";
             objInfo.g_strContent = m_strInformation;
             objInfo.ShowDialog();
+            objInfo.Dispose();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)

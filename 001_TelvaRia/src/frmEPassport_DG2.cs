@@ -30,12 +30,30 @@ namespace TelvaRia
 
         protected override void SendCommand()
         {
-            // As the DG1 panel: a select that cannot be built (no authentication yet) sends nothing.
+            // As the DG1 panel: the read steps of an earlier chain are taken off, and a select
+            // that cannot be built (no authentication yet) shows why.
+            m_objSDK.DataReceive -= m_vReadData;
+            m_objSDK.DataReceive -= m_vReadData2;
             try
             {
                 SendAPDU(m_objSDK.SelectFile("02"));
             }
-            catch { }
+            catch (Exception ex)
+            {
+                m_strResponse = ex.Message;
+                m_txtResponse.Text = m_strResponse;
+            }
+        }
+
+        /// <summary>
+        /// Leaving the panel takes its read steps off too, as on the DG1 panel.
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (m_objSDK == null) return;
+            m_objSDK.DataReceive -= m_vReadData;
+            m_objSDK.DataReceive -= m_vReadData2;
         }
 
         /// <summary>

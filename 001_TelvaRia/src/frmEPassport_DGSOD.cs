@@ -170,7 +170,9 @@ namespace TelvaRia
 			if (m_objSDK == null) return;
 			
 			// Removing before adding keeps exactly one subscription, so repeated clicks do not
-			// make the handler run once per click.
+			// make the handler run once per click; the read stages of an earlier chain go too.
+			m_objSDK.DataReceive -= new EventHandler(m_vReadData);
+			m_objSDK.DataReceive -= new EventHandler(m_vReadData2);
 			m_objSDK.DataReceive -= new EventHandler(m_objSDK_DataReceive);
 			m_objSDK.DataReceive += new EventHandler(m_objSDK_DataReceive);
 			m_strResponse = "";
@@ -194,6 +196,10 @@ namespace TelvaRia
 			}
 			catch (Exception ex)
 			{
+				// A select that cannot be built or sent shows why and waits for no reply.
+				m_objSDK.DataReceive -= new EventHandler(m_objSDK_DataReceive);
+				m_strResponse = ex.Message;
+				m_txtResponse.Text = m_strResponse;
 			}
 			
 		}
@@ -397,14 +403,16 @@ namespace TelvaRia
 		}
 		
 		/// <summary>
-		/// Detaching from the parent unhooks only the first stage handler. The try block absorbs a
-		/// NullReferenceException when m_objSDK was never set.
+		/// Detaching from the parent unhooks the handlers of all three stages. The try block absorbs
+		/// a NullReferenceException when m_objSDK was never set.
 		/// </summary>
 		private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
 		{
 			try
 			{
 				m_objSDK.DataReceive -= new EventHandler(m_objSDK_DataReceive);
+				m_objSDK.DataReceive -= new EventHandler(m_vReadData);
+				m_objSDK.DataReceive -= new EventHandler(m_vReadData2);
 			}
 			catch (Exception ex)
 			{
@@ -420,6 +428,7 @@ namespace TelvaRia
 			string strContent = "Follow the ISO14443A standard command to get card UID.";
 			objfrmInformation.g_strContent = strContent;
 			objfrmInformation.ShowDialog();
+			objfrmInformation.Dispose();
 		}
 		
 		public frmConfigCommand m_frmConfigCommand = null;

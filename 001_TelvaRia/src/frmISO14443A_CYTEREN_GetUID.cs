@@ -24,8 +24,11 @@ namespace TelvaRia
         {
             if (m_objSDK == null) return;
             m_objSDK.DataReceive -= new System.EventHandler(After_ISO14443A_PayWave_GetUID);
-            // Removing the handler before adding it keeps at most one subscription from this form,
-            // so repeated clicks never run the chain twice for one reply.
+            m_objSDK.DataReceive -= new System.EventHandler(After_ISO14443A_PayWave_RATS);
+            m_objSDK.DataReceive -= new System.EventHandler(After_ISO14443A_PayWave_SelectFile1);
+            m_objSDK.DataReceive -= new System.EventHandler(After_ISO14443A_PayWave_SelectFile2);
+            // Removing the chain's handlers before adding the first keeps at most one subscription
+            // from this form, so repeated clicks never run the chain twice for one reply.
             m_objSDK.DataReceive += new System.EventHandler(After_ISO14443A_PayWave_GetUID);
             m_strResponse = "";
             m_txtResponse.Text = "";
@@ -74,8 +77,9 @@ namespace TelvaRia
         }
 
         /// <summary>
-        /// Removing the form from its host detaches both reply handlers, so the SDK no longer
-        /// writes into this panel. The catch covers a null m_objSDK when the form was never wired.
+        /// Removing the form from its host detaches every reply handler, those of the chain's later
+        /// steps too, so the SDK no longer writes into this panel. The catch covers a null
+        /// m_objSDK when the form was never wired.
         /// </summary>
         private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
         {
@@ -83,6 +87,9 @@ namespace TelvaRia
             {
                 m_objSDK.DataReceive -= new System.EventHandler(m_objSDK_DataReceive);
                 m_objSDK.DataReceive -= new System.EventHandler(After_ISO14443A_PayWave_GetUID);
+                m_objSDK.DataReceive -= new System.EventHandler(After_ISO14443A_PayWave_RATS);
+                m_objSDK.DataReceive -= new System.EventHandler(After_ISO14443A_PayWave_SelectFile1);
+                m_objSDK.DataReceive -= new System.EventHandler(After_ISO14443A_PayWave_SelectFile2);
             }
             catch
             {
@@ -96,6 +103,7 @@ namespace TelvaRia
             string strContent = "Get the UID of GIGA-TMS card.";
             f.g_strContent = strContent;
             f.ShowDialog();
+            f.Dispose();
         }
         /// <summary>
         /// Checks the shared status byte at index 5 of the last reply. It returns true only for

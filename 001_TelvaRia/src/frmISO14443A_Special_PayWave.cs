@@ -95,10 +95,16 @@ namespace TelvaRia
         {
             string strHex = ByteArrayToHexString(byData);
             string strInfo = "";
+            // A tag starts on a byte: a match across two bytes is passed over, and without the tag
+            // no field is shown.
             int i = strHex.IndexOf("57");
+            while (i % 2 == 1) i = strHex.IndexOf("57", i + 1);
+            if (i < 0) return strInfo;
             strInfo += "Card ID:" + strHex.Substring(i + 4, 16) + Environment.NewLine;
             strInfo += "Expiry Date:" + strHex.Substring(i + 4 + 19, 2) + "/" + strHex.Substring(i + 4 + 17, 2) + "(MM/YY)" + Environment.NewLine;
             i = strHex.IndexOf("5F20");
+            while (i % 2 == 1) i = strHex.IndexOf("5F20", i + 1);
+            if (i < 0) return strInfo;
             int iLength = Convert.ToInt32(strHex.Substring(i + 4, 2), 16);
             strInfo += "Name:" + Encoding.ASCII.GetString(HexToBytes(strHex.Substring(i + 6, iLength * 2))) + Environment.NewLine;
             return strInfo;

@@ -81,8 +81,12 @@ namespace TelvaRia
             if (m_objSDK == null)
                 return;
 
-            // The chain starts at the GetUID handler. m_objSDK_DataReceive is never subscribed
-            // here and is only removed on parent change.
+            // The chain starts at the GetUID handler, once the later steps of an earlier chain are
+            // taken off. m_objSDK_DataReceive is never subscribed here and is only removed on
+            // parent change.
+            m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_Thailand711_RATS);
+            m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_Thailand711_SelectFile1);
+            m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_Thailand711_ReadData);
             m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_Thailand711_GetUID);
             m_objSDK.DataReceive += new EventHandler(After_ISO14443A_Thailand711_GetUID);
             m_strResponse = "";
@@ -103,8 +107,8 @@ namespace TelvaRia
         }
 
         /// <summary>
-        /// Removes both the plain handler and the first step. Later step handlers are not removed
-        /// here, so one still pending stays attached.
+        /// Removes the plain handler and every step's, and releases LockMessage, which a chain
+        /// left pending would hold.
         /// </summary>
         private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
         {
@@ -112,6 +116,10 @@ namespace TelvaRia
             {
                 m_objSDK.DataReceive -= new EventHandler(m_objSDK_DataReceive);
                 m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_Thailand711_GetUID);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_Thailand711_RATS);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_Thailand711_SelectFile1);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_Thailand711_ReadData);
+                m_objSDK.LockMessage = false;
             }
             catch
             { }
@@ -127,6 +135,7 @@ namespace TelvaRia
 
             objformatin.g_strContent = strContent;
             objformatin.ShowDialog();
+            objformatin.Dispose();
         }
 
         #endregion

@@ -42,8 +42,12 @@ namespace TelvaRia
             // Event handler.
             //----------------------------
             if (m_objSDK == null)                  return;
-            // Removing before adding keeps exactly one subscription, so pressing Send twice does
-            // not run the chain twice for one reply.
+            // Removing before adding keeps exactly one subscription, the later steps' included, so
+            // pressing Send twice does not run the chain twice for one reply.
+            m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_RATS);
+            m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_SelectFile1);
+            m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_SelectFile2);
+            m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_ReadData);
             m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_GetUID);
             m_objSDK.DataReceive += new EventHandler(After_ISO14443A_PayWave_GetUID); 
 
@@ -78,12 +82,17 @@ namespace TelvaRia
         {
             try
             {
-                // Both handlers are removed because the panel can be detached from its parent
-                // while any step of the chain is pending; removing a handler that was never added
-                // does nothing.
+                // Every step's handler is removed, and LockMessage released, because the panel can
+                // be detached from its parent while any step of the chain is pending; removing a
+                // handler that was never added does nothing.
                 m_objSDK.DataReceive -= new EventHandler(m_objSDK_DataReceive);
 
                 m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_GetUID);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_RATS);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_SelectFile1);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_SelectFile2);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_ReadData);
+                m_objSDK.LockMessage = false;
             }
             catch
             { ; }
@@ -104,6 +113,7 @@ namespace TelvaRia
             string strInfo = "Get the Pay Wave/Pass card information.";
             frmInfo.g_strContent = strInfo;
             frmInfo.ShowDialog();
+            frmInfo.Dispose();
         }
 
         #endregion
@@ -429,11 +439,17 @@ namespace TelvaRia
             string strHex = ByteArrayToHexString(byData);
             string strInfo = "";
 
+            // A tag starts on a byte: a match across two bytes is passed over, and without the tag
+            // no field is shown.
             int i = strHex.IndexOf("57");
+            while (i % 2 == 1) i = strHex.IndexOf("57", i + 1);
+            if (i < 0) return strInfo;
             
             strInfo += "Card ID:" + strHex.Substring(i + 4, 16) + Environment.NewLine;
             strInfo += "Expiry Date:" + strHex.Substring(i + 4 + 19, 2) + "/" + strHex.Substring(i + 4 + 17, 2) + "(MM/YY)" + Environment.NewLine;
             i = strHex.IndexOf("5F20");
+            while (i % 2 == 1) i = strHex.IndexOf("5F20", i + 1);
+            if (i < 0) return strInfo;
             int strData_Length = Convert.ToInt32(strHex.Substring(i + 4, 2), 16);
             strInfo += "Name:" + Encoding.ASCII.GetString(HexStringToByteArray(strHex.Substring(i + 6, strData_Length * 2))) + Environment.NewLine;
 

@@ -98,8 +98,11 @@ namespace TelvaRia
 
             if (m_objSDK == null) return;
 
-            // Removing before adding keeps exactly one subscription, so repeated clicks do not
-            // make the chain run twice per reply.
+            // Removing before adding keeps exactly one subscription, the later steps' included, so
+            // repeated clicks do not make the chain run twice per reply.
+            m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_SelectFile1);
+            m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_SelectFile2);
+            m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_ReadData);
             m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_RATS);
             m_objSDK.DataReceive += new EventHandler(After_ISO14443A_PayWave_RATS);
 
@@ -127,11 +130,17 @@ namespace TelvaRia
 
         private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
         {
-            // Swallows exceptions, including the one thrown when m_objSDK is still null.
+            // Every step's handler is removed and LockMessage, which a pending chain holds, is
+            // released. Swallows exceptions, including the one thrown when m_objSDK is still null.
             try
             {
                 m_objSDK.DataReceive -= new EventHandler(m_objSDK_DataReceive);
                 m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_GetUID);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_RATS);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_SelectFile1);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_SelectFile2);
+                m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_ReadData);
+                m_objSDK.LockMessage = false;
 
             }
             catch
@@ -154,6 +163,7 @@ namespace TelvaRia
             _frmInformation.g_strContent = c_strContent;
 
             _frmInformation.ShowDialog();
+            _frmInformation.Dispose();
 
         }
 
@@ -416,11 +426,17 @@ namespace TelvaRia
             string strData = ByteArrayToHexString(byData);
 
             string strInfo = "";
+            // A tag starts on a byte: a match across two bytes is passed over, and without the tag
+            // no field is shown.
             int iPos = strData.IndexOf("57");
+            while (iPos % 2 == 1) iPos = strData.IndexOf("57", iPos + 1);
+            if (iPos < 0) return strInfo;
 
             strInfo += "Card ID:" + strData.Substring(iPos + 4, 16) + Environment.NewLine;
             strInfo += "Expiry Date:" + strData.Substring(iPos + 4 + 19, 2) + "/" + strData.Substring(iPos + 4 + 17, 2) + "(MM/YY)" + Environment.NewLine;
             iPos = strData.IndexOf("5F20");
+            while (iPos % 2 == 1) iPos = strData.IndexOf("5F20", iPos + 1);
+            if (iPos < 0) return strInfo;
 
             int iLen = Convert.ToInt32(strData.Substring(iPos + 4, 2), 16);
             strInfo += "Name:" + System.Text.Encoding.ASCII.GetString(HexStringToByteArray(strData.Substring(iPos + 6, iLen * 2))) + Environment.NewLine;

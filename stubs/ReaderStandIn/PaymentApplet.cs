@@ -39,7 +39,9 @@ namespace ReaderStandIn
             if (!m_bApplication) return new byte[] { 0x69, 0x85 };
             if (byAPDU[2] != 0x01 || byAPDU[3] != 0x0C) return new byte[] { 0x6A, 0x83 };
             byte[] byTrack2 = Hex(m_strPAN + "D" + m_strExpiry + "20110000000000F");
-            byte[] byRecord = Tlv(0x57, byTrack2).Concat(Tlv(0x5F20, Encoding.ASCII.GetBytes(m_strName))).ToArray();
+            // The card transaction qualifiers (9F6C) come first; their bytes 25 70 hold "57"
+            // across a byte boundary.
+            byte[] byRecord = Tlv(0x9F6C, Hex("2570")).Concat(Tlv(0x57, byTrack2)).Concat(Tlv(0x5F20, Encoding.ASCII.GetBytes(m_strName))).ToArray();
             return Tlv(0x70, byRecord).Concat(Reader.SW_OK).ToArray();
         }
 

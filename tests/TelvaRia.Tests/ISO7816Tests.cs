@@ -33,7 +33,7 @@ namespace TelvaRia.Tests
                 Assert.Contains("Data:6F18" + "8407A0000000031010", strSelect);
                 Assert.Contains("SW:9000", strSelect);
                 w.Ui(() => txtAPDU.Text = "00B2010C00");
-                Assert.Contains("Data:7026" + "5712" + "4761739001010119D2812", w.Send(panel));
+                Assert.Contains("Data:702B" + "9F6C022570" + "5712" + "4761739001010119D2812", w.Send(panel));
                 w.Ui(() => txtAPDU.Text = "00A4040003112233");
                 Assert.Contains("SW:6A82", w.Send(panel));
 
