@@ -161,6 +161,7 @@ namespace TelvaRia
 			frmInformation.g_strCommandName = labCommand.Text;
 			string text = (frmInformation.g_strContent = "Control the LED state.");
 			frmInformation.ShowDialog();
+			frmInformation.Dispose();
 		}
 
 		private void frmGeneral_LED_Load(object sender, EventArgs e)
@@ -303,6 +304,7 @@ namespace TelvaRia
 			frmInformation.g_strCommandName = labCommand.Text;
 			string text = (frmInformation.g_strContent = "Config the initialize beep state." + Environment.NewLine);
 			frmInformation.ShowDialog();
+			frmInformation.Dispose();
 		}
 	}
 }
@@ -461,6 +463,7 @@ namespace TelvaRia
 			frmInformation.g_strCommandName = labCommand.Text;
 			string text = (frmInformation.g_strContent = "Follow the 9303 standard command to get card MRZ.");
 			frmInformation.ShowDialog();
+			frmInformation.Dispose();
 		}
 
 		private void btnAdd_Click(object sender, EventArgs e)

@@ -226,6 +226,7 @@ namespace TelvaRia
             objformatin.g_strCommandName = labCommand.Text;
             objformatin.g_strContent = m_strInformation;
             objformatin.ShowDialog();
+            objformatin.Dispose();
         }
 
         #endregion

@@ -304,6 +304,7 @@ namespace TelvaRia
 			string strContent = "Change Key Settings is the Mifare Desfire standard command.The detail reference the Mifare Desfire standard document.";
 			objfrmInformation.g_strContent = strContent;
 			objfrmInformation.ShowDialog();
+			objfrmInformation.Dispose();
 		}
 		
 		private void frmDesfire_Authenticate_Load(object sender, EventArgs e)

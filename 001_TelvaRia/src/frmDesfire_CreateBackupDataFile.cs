@@ -335,15 +335,15 @@ namespace TelvaRia
 
         private void m_objSDK_DataReceive(object sender, EventArgs e)
         {
-            // Unsubscribes on the first reply, so each click handles exactly one response and the
-            // handler never stacks.
-            m_objSDK.DataReceive -= new System.EventHandler(m_objSDK_DataReceive);
             byte[] RxData = m_objSDK.RxData;
             if (RxData == null) return;
             int RxDataLength = m_objSDK.RxData.Length;
 
             //Check if it is the response of this command
             if (RxData[2] + 4 != RxDataLength) return;
+            // Unsubscribes on the first reply that passes the check, so each click handles exactly
+            // one response and the handler never stacks.
+            m_objSDK.DataReceive -= new System.EventHandler(m_objSDK_DataReceive);
 
             m_strResponse = "";
             m_strResponse += "Response Time:" + DateTime.Now.ToString("HH:mm:ss.fff") + Environment.NewLine;
@@ -401,6 +401,7 @@ namespace TelvaRia
             strInfo = "Create Backup Data File is the Mifare Desfire standard command.The detail reference the Mifare Desfire standard document.";
             ff.g_strContent = strInfo;
             ff.ShowDialog();
+            ff.Dispose();
 
         }
 

@@ -113,6 +113,7 @@ namespace TelvaRia
 
             frm.g_strContent = strContent;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void frmDesfire_Authenticate_Load(object sender, EventArgs e)

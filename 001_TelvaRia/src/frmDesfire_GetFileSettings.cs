@@ -398,6 +398,7 @@ namespace TelvaRia
 			string strContent="Get File Settings is the Mifare Desfire standard command.The detail reference the Mifare Desfire standard document.";
 			dlg.g_strContent = strContent;
 			dlg.ShowDialog();
+			dlg.Dispose();
 		}
 
 		private void frmDesfire_Authenticate_Load(object sender, System.EventArgs e)

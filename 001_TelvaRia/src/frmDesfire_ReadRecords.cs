@@ -141,7 +141,7 @@ namespace TelvaRia
             // 
             this.nmRecords.Location = new Point(81, 104);
             this.nmRecords.Maximum = new decimal(new int[] {
-            -1,
+            16777215,
             0,
             0,
             0});
@@ -173,7 +173,7 @@ namespace TelvaRia
             // 
             this.nmOffset.Location = new Point(81, 76);
             this.nmOffset.Maximum = new decimal(new int[] {
-            -1,
+            16777215,
             0,
             0,
             0});
@@ -342,6 +342,7 @@ namespace TelvaRia
             string strContent = "Read Records is the Mifare Desfire standard command.The detail reference the Mifare Desfire standard document.";            
             dlgInformation.g_strContent = strContent;
             dlgInformation.ShowDialog();
+            dlgInformation.Dispose();
         }
 
         private void frmDesfire_Authenticate_Load(object sender, EventArgs e)
@@ -359,6 +360,10 @@ namespace TelvaRia
             return (int)nmKeyNumber.Value;
         }
 
+        /// <summary>
+        /// The offset and the record count go to the card in three bytes, so their spinners stop
+        /// at 16777215.
+        /// </summary>
         public int GetOffset()
         {
             return (int)nmOffset.Value;

@@ -32,18 +32,18 @@ namespace TelvaRia
             // digits are used further down.
             if (txtBirthYear.Text.Length != 4)
                 return "";
-            // A one-digit month or day gets a leading zero so each date part has two digits. The
-            // fixed six-byte loops below depend on that.
-            if (txtBirthMonth.Text.Length != 2)
+            // A month or day of fewer than two digits, an empty one too, gets leading zeros so each
+            // date part has two digits. The fixed six-byte loops below depend on that.
+            while (txtBirthMonth.Text.Length < 2)
                 txtBirthMonth.Text = "0" + txtBirthMonth.Text;
-            if (txtBirthDay.Text.Length != 2)
+            while (txtBirthDay.Text.Length < 2)
                 txtBirthDay.Text = "0" + txtBirthDay.Text;
 
             if (txtExpiryYear.Text.Length != 4)
                 return "";
-            if (txtExpiryMonth.Text.Length != 2)
+            while (txtExpiryMonth.Text.Length < 2)
                 txtExpiryMonth.Text = "0" + txtExpiryMonth.Text;
-            if (txtExpiryDay.Text.Length != 2)
+            while (txtExpiryDay.Text.Length < 2)
                 txtExpiryDay.Text = "0" + txtExpiryDay.Text;
 
             byte[] bArray = Encoding.ASCII.GetBytes(txtPassportNo.Text);
@@ -334,6 +334,7 @@ namespace TelvaRia
             objfrmInformation.g_strContent = strContent;
 
             objfrmInformation.ShowDialog();
+            objfrmInformation.Dispose();
         }
 
         private void btnAdd_Click(object sender, System.EventArgs e)

@@ -624,6 +624,7 @@ namespace TelvaRia
 
             f.g_strContent = g_strContent;
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void m_vClearInfo()

@@ -235,6 +235,7 @@ namespace TelvaRia
             string strValue = "Follow the Felica standard command to get UID.The detail reference the Felica standard document.";
             frm.g_strContent = strValue;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private byte[] GetSystemCode()

@@ -206,6 +206,7 @@ namespace TelvaRia
             information.g_strContent = 
                 ("Setting the baudrate.");
             information.ShowDialog();
+            information.Dispose();
         }
 
         public string strResponse

@@ -36,6 +36,7 @@ namespace TelvaRia
             string str = "Getting machine ID" + Environment.NewLine;
             information.g_strContent = str;
             information.ShowDialog();
+            information.Dispose();
         }
 
         private void btnSendCommmand_Click(object sender, EventArgs e)

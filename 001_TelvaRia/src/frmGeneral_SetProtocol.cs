@@ -82,6 +82,7 @@ namespace TelvaRia
             string str = "Config the protocol communication." + "Select the appropriate type of communication cards";
             information.g_strContent = str;
             information.ShowDialog();
+            information.Dispose();
         }
 
         private void btnSendCommmand_Click(object sender, EventArgs e)

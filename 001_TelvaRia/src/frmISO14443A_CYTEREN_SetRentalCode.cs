@@ -258,6 +258,7 @@ namespace TelvaRia
             information.g_strCommandName = this.labCommand.Text;
             information.g_strContent = "";
             information.ShowDialog();
+            information.Dispose();
         }
 
         /// <summary>
@@ -348,6 +349,7 @@ namespace TelvaRia
             frm.ShowDialog(this);
 
             this.txtData.Text = frm.g_strRentalCode;
+            frm.Dispose();
         }
 
 

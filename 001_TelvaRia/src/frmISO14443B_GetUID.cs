@@ -97,6 +97,7 @@ namespace TelvaRia
             string strInfo = "Follow the ISO14443B standard command to get card UID."; 
             frmInfo.g_strContent = strInfo;
             frmInfo.ShowDialog();
+            frmInfo.Dispose();
         }
 
         /// <summary>

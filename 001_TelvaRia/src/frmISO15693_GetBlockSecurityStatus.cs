@@ -128,6 +128,7 @@ namespace TelvaRia
 
 
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         protected override void Dispose(bool disposing)

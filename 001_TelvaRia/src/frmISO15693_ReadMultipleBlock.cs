@@ -132,6 +132,7 @@ namespace TelvaRia
 
             objformatin.g_strContent = strContent;
             objformatin.ShowDialog();
+            objformatin.Dispose();
         }
 
         #endregion

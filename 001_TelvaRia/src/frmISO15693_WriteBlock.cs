@@ -139,6 +139,7 @@ namespace TelvaRia
 
 
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         /// <summary>

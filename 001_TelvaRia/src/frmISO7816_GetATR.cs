@@ -136,6 +136,7 @@ namespace TelvaRia
             _frmInformation.g_strContent = c_strContent;
 
             _frmInformation.ShowDialog();
+            _frmInformation.Dispose();
 
         }
 

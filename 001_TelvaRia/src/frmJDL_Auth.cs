@@ -235,6 +235,7 @@ namespace TelvaRia
             information.g_strCommandName = this.labCommand.Text;
             information.g_strContent = "";
             information.ShowDialog();
+            information.Dispose();
         }
 
         private byte[] GetSystemCode()

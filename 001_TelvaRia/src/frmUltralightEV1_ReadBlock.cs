@@ -134,6 +134,7 @@ namespace TelvaRia
 
             objformatin.g_strContent = strContent;
             objformatin.ShowDialog();
+            objformatin.Dispose();
         }
 
         #endregion
