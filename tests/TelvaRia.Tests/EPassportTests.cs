@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -114,6 +115,14 @@ namespace TelvaRia.Tests
                 Assert.NotNull(photo);
                 Assert.True(w.Ui(() => Field<PictureBox>(photo, "pictureBox1").Image != null));
                 Assert.Equal("Image Count:1", w.Ui(() => Field<Label>(photo, "labDG2_Imgs").Text));
+                // A double-click on the face asks where to save it.
+                PictureBox picFace = w.Ui(() => Field<PictureBox>(photo, "pictureBox1"));
+                Task tskSave = Task.Run(() => w.Ui(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picFace, new object[] { EventArgs.Empty })));
+                Form dlgSave = null;
+                w.WaitFor(() => (dlgSave = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Save As")) == null ? "" : "open");
+                Assert.NotNull(dlgSave);
+                w.Ui(() => dlgSave.Close());
+                Assert.True(tskSave.Wait(5000));
                 w.Ui(() => photo.Close());
             }
         }
