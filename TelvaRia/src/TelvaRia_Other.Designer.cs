@@ -128,8 +128,8 @@ namespace TelvaRia
 			base.Name = "frmGeneral_LED";
 			this.Text = "frmISO14443A_GetUID";
 			base.Load += new global::System.EventHandler(this.frmGeneral_LED_Load);
-			base.Shown += new global::System.EventHandler(this.frmISO14443A_GetUID_Shown);
-			base.ParentChanged += new global::System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+			base.Shown += new global::System.EventHandler(this.frmGeneral_LED_Shown);
+			base.ParentChanged += new global::System.EventHandler(this.frmGeneral_LED_ParentChanged);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
 			base.ResumeLayout(false);
@@ -229,8 +229,8 @@ namespace TelvaRia
 			base.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.None;
 			base.Name = "frmGeneral_InitializeBeep";
 			this.Text = "frmISO14443A_GetUID";
-			base.Shown += new global::System.EventHandler(this.frmISO14443A_GetUID_Shown);
-			base.ParentChanged += new global::System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+			base.Shown += new global::System.EventHandler(this.frmGeneral_InitializeBeep_Shown);
+			base.ParentChanged += new global::System.EventHandler(this.frmGeneral_InitializeBeep_ParentChanged);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
 			base.ResumeLayout(false);
@@ -328,8 +328,8 @@ namespace TelvaRia
 			base.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.None;
 			base.Name = "frmEPassport_GetMRZ";
 			this.Text = "frmISO14443A_GetUID";
-			base.Shown += new global::System.EventHandler(this.frmISO14443A_GetUID_Shown);
-			base.ParentChanged += new global::System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+			base.Shown += new global::System.EventHandler(this.frmEPassport_GetMRZ_Shown);
+			base.ParentChanged += new global::System.EventHandler(this.frmEPassport_GetMRZ_ParentChanged);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
 			base.ResumeLayout(false);

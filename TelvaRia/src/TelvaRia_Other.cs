@@ -132,7 +132,7 @@ namespace TelvaRia
 		/// The last response is shown again when the panel appears, because m_txtResponse is shared
 		/// with other panels.
 		/// </summary>
-		private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+		private void frmGeneral_LED_Shown(object sender, EventArgs e)
 		{
 			if (m_txtResponse != null)
 			{
@@ -144,7 +144,7 @@ namespace TelvaRia
 		/// The handler detaches when the panel is moved to another parent. The catch swallows the
 		/// exception thrown when m_objSDK is null.
 		/// </summary>
-		private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+		private void frmGeneral_LED_ParentChanged(object sender, EventArgs e)
 		{
 			try
 			{
@@ -279,7 +279,7 @@ namespace TelvaRia
 			}
 		}
 
-		private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+		private void frmGeneral_InitializeBeep_Shown(object sender, EventArgs e)
 		{
 			if (m_txtResponse != null)
 			{
@@ -287,7 +287,7 @@ namespace TelvaRia
 			}
 		}
 
-		private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+		private void frmGeneral_InitializeBeep_ParentChanged(object sender, EventArgs e)
 		{
 			try
 			{
@@ -438,7 +438,7 @@ namespace TelvaRia
 			}
 		}
 
-		private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+		private void frmEPassport_GetMRZ_Shown(object sender, EventArgs e)
 		{
 			if (m_txtResponse != null)
 			{
@@ -446,7 +446,7 @@ namespace TelvaRia
 			}
 		}
 
-		private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+		private void frmEPassport_GetMRZ_ParentChanged(object sender, EventArgs e)
 		{
 			try
 			{

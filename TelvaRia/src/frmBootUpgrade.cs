@@ -60,7 +60,7 @@ namespace TelvaRia
 		}
 		#region Form events handler
 		
-		private void frmFirmwareUpgrade_Shown(object sender, System.EventArgs e)
+		private void frmBootUpgrade_Shown(object sender, System.EventArgs e)
 		{
 			m_vUpdateStart();
 		}
@@ -354,7 +354,7 @@ namespace TelvaRia
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "frmFirmwareUpgrade";
 			this.TransparencyKey = System.Drawing.Color.White;
-			this.Shown += new System.EventHandler(this.frmFirmwareUpgrade_Shown);
+			this.Shown += new System.EventHandler(this.frmBootUpgrade_Shown);
 			this.ResumeLayout(false);
 
 		}

@@ -201,9 +201,9 @@ namespace TelvaRia
 			this.FormBorderStyle = FormBorderStyle.None;
 			this.Name = "frmDesfire_ChangeKeySettings";
 			this.Text = "frmISO14443A_GetUID";
-			this.Load += new EventHandler(this.frmDesfire_Authenticate_Load);
-			this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-			this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+			this.Load += new EventHandler(this.frmDesfire_ChangeKeySettings_Load);
+			this.Shown += new EventHandler(this.frmDesfire_ChangeKeySettings_Shown);
+			this.ParentChanged += new EventHandler(this.frmDesfire_ChangeKeySettings_ParentChanged);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
 			((ISupportInitialize)(this.nmAccess)).EndInit();
@@ -272,13 +272,13 @@ namespace TelvaRia
 			m_objSDK.Desfire_ChangeKeySettings(GetChangeKeyAccess(),(cls_MP_SDK.Condition)GetCondition1(),(cls_MP_SDK.Condition)GetCondition2(),(cls_MP_SDK.Condition)GetCondition3(),(cls_MP_SDK.Condition)GetCondition4());
 		}
 		
-		private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+		private void frmDesfire_ChangeKeySettings_Shown(object sender, EventArgs e)
 		{
 			if (m_txtResponse == null) return;
 			m_txtResponse.Text = m_strResponse;
 		}
 		
-		private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+		private void frmDesfire_ChangeKeySettings_ParentChanged(object sender, EventArgs e)
 		{
 			try
 			{
@@ -307,7 +307,7 @@ namespace TelvaRia
 			objfrmInformation.Dispose();
 		}
 		
-		private void frmDesfire_Authenticate_Load(object sender, EventArgs e)
+		private void frmDesfire_ChangeKeySettings_Load(object sender, EventArgs e)
 		{
 
 		}

@@ -268,9 +268,9 @@ namespace TelvaRia
             this.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.None;
             this.Name = "frmDesfire_CreateBackupDataFile";
             this.Text = "frmISO14443A_GetUID";
-            this.Load += new global::System.EventHandler(this.frmDesfire_Authenticate_Load);
-            this.Shown += new global::System.EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new global::System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Load += new global::System.EventHandler(this.frmDesfire_CreateBackupDataFile_Load);
+            this.Shown += new global::System.EventHandler(this.frmDesfire_CreateBackupDataFile_Shown);
+            this.ParentChanged += new global::System.EventHandler(this.frmDesfire_CreateBackupDataFile_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((global::System.ComponentModel.ISupportInitialize)(this.nmFileSize)).EndInit();
@@ -374,7 +374,7 @@ namespace TelvaRia
 
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmDesfire_CreateBackupDataFile_Shown(object sender, EventArgs e)
         {
             // Replays the last result when the page is shown again, as the response box is shared
             // between pages.
@@ -382,7 +382,7 @@ namespace TelvaRia
             m_txtResponse.Text = m_strResponse;
         }
 
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmDesfire_CreateBackupDataFile_ParentChanged(object sender, EventArgs e)
         {
             try
             {
@@ -405,7 +405,7 @@ namespace TelvaRia
 
         }
 
-        private void frmDesfire_Authenticate_Load(object sender, EventArgs e)
+        private void frmDesfire_CreateBackupDataFile_Load(object sender, EventArgs e)
         {
 
         }

@@ -124,9 +124,9 @@ namespace TelvaRia
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "frmDesfire_DeleteApplication";
             this.Text = "frmISO14443A_GetUID";
-            this.Load += new System.EventHandler(this.frmDesfire_Authenticate_Load);
-            this.Shown += new System.EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Load += new System.EventHandler(this.frmDesfire_DeleteApplication_Load);
+            this.Shown += new System.EventHandler(this.frmDesfire_DeleteApplication_Shown);
+            this.ParentChanged += new System.EventHandler(this.frmDesfire_DeleteApplication_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);

@@ -86,13 +86,13 @@ namespace TelvaRia
 
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmDesfire_DeleteApplication_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null) return;
             m_txtResponse.Text = m_strResponse;
         }
 
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmDesfire_DeleteApplication_ParentChanged(object sender, EventArgs e)
         {
             try
             {
@@ -116,7 +116,7 @@ namespace TelvaRia
             frm.Dispose();
         }
 
-        private void frmDesfire_Authenticate_Load(object sender, EventArgs e)
+        private void frmDesfire_DeleteApplication_Load(object sender, EventArgs e)
         {
         }
 

@@ -158,9 +158,9 @@ namespace TelvaRia
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Name = "frmDesfire_GetFileSettings";
 			this.Text = "frmISO14443A_GetUID";
-			this.Load += new System.EventHandler(this.frmDesfire_Authenticate_Load);
-			this.Shown += new System.EventHandler(this.frmISO14443A_GetUID_Shown);
-			this.ParentChanged += new System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+			this.Load += new System.EventHandler(this.frmDesfire_GetFileSettings_Load);
+			this.Shown += new System.EventHandler(this.frmDesfire_GetFileSettings_Shown);
+			this.ParentChanged += new System.EventHandler(this.frmDesfire_GetFileSettings_ParentChanged);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.nmKeyNumber)).EndInit();
@@ -369,7 +369,7 @@ namespace TelvaRia
 		
 		}
 
-		private void frmISO14443A_GetUID_Shown(object sender, System.EventArgs e)
+		private void frmDesfire_GetFileSettings_Shown(object sender, System.EventArgs e)
 		{
 			// The response box is set by the host after construction and may still be unset when
 			// the form is first shown.
@@ -378,7 +378,7 @@ namespace TelvaRia
 			m_txtResponse.Text = m_strResponse;
 		}
 
-		private void frmISO14443A_GetUID_ParentChanged(object sender, System.EventArgs e)
+		private void frmDesfire_GetFileSettings_ParentChanged(object sender, System.EventArgs e)
 		{
 			// Leaving or changing parent drops the reply handler so a late reply is not written to
 			// this panel; any failure there is ignored.
@@ -401,7 +401,7 @@ namespace TelvaRia
 			dlg.Dispose();
 		}
 
-		private void frmDesfire_Authenticate_Load(object sender, System.EventArgs e)
+		private void frmDesfire_GetFileSettings_Load(object sender, System.EventArgs e)
 		{
 		
 		}

@@ -222,9 +222,9 @@ namespace TelvaRia
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmDesfire_ReadRecoreds";
             this.Text = "frmISO14443A_GetUID";
-            this.Load += new EventHandler(this.frmDesfire_Authenticate_Load);
-            this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Load += new EventHandler(this.frmDesfire_ReadRecords_Load);
+            this.Shown += new EventHandler(this.frmDesfire_ReadRecords_Shown);
+            this.ParentChanged += new EventHandler(this.frmDesfire_ReadRecords_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((ISupportInitialize)(this.nmRecords)).EndInit();
@@ -316,14 +316,14 @@ namespace TelvaRia
             m_objSDK.Desfire_ReadRecords(GetFileNo(), GetOffset(), GetRecords());
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmDesfire_ReadRecords_Shown(object sender, EventArgs e)
         {
             // Shows the last stored response again when the panel is shown.
             if (m_txtResponse == null) return;
             m_txtResponse.Text = m_strResponse;
         }
 
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmDesfire_ReadRecords_ParentChanged(object sender, EventArgs e)
         {
             // m_objSDK may still be null here; the empty catch keeps that from throwing.
             try
@@ -345,7 +345,7 @@ namespace TelvaRia
             dlgInformation.Dispose();
         }
 
-        private void frmDesfire_Authenticate_Load(object sender, EventArgs e)
+        private void frmDesfire_ReadRecords_Load(object sender, EventArgs e)
         {
 
         }

@@ -303,7 +303,7 @@ namespace TelvaRia
             }
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, System.EventArgs e)
+        private void frmEPassport_Auth_Shown(object sender, System.EventArgs e)
         {
             if (m_txtResponse == null)
                 return;
@@ -311,7 +311,7 @@ namespace TelvaRia
             m_txtResponse.Text = m_strResponse;
         }
 
-        private void frmISO14443A_GetUID_ParentChanged(object sender, System.EventArgs e)
+        private void frmEPassport_Auth_ParentChanged(object sender, System.EventArgs e)
         {
             try
             {

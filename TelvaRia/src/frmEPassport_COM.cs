@@ -67,7 +67,7 @@ namespace TelvaRia
         //===============================================================================
         // 當指令表單秀出來
         //===============================================================================
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmEPassport_COM_Shown(object sender, EventArgs e)
         {
             // When the panel is shown, the response text box is filled again with the last stored
             // result.
@@ -77,7 +77,7 @@ namespace TelvaRia
         //===============================================================================
         // 當指令表單的母表單改變時
         //===============================================================================
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmEPassport_COM_ParentChanged(object sender, EventArgs e)
         {
             //先解除處理Response的函式
             try

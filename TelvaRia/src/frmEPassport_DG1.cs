@@ -107,8 +107,8 @@ namespace TelvaRia
             FormBorderStyle=FormBorderStyle.None;
             Name="frmEPassport_DG1";
             Text="frmISO14443A_GetUID";
-            Shown+=new System.EventHandler(this.frmISO14443A_GetUID_Shown);
-            ParentChanged+=new System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            Shown+=new System.EventHandler(this.frmEPassport_DG1_Shown);
+            ParentChanged+=new System.EventHandler(this.frmEPassport_DG1_ParentChanged);
             toolStrip1.ResumeLayout(false);
             toolStrip1.PerformLayout();
             ResumeLayout(false);
@@ -499,7 +499,7 @@ namespace TelvaRia
         /// <summary>
         /// 显示形
         /// </summary>
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmEPassport_DG1_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null) return;
             m_txtResponse.Text = m_strResponse;
@@ -508,7 +508,7 @@ namespace TelvaRia
         /// <summary>
         /// 修改父窗口时,解除这个事件
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmEPassport_DG1_ParentChanged(object sender, EventArgs e)
         {
             try
             {

@@ -418,7 +418,7 @@ namespace TelvaRia
             }
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmEPassport_DG11_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null) return;
             m_txtResponse.Text = m_strResponse;
@@ -428,7 +428,7 @@ namespace TelvaRia
         /// Detaches the handlers of all three steps when the form is moved to another parent. The
         /// try covers m_objSDK being null.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmEPassport_DG11_ParentChanged(object sender, EventArgs e)
         {
             try
             {

@@ -59,7 +59,7 @@ namespace TelvaRia
 
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmEPassport_DG12_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null)
                 return;
@@ -70,7 +70,7 @@ namespace TelvaRia
         /// Once the panel leaves its parent, the handlers of all its steps are removed so replies
         /// for other panels do not reach this one.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmEPassport_DG12_ParentChanged(object sender, EventArgs e)
         {
             try
             {

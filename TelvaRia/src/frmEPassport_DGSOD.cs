@@ -155,8 +155,8 @@ namespace TelvaRia
 			this.FormBorderStyle = FormBorderStyle.None;
 			this.Name = "frmEPassport_DGSOD";
 			this.Text = "frmISO14443A_GetUID";
-			this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-			this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+			this.Shown += new EventHandler(this.frmEPassport_DGSOD_Shown);
+			this.ParentChanged += new EventHandler(this.frmEPassport_DGSOD_ParentChanged);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
 			this.ResumeLayout(false);
@@ -396,7 +396,7 @@ namespace TelvaRia
 			}
 		}
 		
-		private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+		private void frmEPassport_DGSOD_Shown(object sender, EventArgs e)
 		{
 			if (m_txtResponse == null) return;
 			m_txtResponse.Text = m_strResponse;
@@ -406,7 +406,7 @@ namespace TelvaRia
 		/// Detaching from the parent unhooks the handlers of all three stages. The try block absorbs
 		/// a NullReferenceException when m_objSDK was never set.
 		/// </summary>
-		private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+		private void frmEPassport_DGSOD_ParentChanged(object sender, EventArgs e)
 		{
 			try
 			{

@@ -1043,8 +1043,8 @@ namespace TelvaRia
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "frmEPassport_GetInfo";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new System.EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new System.EventHandler(this.frmEPassport_GetInfo_Shown);
+            this.ParentChanged += new System.EventHandler(this.frmEPassport_GetInfo_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.tabControl1.ResumeLayout(false);

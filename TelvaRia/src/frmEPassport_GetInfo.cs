@@ -592,7 +592,7 @@ namespace TelvaRia
             
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmEPassport_GetInfo_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null)
                 return;
@@ -600,7 +600,7 @@ namespace TelvaRia
             m_txtResponse.Text = m_strResponse;
         }
 
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmEPassport_GetInfo_ParentChanged(object sender, EventArgs e)
         {
             try
             {

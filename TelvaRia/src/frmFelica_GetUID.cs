@@ -123,8 +123,8 @@ namespace TelvaRia
             FormBorderStyle=FormBorderStyle.None;
             Name="frmFelica_GetUID";
             Text="frmISO14443A_GetUID";
-            Shown+=new System.EventHandler(this.frmISO14443A_GetUID_Shown);
-            ParentChanged+=new System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            Shown+=new System.EventHandler(this.frmFelica_GetUID_Shown);
+            ParentChanged+=new System.EventHandler(this.frmFelica_GetUID_ParentChanged);
             toolStrip1.ResumeLayout(false);
             toolStrip1.PerformLayout();
             ResumeLayout(false);
@@ -206,7 +206,7 @@ namespace TelvaRia
         /// <summary>
         /// 显示形
         /// </summary>
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmFelica_GetUID_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null) return;
             m_txtResponse.Text = m_strResponse;
@@ -215,7 +215,7 @@ namespace TelvaRia
         /// <summary>
         /// 修改父窗口时,解除这个事件
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmFelica_GetUID_ParentChanged(object sender, EventArgs e)
         {
             try
             {

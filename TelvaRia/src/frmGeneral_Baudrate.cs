@@ -150,9 +150,9 @@ namespace TelvaRia
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmGeneral_Baudrate";
             this.Text = "frmISO14443A_GetUID";
-            this.Load += new EventHandler(this.frmGeneral_LED_Load);
-            this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Load += new EventHandler(this.frmGeneral_Baudrate_Load);
+            this.Shown += new EventHandler(this.frmGeneral_Baudrate_Shown);
+            this.ParentChanged += new EventHandler(this.frmGeneral_Baudrate_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);
@@ -176,7 +176,7 @@ namespace TelvaRia
             }
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmGeneral_Baudrate_Shown(object sender, EventArgs e)
         {
             if (this.m_txtResponse != null)
             {
@@ -188,7 +188,7 @@ namespace TelvaRia
         /// Leaving or changing the host drops the subscription; the catch absorbs the null SDK case
         /// when none was ever assigned.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmGeneral_Baudrate_ParentChanged(object sender, EventArgs e)
         {
             try
             {
@@ -253,7 +253,7 @@ namespace TelvaRia
         }
 
  
-        private void frmGeneral_LED_Load(object sender, EventArgs e)
+        private void frmGeneral_Baudrate_Load(object sender, EventArgs e)
         {
             // 19200 is selected on load, so the send handler always has a rate to parse.
             this.cboLEDs.SelectedIndex = 1;

@@ -66,7 +66,7 @@ namespace TelvaRia
         /// Runs when the panel is moved or removed, so replies to other panels are not parsed here.
         /// Errors are ignored, including when the SDK is null.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmGeneral_GetMachineID_ParentChanged(object sender, EventArgs e)
         {
             try
             {
@@ -77,7 +77,7 @@ namespace TelvaRia
             }
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmGeneral_GetMachineID_Shown(object sender, EventArgs e)
         {
             if (this.m_txtResponse != null)
             {
@@ -146,8 +146,8 @@ namespace TelvaRia
             base.FormBorderStyle = FormBorderStyle.None;
             base.Name = "frmGeneral_GetMachineID";
             this.Text = "frmISO14443A_GetUID";
-            base.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            base.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            base.Shown += new EventHandler(this.frmGeneral_GetMachineID_Shown);
+            base.ParentChanged += new EventHandler(this.frmGeneral_GetMachineID_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             base.ResumeLayout(false);

@@ -139,7 +139,7 @@ namespace TelvaRia
         /// Leaving the parent stops this panel from reacting to replies meant for another panel.
         /// The catch covers a null SDK when no command was ever sent.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmGeneral_SetProtocol_ParentChanged(object sender, EventArgs e)
         {
             try
             {
@@ -154,7 +154,7 @@ namespace TelvaRia
         /// The response box is shared, so when the panel is shown again it restores this panel's
         /// last reply.
         /// </summary>
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmGeneral_SetProtocol_Shown(object sender, EventArgs e)
         {
             if (this.m_txtResponse != null)
             {
@@ -281,8 +281,8 @@ namespace TelvaRia
             base.FormBorderStyle = FormBorderStyle.None;
             base.Name = "frmGeneral_SetProtocol";
             this.Text = "frmISO14443A_GetUID";
-            base.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            base.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            base.Shown += new EventHandler(this.frmGeneral_SetProtocol_Shown);
+            base.ParentChanged += new EventHandler(this.frmGeneral_SetProtocol_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             base.ResumeLayout(false);

@@ -68,7 +68,7 @@ namespace TelvaRia
 
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmISO14443A_CYTEREN_GetUID_Shown(object sender, EventArgs e)
         {
             // The shared response box is assigned by the host; until then the last text cannot be
             // shown.
@@ -81,7 +81,7 @@ namespace TelvaRia
         /// steps too, so the SDK no longer writes into this panel. The catch covers a null
         /// m_objSDK when the form was never wired.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmISO14443A_CYTEREN_GetUID_ParentChanged(object sender, EventArgs e)
         {
             try
             {

@@ -201,8 +201,8 @@ namespace TelvaRia
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmISO14443A_CYTEREN_SetRentalCode";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new EventHandler(this.frmISO14443A_CYTEREN_SetRentalCode_Shown);
+            this.ParentChanged += new EventHandler(this.frmISO14443A_CYTEREN_SetRentalCode_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((ISupportInitialize)(this.nmBlock)).EndInit();
@@ -233,7 +233,7 @@ namespace TelvaRia
             }
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmISO14443A_CYTEREN_SetRentalCode_Shown(object sender, EventArgs e)
         {
             if (this.m_txtResponse != null)
             {
@@ -241,7 +241,7 @@ namespace TelvaRia
             }
         }
 
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmISO14443A_CYTEREN_SetRentalCode_ParentChanged(object sender, EventArgs e)
         {
             try
             {

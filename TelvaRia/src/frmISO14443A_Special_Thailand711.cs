@@ -98,7 +98,7 @@ namespace TelvaRia
             m_objSDK.ISO14443A_GetUID();
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmISO14443A_Special_Thailand711_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null)
                 return;
@@ -110,7 +110,7 @@ namespace TelvaRia
         /// Removes the plain handler and every step's, and releases LockMessage, which a chain
         /// left pending would hold.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmISO14443A_Special_Thailand711_ParentChanged(object sender, EventArgs e)
         {
             try
             {
@@ -365,8 +365,8 @@ namespace TelvaRia
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmISO14443A_Special_Thailand711";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new EventHandler(this.frmISO14443A_Special_Thailand711_Shown);
+            this.ParentChanged += new EventHandler(this.frmISO14443A_Special_Thailand711_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);

@@ -120,8 +120,8 @@ namespace TelvaRia
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "frmISO14443B_GetUID";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new System.EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new System.EventHandler(this.frmISO14443B_GetUID_Shown);
+            this.ParentChanged += new System.EventHandler(this.frmISO14443B_GetUID_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);

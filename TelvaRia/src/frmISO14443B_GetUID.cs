@@ -62,7 +62,7 @@ namespace TelvaRia
         /// <summary>
         /// Update response data when form show.
         /// </summary>
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmISO14443B_GetUID_Shown(object sender, EventArgs e)
         {
             if(m_txtResponse == null)               return;
 
@@ -72,7 +72,7 @@ namespace TelvaRia
         /// <summary>
         /// Remove event handler when form deactive.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmISO14443B_GetUID_ParentChanged(object sender, EventArgs e)
         {
             try
             {

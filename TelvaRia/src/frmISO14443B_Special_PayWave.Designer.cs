@@ -107,8 +107,8 @@ namespace TelvaRia
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "frmISO14443B_Special_PayWave";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new System.EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new System.EventHandler(this.frmISO14443B_Special_PayWave_Shown);
+            this.ParentChanged += new System.EventHandler(this.frmISO14443B_Special_PayWave_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);

@@ -66,7 +66,7 @@ namespace TelvaRia
         /// <summary>
         /// Update response data when form show.
         /// </summary>
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmISO14443B_Special_PayWave_Shown(object sender, EventArgs e)
         {
             // The response box is assigned by the host after construction, so it can still be null
             // when the panel is first shown.
@@ -78,7 +78,7 @@ namespace TelvaRia
         /// <summary>
         /// Remove event handler when form deactive.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmISO14443B_Special_PayWave_ParentChanged(object sender, EventArgs e)
         {
             try
             {

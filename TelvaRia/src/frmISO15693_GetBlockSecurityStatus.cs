@@ -94,7 +94,7 @@ namespace TelvaRia
             m_objSDK.ISO15693_GetBlockSecurityStatus((uint)nmBlock.Value);
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmISO15693_GetBlockSecurityStatus_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null)
                 return;
@@ -104,7 +104,7 @@ namespace TelvaRia
         /// <summary>
         /// Any parent change detaches the handler; the empty catch absorbs a null m_objSDK.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmISO15693_GetBlockSecurityStatus_ParentChanged(object sender, EventArgs e)
         {
             try
             {
@@ -222,8 +222,8 @@ namespace TelvaRia
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmISO15693_GetBlockSecurityStatus";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new EventHandler(this.frmISO15693_GetBlockSecurityStatus_Shown);
+            this.ParentChanged += new EventHandler(this.frmISO15693_GetBlockSecurityStatus_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((ISupportInitialize)(this.nmBlock)).EndInit();

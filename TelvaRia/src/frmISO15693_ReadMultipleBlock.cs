@@ -101,7 +101,7 @@ namespace TelvaRia
             m_objSDK.ISO15693_ReadMultiple((uint)nmStartBlock.Value, (uint)(nmBlocks.Value));
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmISO15693_ReadMultipleBlock_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null)
                 return;
@@ -112,7 +112,7 @@ namespace TelvaRia
         /// <summary>
         /// Detaches on parent change. The try also covers a null m_objSDK.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmISO15693_ReadMultipleBlock_ParentChanged(object sender, EventArgs e)
         {
             try
             {
@@ -282,8 +282,8 @@ namespace TelvaRia
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmISO15693_ReadMultipleBlock";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new EventHandler(this.frmISO15693_ReadMultipleBlock_Shown);
+            this.ParentChanged += new EventHandler(this.frmISO15693_ReadMultipleBlock_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nmStartBlock)).EndInit();

@@ -103,7 +103,7 @@ namespace TelvaRia
             m_objSDK.ISO15693_Write((uint)nmBlock.Value,byData);
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmISO15693_WriteBlock_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null)
                 return;
@@ -114,7 +114,7 @@ namespace TelvaRia
         /// Detaching on any parent change stops a hidden or moved panel from reacting to replies
         /// meant for another panel; the catch covers m_objSDK still being null.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmISO15693_WriteBlock_ParentChanged(object sender, EventArgs e)
         {
             try
             {
@@ -274,8 +274,8 @@ namespace TelvaRia
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmISO15693_WriteBlock";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new EventHandler(this.frmISO15693_WriteBlock_Shown);
+            this.ParentChanged += new EventHandler(this.frmISO15693_WriteBlock_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((ISupportInitialize)(this.nmBlock)).EndInit();

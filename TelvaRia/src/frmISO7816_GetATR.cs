@@ -98,7 +98,7 @@ namespace TelvaRia
 
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmISO7816_GetATR_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null) return;
 
@@ -107,7 +107,7 @@ namespace TelvaRia
         
         }
 
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmISO7816_GetATR_ParentChanged(object sender, EventArgs e)
         {
             // Unsubscribes when the form is moved or removed from its host. Exceptions, for
             // example from a null m_objSDK, are swallowed.

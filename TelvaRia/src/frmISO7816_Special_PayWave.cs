@@ -119,7 +119,7 @@ namespace TelvaRia
 
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmISO7816_Special_PayWave_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null) return;
 
@@ -128,7 +128,7 @@ namespace TelvaRia
 
         }
 
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmISO7816_Special_PayWave_ParentChanged(object sender, EventArgs e)
         {
             // Every step's handler is removed and LockMessage, which a pending chain holds, is
             // released. Swallows exceptions, including the one thrown when m_objSDK is still null.

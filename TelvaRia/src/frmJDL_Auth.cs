@@ -173,8 +173,8 @@ namespace TelvaRia
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmJDL_Auth";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new EventHandler(this.frmJDL_Auth_Shown);
+            this.ParentChanged += new EventHandler(this.frmJDL_Auth_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);
@@ -206,7 +206,7 @@ namespace TelvaRia
             }
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmJDL_Auth_Shown(object sender, EventArgs e)
         {
             if (this.m_txtResponse != null)
             {
@@ -218,7 +218,7 @@ namespace TelvaRia
         /// Leaving or changing the host drops the subscription; the catch absorbs the null SDK case
         /// when none was ever assigned.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmJDL_Auth_ParentChanged(object sender, EventArgs e)
         {
             try
             {

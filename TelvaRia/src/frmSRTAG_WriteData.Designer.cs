@@ -153,8 +153,8 @@ namespace TelvaRia
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "frmSRTAG_WriteData";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new System.EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new System.EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new System.EventHandler(this.frmSRTAG_WriteData_Shown);
+            this.ParentChanged += new System.EventHandler(this.frmSRTAG_WriteData_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nmOffset)).EndInit();

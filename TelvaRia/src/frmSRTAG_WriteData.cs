@@ -90,7 +90,7 @@ namespace TelvaRia
             }
             m_txtResponse.Text = m_strResponse;
         }
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmSRTAG_WriteData_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null) return;
             m_txtResponse.Text = m_strResponse;
@@ -99,7 +99,7 @@ namespace TelvaRia
         /// <summary>
         /// The handler is taken off the SRTAG commands' event, where Send put it.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmSRTAG_WriteData_ParentChanged(object sender, EventArgs e)
         {
             try
             {

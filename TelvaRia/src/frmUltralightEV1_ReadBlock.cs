@@ -100,7 +100,7 @@ namespace TelvaRia
             m_objSDK.ISO14443A_UltralightEV1_ReadPage((uint)nmBlock.Value);
         }
 
-        private void frmISO14443A_GetUID_Shown(object sender, EventArgs e)
+        private void frmUltralightEV1_ReadBlock_Shown(object sender, EventArgs e)
         {
             if (m_txtResponse == null)
                 return;
@@ -112,7 +112,7 @@ namespace TelvaRia
         /// Leaving or changing the host drops the pending handler, so a late reply does not write
         /// into a detached panel.
         /// </summary>
-        private void frmISO14443A_GetUID_ParentChanged(object sender, EventArgs e)
+        private void frmUltralightEV1_ReadBlock_ParentChanged(object sender, EventArgs e)
         {
             try
             {
@@ -257,8 +257,8 @@ namespace TelvaRia
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmUltralightEV1_ReadBlock";
             this.Text = "frmISO14443A_GetUID";
-            this.Shown += new EventHandler(this.frmISO14443A_GetUID_Shown);
-            this.ParentChanged += new EventHandler(this.frmISO14443A_GetUID_ParentChanged);
+            this.Shown += new EventHandler(this.frmUltralightEV1_ReadBlock_Shown);
+            this.ParentChanged += new EventHandler(this.frmUltralightEV1_ReadBlock_ParentChanged);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nmBlock)).EndInit();
