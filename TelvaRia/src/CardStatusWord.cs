@@ -2,7 +2,7 @@ namespace TelvaRia
 {
     /// <summary>
     /// The card's status word that ends an APDU reply, before the checksum, as the CYTEREN and
-    /// SRTAG panels show it after their first-commit siblings (Set Rental Code, SRTAG Write Data).
+    /// SRTAG panels show it, the way Set Rental Code and SRTAG Write Data do.
     /// </summary>
     static class CardStatusWord
     {

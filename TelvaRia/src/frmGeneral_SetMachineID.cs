@@ -15,7 +15,7 @@ namespace TelvaRia
 
         protected override void SendCommand()
         {
-            // As the siblings: an input of the wrong length sends nothing.
+            // An input of the wrong length sends nothing.
             byte[] byID = HexToBytes(txtMachineID.Text);
             if (byID == null || byID.Length != 3) return;
             m_objSDK.General_SetMachineID(byID);

@@ -15,7 +15,7 @@ namespace TelvaRia
 
         protected override void SendCommand()
         {
-            // As the siblings: an empty, odd or non-hex text sends nothing.
+            // An empty, odd or non-hex text sends nothing.
             byte[] byAPDU = HexToBytes(txtAPDU.Text.Replace(" ", ""));
             if (byAPDU == null) return;
             m_objSDK.ISO14443A_APDU(byAPDU);

@@ -49,7 +49,7 @@ namespace TelvaRia
             byte[] byCMD_Select = HexToBytes("00a4040007a000000004101000");
             m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_SelectFile1);
             if (!Special_Result()) return;
-            // As the siblings: the application's AID is taken from RxData[33..39] of the PPSE reply.
+            // The application's AID is taken from RxData[33..39] of the PPSE reply.
             for (int i = 0; i < 7; i++) byCMD_Select[5 + i] = m_objSDK.RxData[33 + i];
             m_objSDK.DataReceive += new EventHandler(After_ISO14443A_PayWave_SelectFile2);
             m_objSDK.ISO14443A_APDU(byCMD_Select);

@@ -21,7 +21,7 @@ namespace TelvaRia
 
         protected override void SendCommand()
         {
-            // As the siblings: a key of the wrong length sends nothing.
+            // A key of the wrong length sends nothing.
             byte[] byKey = HexToBytes(txtKey.Text);
             if (byKey == null || byKey.Length != 6) return;
             m_objSDK.ISO14443A_Mifare_ReadBlock((uint)nmBlock.Value, cboKeyType.SelectedIndex, byKey);

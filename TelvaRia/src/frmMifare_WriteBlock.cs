@@ -23,7 +23,7 @@ namespace TelvaRia
 
         protected override void SendCommand()
         {
-            // As the siblings: a key or data of the wrong length sends nothing.
+            // A key or data of the wrong length sends nothing.
             byte[] byKey = HexToBytes(txtKey.Text);
             byte[] byData = HexToBytes(txtData.Text);
             if (byKey == null || byKey.Length != 6 || byData == null || byData.Length != 16) return;

@@ -15,7 +15,7 @@ namespace TelvaRia
 
         protected override void SendCommand()
         {
-            // As the siblings: a password of the wrong length sends nothing.
+            // A password of the wrong length sends nothing.
             byte[] byPassword = HexToBytes(txtPassword.Text);
             if (byPassword == null || byPassword.Length != 4) return;
             m_objSDK.ISO14443A_UltralightEV1_Authenticate(byPassword);

@@ -17,7 +17,7 @@ namespace TelvaRia
 
         protected override void SendCommand()
         {
-            // As the siblings: data of the wrong length sends nothing.
+            // Data of the wrong length sends nothing.
             byte[] byData = HexToBytes(txtData.Text);
             if (byData == null || byData.Length != 4) return;
             m_objSDK.ISO14443A_Ultralight_WritePage((uint)nmBlock.Value, byData);
