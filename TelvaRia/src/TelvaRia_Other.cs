@@ -58,7 +58,7 @@ namespace TelvaRia
 			}
 			// A frame is accepted only when its length byte plus 4 equals the buffer length. Any
 			// other frame is ignored without a message.
-			if ((int)rxData[2] + 4 != m_objSDK.RxData.Length)
+			if (rxData[2] + 4 != m_objSDK.RxData.Length)
 			{
 				return;
 			}
@@ -159,7 +159,7 @@ namespace TelvaRia
 		{
 			frmInformation frmInformation = new frmInformation();
 			frmInformation.g_strCommandName = labCommand.Text;
-			string text = (frmInformation.g_strContent = "Control the LED state.");
+			frmInformation.g_strContent = "Control the LED state.";
 			frmInformation.ShowDialog();
 			frmInformation.Dispose();
 		}
@@ -232,7 +232,7 @@ namespace TelvaRia
 			{
 				return;
 			}
-			if ((int)rxData[2] + 4 != m_objSDK.RxData.Length)
+			if (rxData[2] + 4 != m_objSDK.RxData.Length)
 			{
 				return;
 			}
@@ -302,7 +302,7 @@ namespace TelvaRia
 		{
 			frmInformation frmInformation = new frmInformation();
 			frmInformation.g_strCommandName = labCommand.Text;
-			string text = (frmInformation.g_strContent = "Config the initialize beep state." + Environment.NewLine);
+			frmInformation.g_strContent = "Config the initialize beep state." + Environment.NewLine;
 			frmInformation.ShowDialog();
 			frmInformation.Dispose();
 		}
@@ -360,7 +360,7 @@ namespace TelvaRia
 			// length byte of 0x10 the frame must be 20 bytes long. A frame of any other length is
 			// dropped without a message, and since the handler has already detached, a later frame
 			// is not seen either.
-			if ((int)rxData[2] + 4 != m_objSDK.RxData.Length)
+			if (rxData[2] + 4 != m_objSDK.RxData.Length)
 			{
 				return;
 			}
@@ -370,51 +370,47 @@ namespace TelvaRia
 			// show only the error code and its name.
 			if (rxData[5] != 1)
 			{
-				frmEPassport_GetMRZ obj = this;
-				string text = obj.m_strResponse + "Response Error:" + rxData[5].ToString("X2");
-				obj.m_strResponse = text;
-				obj.m_strResponse = text + m_objSDK.GetReaderErrorName(rxData[5]);
+				m_strResponse = m_strResponse + "Response Error:" + rxData[5].ToString("X2");
+				m_strResponse += m_objSDK.GetReaderErrorName(rxData[5]);
 				m_txtResponse.Text = m_strResponse;
 				return;
 			}
 			if (rxData[5] == 1)
 			{
 				m_strResponse = m_strResponse + "Response OK" + Environment.NewLine;
-				string text2 = "";
+				string strMRZ = "";
 				// The payload starts at byte 6 and is (length byte - 3) bytes long. Carriage
 				// returns (13) are dropped, so the two 44-character lines join into one
 				// 88-character string.
-				for (int i = 0; i < (int)rxData[2] - 3; i++)
+				for (int i = 0; i < rxData[2] - 3; i++)
 				{
 					if (rxData[i + 6] != 13)
 					{
-						text2 += (char)rxData[i + 6];
+						strMRZ += (char)rxData[i + 6];
 					}
 				}
 				// Only an exact 88-character result is split and copied into the authentication
 				// form. Any other length is shown as one raw line and the form is left unchanged.
-				if (text2.Length != 88)
+				if (strMRZ.Length != 88)
 				{
-					frmEPassport_GetMRZ obj2 = this;
-					string text3 = obj2.m_strResponse + "MRZ:" + Environment.NewLine + text2 + Environment.NewLine;
-					obj2.m_strResponse = text3;
+					m_strResponse = m_strResponse + "MRZ:" + Environment.NewLine + strMRZ + Environment.NewLine;
 				}
 				else
 				{
 					m_strResponse = m_strResponse + "MRZ:" + Environment.NewLine;
-					m_strResponse = m_strResponse + text2.Substring(0, 44) + Environment.NewLine;
-					m_strResponse = m_strResponse + text2.Substring(44, 44) + Environment.NewLine;
+					m_strResponse = m_strResponse + strMRZ.Substring(0, 44) + Environment.NewLine;
+					m_strResponse = m_strResponse + strMRZ.Substring(44, 44) + Environment.NewLine;
 					// The fields are all cut from the second 44-character line. Passport number is
 					// 0-9, birth date is 13-19 as YYMMDD, and expiry is 21-27 as YYMMDD.
-					string text4 = text2.Substring(44, 44);
-					m_objAuth.txtPassportNo.Text = text4.Substring(0, 9);
+					string strLine2 = strMRZ.Substring(44, 44);
+					m_objAuth.txtPassportNo.Text = strLine2.Substring(0, 9);
 					// The two-digit year is written as "00" plus YY, so "85" becomes "0085".
-					m_objAuth.txtBirthYear.Text = "00" + text4.Substring(13, 2);
-					m_objAuth.txtBirthMonth.Text = text4.Substring(15, 2);
-					m_objAuth.txtBirthDay.Text = text4.Substring(17, 2);
-					m_objAuth.txtExpiryYear.Text = "00" + text4.Substring(21, 2);
-					m_objAuth.txtExpiryMonth.Text = text4.Substring(23, 2);
-					m_objAuth.txtExpiryDay.Text = text4.Substring(25, 2);
+					m_objAuth.txtBirthYear.Text = "00" + strLine2.Substring(13, 2);
+					m_objAuth.txtBirthMonth.Text = strLine2.Substring(15, 2);
+					m_objAuth.txtBirthDay.Text = strLine2.Substring(17, 2);
+					m_objAuth.txtExpiryYear.Text = "00" + strLine2.Substring(21, 2);
+					m_objAuth.txtExpiryMonth.Text = strLine2.Substring(23, 2);
+					m_objAuth.txtExpiryDay.Text = strLine2.Substring(25, 2);
 				}
 			}
 			m_txtResponse.Text = m_strResponse;
@@ -461,7 +457,7 @@ namespace TelvaRia
 		{
 			frmInformation frmInformation = new frmInformation();
 			frmInformation.g_strCommandName = labCommand.Text;
-			string text = (frmInformation.g_strContent = "Follow the 9303 standard command to get card MRZ.");
+			frmInformation.g_strContent = "Follow the 9303 standard command to get card MRZ.";
 			frmInformation.ShowDialog();
 			frmInformation.Dispose();
 		}

@@ -244,8 +244,7 @@ namespace TelvaRia
 					}
 					// The checksum covers the count byte plus the data. It goes right after the
 					// data, so a full block is sent as 254 bytes.
-					byte CRC = m_byarCRC(Transmit, (Transmit[0]+2));
-					Transmit[Transmit[0]+2]=CRC;
+					Transmit[Transmit[0]+2]=m_byarCRC(Transmit, (Transmit[0]+2));
 					spModem.DataReceived+=new SerialDataReceivedEventHandler(m_vStep7);
 					spModem.Write(Transmit, 0, Transmit[0]+3);	
 				}
@@ -266,7 +265,7 @@ namespace TelvaRia
 					StartMemAddress+=(uint)(Transmit[0]+1);
 					// Transmit[0] holds the count minus one, so the extra increment completes the
 					// advance.
-					StartInx+=(uint)(Transmit[0]);
+					StartInx+=Transmit[0];
 					StartInx++;
 					// A full 252 is subtracted even for a short final block, so this goes negative
 					// and step 4 then takes the finishing path.

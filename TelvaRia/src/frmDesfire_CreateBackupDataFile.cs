@@ -395,13 +395,11 @@ namespace TelvaRia
 
         private void btnInformation_Click(object sender, EventArgs e)
         {
-            frmInformation ff = new frmInformation();
-            ff.g_strCommandName = labCommand.Text;
-            string strInfo;
-            strInfo = "Create Backup Data File is the Mifare Desfire standard command.The detail reference the Mifare Desfire standard document.";
-            ff.g_strContent = strInfo;
-            ff.ShowDialog();
-            ff.Dispose();
+            frmInformation frmInfo = new frmInformation();
+            frmInfo.g_strCommandName = labCommand.Text;
+            frmInfo.g_strContent = "Create Backup Data File is the Mifare Desfire standard command.The detail reference the Mifare Desfire standard document.";
+            frmInfo.ShowDialog();
+            frmInfo.Dispose();
 
         }
 

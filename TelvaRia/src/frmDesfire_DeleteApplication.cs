@@ -126,8 +126,7 @@ namespace TelvaRia
         /// </summary>
         public byte[] GetAID()
         {
-            byte[] byAIDInput = new byte[3];
-            byte[] byAID = byAIDInput;
+            byte[] byAID = new byte[3];
 
             if (txtAID.Text.Length != 6)
                 return byAID;

@@ -152,7 +152,7 @@ namespace TelvaRia
                 return strReturn;
             // The tag list holds two-byte tags, so its byte length divided by 2 gives the tag
             // count. For example, a length of 6 gives 3 tags to decode below.
-            int iTagLength = (int)byData[2 + iCurrentPosition] / 2;
+            int iTagCount = byData[2 + iCurrentPosition] / 2;
             // Skips over the list length byte and the tag list itself.
             iCurrentPosition += byData[2 + iCurrentPosition] + 1;
 
@@ -195,7 +195,7 @@ namespace TelvaRia
             
             // Reads one entry per tag counted in the tag list. The tag is two bytes and the length
             // is one byte, so a length above 127 in long form is not handled.
-            for(int iTag = 0;iTag < iTagLength;iTag ++)
+            for(int iTag = 0;iTag < iTagCount;iTag ++)
             {
                 if (!HasBytes(byData, 2 + iCurrentPosition, 3))
                     return strReturn;

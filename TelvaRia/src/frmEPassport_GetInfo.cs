@@ -386,16 +386,16 @@ namespace TelvaRia
             int i32Loop1 = 0;
             string strMRZ=GetMRZ_Info();
             m_strRNDICC = strRNDICC;
-            string strRND_IFD = strRNDICC;
+            string strRND_ICC = strRNDICC;
             byte[] byRndIFD = new byte[8];
             byte[] byKIFD = new byte[16];
             RandomNumberGenerator rng = RandomNumberGenerator.Create();
             rng.GetBytes(byRndIFD);
             rng.GetBytes(byKIFD);
-            string strKIFD = ByteArrayToHexString(byRndIFD);
-            string strConcatenates = ByteArrayToHexString(byKIFD);
-            m_strKIFD = strConcatenates;
-            string strS = strKIFD + strRND_IFD + strConcatenates;
+            string strRND_IFD = ByteArrayToHexString(byRndIFD);
+            string strKIFD = ByteArrayToHexString(byKIFD);
+            m_strKIFD = strKIFD;
+            string strS = strRND_IFD + strRND_ICC + strKIFD;
             byte[] byS = new byte[strS.Length / 2];
             byte[] byMRZ_information = new byte[strS.Length / 2];
             SHA1 sha1 = new SHA1CryptoServiceProvider();
@@ -512,7 +512,7 @@ namespace TelvaRia
             if (byRxData[5] != 0x01)
             {
                 txtResponse.Text = "Response Error:" + byRxData[5].ToString("X2");
-                txtResponse.Text += Environment.NewLine + m_objSDK.GetReaderErrorName((byte)byRxData[5]);
+                txtResponse.Text += Environment.NewLine + m_objSDK.GetReaderErrorName(byRxData[5]);
                 m_strResponse = txtResponse.Text;                
                 return false;
             }
@@ -538,7 +538,7 @@ namespace TelvaRia
             if (RxData[5] != 0x01)
             {
                 m_strResponse += "Response Error:" + RxData[5].ToString("X2");
-                m_strResponse += m_objSDK.GetReaderErrorName((byte)RxData[5]);
+                m_strResponse += m_objSDK.GetReaderErrorName(RxData[5]);
                 m_txtResponse.Text = m_strResponse;
             }
             else
@@ -617,12 +617,7 @@ namespace TelvaRia
             frmInformation f = new frmInformation();
 
             f.g_strCommandName = this.labCommand.Text;
-            string g_strContent;
-
-
-            g_strContent = "Get passport information.";
-
-            f.g_strContent = g_strContent;
+            f.g_strContent = "Get passport information.";
             f.ShowDialog();
             f.Dispose();
         }
@@ -682,9 +677,9 @@ namespace TelvaRia
             string g3 = "8E08" + calculateMac;
             
             string command_final = "0CB000000D970104" + g3 + "00";
-            byte[] byte2 = HexStringToByteArray(command_final);
+            byte[] byCommand = HexStringToByteArray(command_final);
             m_i32ReadDataSize = 0;
-            return byte2;
+            return byCommand;
         }
         private byte[] ReadData2(int i32Len)
         {
@@ -699,16 +694,16 @@ namespace TelvaRia
             string g3 = "8E08" + calculateMac;
 
             string command_final = "0CB000040D9701" + g1+ g3 + "00";
-            byte[] byte2 = HexStringToByteArray(command_final);
+            byte[] byCommand = HexStringToByteArray(command_final);
 
-            return byte2;
+            return byCommand;
         }
 
         private byte[] ReadDataOffSet(int i32Len,int Offset)
         {
-            string g0 = System.BitConverter.GetBytes(Offset)[1].ToString("X2");
-            string g0_1= System.BitConverter.GetBytes(Offset)[0].ToString("X2");
-            String command_header = "0CB0"+ g0 + g0_1 +"80000000";
+            string strOffsetHigh = System.BitConverter.GetBytes(Offset)[1].ToString("X2");
+            string strOffsetLow= System.BitConverter.GetBytes(Offset)[0].ToString("X2");
+            String command_header = "0CB0"+ strOffsetHigh + strOffsetLow +"80000000";
 
             string g1 = System.BitConverter.GetBytes(i32Len)[0].ToString("X2");
             string g2 = "9701" + g1;
@@ -718,22 +713,22 @@ namespace TelvaRia
             string calculateMac = ByteArrayToHexString(CalculateMac(HexStringToByteArray(K), byKS_MAC, false));
             string g3 = "8E08" + calculateMac;
 
-            string command_final = "0CB0" + g0 + g0_1 + "0D9701" + g1 + g3 + "00";
-            byte[] byte2 = HexStringToByteArray(command_final);
+            string command_final = "0CB0" + strOffsetHigh + strOffsetLow + "0D9701" + g1 + g3 + "00";
+            byte[] byCommand = HexStringToByteArray(command_final);
 
-            return byte2;
+            return byCommand;
         }
         private void Authenticate2(byte[] byAuthResp_Data)
         {
             int i32Loop,i32Loop1;
-            string strRND_IFD = m_strRNDICC;
+            string strSSC = m_strRNDICC;
 
             string strS = "0B4F80323EB3191CB04970CB4052790B";
-            string strConcatenates = m_strKIFD;
+            string strKIFD = m_strKIFD;
 
             byte[] byK_First = new byte[strS.Length / 2];
-            byte[] byK_Second = new byte[strConcatenates.Length / 2];
-            byte[] byK_XOR = new byte[strConcatenates.Length / 2];
+            byte[] byK_Second = new byte[strKIFD.Length / 2];
+            byte[] byK_XOR = new byte[strKIFD.Length / 2];
 
             byte[] byKseed = new byte[20];
             byte[] H = new byte[20];
@@ -760,21 +755,21 @@ namespace TelvaRia
             {
                 strS += bS[i32Loop + 16].ToString("X2");
             }
-            strRND_IFD = "";
+            strSSC = "";
             for (i32Loop = 0; i32Loop < 4; i32Loop++)
             {
-                strRND_IFD += bS[i32Loop + 4].ToString("X2");
+                strSSC += bS[i32Loop + 4].ToString("X2");
             }
             for (i32Loop = 0; i32Loop < 4; i32Loop++)
             {
-                strRND_IFD += bS[i32Loop + 12].ToString("X2");
+                strSSC += bS[i32Loop + 12].ToString("X2");
             }
-            m_strSCC = strRND_IFD;
+            m_strSCC = strSSC;
             m_i64SCC = System.Convert.ToUInt64(m_strSCC, 16);
             for (i32Loop = 0; i32Loop < strS.Length / 2; i32Loop++)
             {
                 byK_First[i32Loop] = System.Convert.ToByte(strS.Substring(i32Loop * 2, 2), 16);
-                byK_Second[i32Loop] = System.Convert.ToByte(strConcatenates.Substring(i32Loop * 2, 2), 16);
+                byK_Second[i32Loop] = System.Convert.ToByte(strKIFD.Substring(i32Loop * 2, 2), 16);
 
                 byK_XOR[i32Loop] = byK_First[i32Loop];
                 byK_XOR[i32Loop] ^= byK_Second[i32Loop];
@@ -837,8 +832,8 @@ namespace TelvaRia
             string commad_header = "0CA4020C80000000";
 
             string send_data = "01" + FileNo + "800000000000";
-            byte[] byte1 = new byte[8];
-            byte[] byte2 = HexStringToByteArray(send_data);
+            byte[] byEncrypted = new byte[8];
+            byte[] bySendData = HexStringToByteArray(send_data);
 
             TripleDES des_tripDES = TripleDES.Create();
 
@@ -846,29 +841,28 @@ namespace TelvaRia
             des_tripDES.Mode = CipherMode.CBC;
             des_tripDES.Padding = PaddingMode.None;
             des_tripDES.IV = new byte[8];
-            des_tripDES.CreateEncryptor().TransformBlock(byte2, 0, byte2.Length, byte1, 0);
+            des_tripDES.CreateEncryptor().TransformBlock(bySendData, 0, bySendData.Length, byEncrypted, 0);
 
-            string g2 = "870901" + ByteArrayToHexString(byte1);
+            string g2 = "870901" + ByteArrayToHexString(byEncrypted);
             string command_data2 = commad_header + g2;
 
             IncreaseSSCWith1();
 
 
             string K = m_strSCC + command_data2;
-            byte[] byte3 = HexStringToByteArray(K);
 
-            string calculateMac = ByteArrayToHexString(CalculateMac(byte3, byKS_MAC, true));
+            string calculateMac = ByteArrayToHexString(CalculateMac(HexStringToByteArray(K), byKS_MAC, true));
 
             string g3 = "8E08" + calculateMac;
 
             string command_final = "0CA4020C15" + g2 + g3 + "00";
-            byte[] byte4 = new byte[command_final.Length / 2];
-            for (i32Loop = 0; i32Loop < byte4.Length; i32Loop++)
+            byte[] byCommand = new byte[command_final.Length / 2];
+            for (i32Loop = 0; i32Loop < byCommand.Length; i32Loop++)
             {
-                byte4[i32Loop] = System.Convert.ToByte(command_final.Substring(i32Loop * 2, 2), 16);
+                byCommand[i32Loop] = System.Convert.ToByte(command_final.Substring(i32Loop * 2, 2), 16);
             }
 
-            return byte4;
+            return byCommand;
         }
         private void m_vConfigProtocol(object sender, EventArgs e)
         {           
@@ -1060,13 +1054,13 @@ namespace TelvaRia
                 return;
 
 
-            byte[] strR = new byte[RxData[2]-3];
+            byte[] byAuthResp = new byte[RxData[2]-3];
 
             for (int i32Loop = 0; i32Loop < RxData[2] - 3; i32Loop++)
             {
-                strR[i32Loop] = RxData[i32Loop + 6];
+                byAuthResp[i32Loop] = RxData[i32Loop + 6];
             }
-            Authenticate2(strR);
+            Authenticate2(byAuthResp);
 
 
             byte[] byAPDU = SelectFile("1E");
@@ -2515,219 +2509,219 @@ namespace TelvaRia
         {
 
             this.trvDG12_ImgHdr.Nodes.Clear();
-            string str2="";
+            string strData="";
             int i32Loop = 0;
 
             for (i32Loop = 0; i32Loop < 4; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Form at identifier");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count-1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count-1].Nodes.Add(strData);
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 4; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Version Number");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 4; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Legnth of Record");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 2; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Number of Facial Images");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 4; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Fecial Record Data Length");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 2; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
-            int i32FeaturePoints = System.Convert.ToInt32(str2, 16);
+            int i32FeaturePoints = System.Convert.ToInt32(strData, 16);
             this.trvDG12_ImgHdr.Nodes.Add("Number of Feature Points");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 1; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Gender");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 1; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Eye Color");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 1; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Hair Color");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 3; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Property Mask");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 2; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Expression");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
         
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 3; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Pose Angle");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 3; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Pose Angle Uncertainty");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
 
             this.trvDG2_FP.Nodes.Clear();
             for (i32Loop = 0; i32Loop < i32FeaturePoints; i32Loop++)
             {
-                str2 = "";
+                strData = "";
                 for (int i32Loop1 = 0; i32Loop1 < 8; i32Loop1++)
                 {
-                    str2 += byRawData[i32RawInx].ToString("X2");
+                    strData += byRawData[i32RawInx].ToString("X2");
                     i32RawInx++;
                 }
 
                 this.trvDG2_FP.Nodes.Add("Feature Points:" + i32Loop.ToString());
-                this.trvDG2_FP.Nodes[trvDG2_FP.Nodes.Count - 1].Nodes.Add(str2);
+                this.trvDG2_FP.Nodes[trvDG2_FP.Nodes.Count - 1].Nodes.Add(strData);
             }
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 1; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Face Image Type");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 1; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Image Data Type");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
 
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 2; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Width");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
             
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 2; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("High");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
 
            
-               str2 = "";
+               strData = "";
                for (i32Loop = 0; i32Loop < 1; i32Loop++)
                {
-                   str2 += byRawData[i32RawInx].ToString("X2");
+                   strData += byRawData[i32RawInx].ToString("X2");
                    i32RawInx++;
                }
                this.trvDG12_ImgHdr.Nodes.Add("Image Color Space");
-               this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);            
+               this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);            
            
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 1; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Source Type");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
             
-            str2 = "";
+            strData = "";
             for (i32Loop = 0; i32Loop < 2; i32Loop++)
             {
-                str2 += byRawData[i32RawInx].ToString("X2");
+                strData += byRawData[i32RawInx].ToString("X2");
                 i32RawInx++;
             }
             this.trvDG12_ImgHdr.Nodes.Add("Device Type");
-            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+            this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
             
             
-                str2 = "";
+                strData = "";
                 for (i32Loop = 0; i32Loop < 2; i32Loop++)
                 {
-                    str2 += byRawData[i32RawInx].ToString("X2");
+                    strData += byRawData[i32RawInx].ToString("X2");
                     i32RawInx++;
                 }
                 this.trvDG12_ImgHdr.Nodes.Add("Quality");
-                this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(str2);
+                this.trvDG12_ImgHdr.Nodes[trvDG12_ImgHdr.Nodes.Count - 1].Nodes.Add(strData);
             
             
 

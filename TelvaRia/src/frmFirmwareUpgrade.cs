@@ -137,7 +137,7 @@ namespace TelvaRia
                 while (true)
                 {
                     byte byBuffer = (byte)this.spYModem.ReadByte();
-                    if (byBuffer == 0x06)
+                    if (byBuffer == ACK)
                     {
                         break;
                     }
@@ -193,7 +193,7 @@ namespace TelvaRia
                     while (true)
                     {
                         byte byBuffer = (byte)this.spYModem.ReadByte();
-                        if (byBuffer == 0x06)
+                        if (byBuffer == ACK)
                         {
                             break;
                         }
@@ -223,7 +223,7 @@ namespace TelvaRia
                 while (true)
                 {
                     byte byBuffer = (byte)this.spYModem.ReadByte();
-                    if (byBuffer == 0x06)
+                    if (byBuffer == ACK)
                     {
                         break;
                     }
@@ -253,7 +253,7 @@ namespace TelvaRia
                 while (true)
                 {
                     byte byBuffer = (byte)this.spYModem.ReadByte();
-                    if (byBuffer == 0x06)
+                    if (byBuffer == ACK)
                     {
                         break;
                     }
@@ -307,8 +307,7 @@ namespace TelvaRia
             // The file is read fully into memory; its length goes into block 0.
             byarrFile = File.ReadAllBytes(g_strFlilName);
 
-            int iFileLength = byarrFile.Length;
-            string strFileLength = iFileLength.ToString();
+            string strFileLength = byarrFile.Length.ToString();
 
             int iIndex = 0;
 

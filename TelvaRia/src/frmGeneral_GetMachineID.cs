@@ -31,12 +31,11 @@ namespace TelvaRia
 
         private void btnInformation_Click(object sender, EventArgs e)
         {
-            frmInformation information = new frmInformation();
-            information.g_strCommandName = this.labCommand.Text;
-            string str = "Getting machine ID" + Environment.NewLine;
-            information.g_strContent = str;
-            information.ShowDialog();
-            information.Dispose();
+            frmInformation frmInfo = new frmInformation();
+            frmInfo.g_strCommandName = this.labCommand.Text;
+            frmInfo.g_strContent = "Getting machine ID" + Environment.NewLine;
+            frmInfo.ShowDialog();
+            frmInfo.Dispose();
         }
 
         private void btnSendCommmand_Click(object sender, EventArgs e)

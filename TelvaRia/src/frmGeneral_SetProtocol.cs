@@ -77,12 +77,11 @@ namespace TelvaRia
 
         private void btnInformation_Click(object sender, EventArgs e)
         {
-            frmInformation information = new frmInformation();
-            information.g_strCommandName = this.labCommand.Text;
-            string str = "Config the protocol communication." + "Select the appropriate type of communication cards";
-            information.g_strContent = str;
-            information.ShowDialog();
-            information.Dispose();
+            frmInformation frmInfo = new frmInformation();
+            frmInfo.g_strCommandName = this.labCommand.Text;
+            frmInfo.g_strContent = "Config the protocol communication." + "Select the appropriate type of communication cards";
+            frmInfo.ShowDialog();
+            frmInfo.Dispose();
         }
 
         private void btnSendCommmand_Click(object sender, EventArgs e)

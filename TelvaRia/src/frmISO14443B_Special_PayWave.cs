@@ -227,7 +227,7 @@ namespace TelvaRia
 
                 return false;
             }
-            else if (byResponse[5] != 0x01)
+            else if (byResponse[5] != (byte)Card_Result.Success)
             {
                 txtResponse.Text = "Response Error:" + byResponse[5].ToString("X2");
                 txtResponse.Text = txtResponse.Text + Environment.NewLine + m_objSDK.GetReaderErrorName(byResponse[5]);
@@ -273,7 +273,7 @@ namespace TelvaRia
 
         private void After_ISO14443A_PayWave_SelectFile1(object sender, EventArgs e)
         {
-            byte[] byCMD_ReadRecord = HexStringToByteArray("00a4040007a000000004101000");
+            byte[] byCMD_Select = HexStringToByteArray("00a4040007a000000004101000");
 
             m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_SelectFile1);
             if (!Special_Result(m_txtResponse))        { m_objSDK.LockMessage = false; return; }
@@ -282,10 +282,10 @@ namespace TelvaRia
             // previous reply, so that reply must be at least 40 bytes long.
             for(int i=0;i<7;i++)
             {
-                byCMD_ReadRecord[5 + i] = m_objSDK.RxData[33 + i];
+                byCMD_Select[5 + i] = m_objSDK.RxData[33 + i];
             }
             m_objSDK.DataReceive += new EventHandler(After_ISO14443A_PayWave_SelectFile2);
-            m_objSDK.ISO14443B_APDU(byCMD_ReadRecord);
+            m_objSDK.ISO14443B_APDU(byCMD_Select);
         }
 
         private void After_ISO14443A_PayWave_SelectFile2(object sender, EventArgs e)
@@ -363,7 +363,7 @@ namespace TelvaRia
             {
                 m_strResponse = "No Response";
             }
-            else if (byResponse[5] != 0x01)
+            else if (byResponse[5] != (byte)Card_Result.Success)
             {
                 m_strResponse = "Response Error:" + byResponse[5].ToString("X2");
                 m_strResponse = m_strResponse + Environment.NewLine + m_objSDK.GetReaderErrorName(byResponse[5]);
@@ -428,8 +428,8 @@ namespace TelvaRia
                 i = strHex.IndexOf("5F20");
             // The byte after tag 5F20 gives the name length in bytes, which is doubled to get the
             // number of hex digits.
-            int strData_Length = Convert.ToInt32(strHex.Substring(i + 4, 2), 16);
-            strInfo += "Name:" + Encoding.ASCII.GetString(HexStringToByteArray(strHex.Substring(i + 6, strData_Length * 2))) + Environment.NewLine;
+            int iLength = Convert.ToInt32(strHex.Substring(i + 4, 2), 16);
+            strInfo += "Name:" + Encoding.ASCII.GetString(HexStringToByteArray(strHex.Substring(i + 6, iLength * 2))) + Environment.NewLine;
 
             return strInfo;
         }
@@ -450,8 +450,8 @@ namespace TelvaRia
             i = strHex.IndexOf("5F20");
             while (i % 2 == 1) i = strHex.IndexOf("5F20", i + 1);
             if (i < 0) return strInfo;
-            int strData_Length = Convert.ToInt32(strHex.Substring(i + 4, 2), 16);
-            strInfo += "Name:" + Encoding.ASCII.GetString(HexStringToByteArray(strHex.Substring(i + 6, strData_Length * 2))) + Environment.NewLine;
+            int iLength = Convert.ToInt32(strHex.Substring(i + 4, 2), 16);
+            strInfo += "Name:" + Encoding.ASCII.GetString(HexStringToByteArray(strHex.Substring(i + 6, iLength * 2))) + Environment.NewLine;
 
             return strInfo;
         }
@@ -460,7 +460,7 @@ namespace TelvaRia
         {
             string strHex = ByteArrayToHexString(byData);
             string strInfo = "";
-            string acc;
+            string strNameField;
             // Offsets below are fixed distances in hex digits from this tag: the card number is 32
             // hex digits (16 ASCII bytes) starting 24 digits after it.
             int i = strHex.IndexOf("9F63");
@@ -475,30 +475,30 @@ namespace TelvaRia
 
             // The name field is 52 hex digits (26 ASCII bytes) at a fixed offset; '/' separators
             // become spaces, and a trailing space is always added.
-            acc = Encoding.ASCII.GetString(HexStringToByteArray(strHex.Substring(i + 24 + 34, 52)));
+            strNameField = Encoding.ASCII.GetString(HexStringToByteArray(strHex.Substring(i + 24 + 34, 52)));
 
-            string[] acc1 = acc.Split('/');
-            string accFinal = "";
-            for (int k = 0; k < acc1.Length; k++)
+            string[] strNameParts = strNameField.Split('/');
+            string strName = "";
+            for (int k = 0; k < strNameParts.Length; k++)
             {
-                accFinal += acc1[k] + (' ');
+                strName += strNameParts[k] + (' ');
             }
 
             byte[] byName = HexStringToByteArray(strHex.Substring(i + 24 + 34, 52));
-            int test = 0;
+            int iLetterCount = 0;
             // Counts uppercase ASCII letters A-Z; with none, the name is shown as "Name:Empty"
             // instead of the decoded text.
             for (int k = 0; k < byName.Length; k++)
             {
                 if (byName[k] >= 0x41 && byName[k] <= 0X5A)
                 {
-                    test += 1;
+                    iLetterCount += 1;
                 }
             }
-            if (test == 0) { strInfo += "Name:Empty" + Environment.NewLine; }
+            if (iLetterCount == 0) { strInfo += "Name:Empty" + Environment.NewLine; }
             else
             {
-                strInfo += "Name:" + accFinal + Environment.NewLine; ;
+                strInfo += "Name:" + strName + Environment.NewLine; ;
             }
 
 

@@ -582,7 +582,7 @@ namespace TelvaRia
                 objAquaGaugeTemperature.ThresholdPercent = 0;
                 objAquaGaugeTemperature.Width = 250;
                 objAquaGaugeTemperature.Height = 250;
-                objAquaGaugeTemperature.Value = (float)0;
+                objAquaGaugeTemperature.Value = 0;
                 objAquaGaugeTemperature.Update();
             }
             #endregion
@@ -612,7 +612,7 @@ namespace TelvaRia
                 objAquaGaugeTemperature2.ThresholdPercent = 0;
                 objAquaGaugeTemperature2.Width = 250;
                 objAquaGaugeTemperature2.Height = 250;
-                objAquaGaugeTemperature2.Value = (float)0;
+                objAquaGaugeTemperature2.Value = 0;
                 objAquaGaugeTemperature2.Update();
             }
             #endregion
@@ -641,7 +641,7 @@ namespace TelvaRia
                 objAquaGaugeTemperature3.ThresholdPercent = 0;
                 objAquaGaugeTemperature3.Width = 250;
                 objAquaGaugeTemperature3.Height = 250;
-                objAquaGaugeTemperature3.Value = (float)0;
+                objAquaGaugeTemperature3.Value = 0;
                 objAquaGaugeTemperature3.Update();
             }
             #endregion
@@ -669,7 +669,7 @@ namespace TelvaRia
                 objAquaGaugeTemperature4.ThresholdPercent = 0;
                 objAquaGaugeTemperature4.Width = 250;
                 objAquaGaugeTemperature4.Height = 250;
-                objAquaGaugeTemperature4.Value = (float)0;
+                objAquaGaugeTemperature4.Value = 0;
                 objAquaGaugeTemperature4.Update();
             }
             #endregion
