@@ -6,8 +6,8 @@ using ObvaRa;
 namespace TelvaRia
 {
     /// <summary>
-    /// What the command panels written after the first commit share, laid out and coded as their
-    /// siblings (frmUltralightEV1_ReadBlock): the toolbar with the command's name, Send Command,
+    /// What the command panels derived from this class share, laid out and coded as
+    /// frmUltralightEV1_ReadBlock: the toolbar with the command's name, Send Command,
     /// Information and Add, the fields frmMain hands over, and the reply handling. A panel sends
     /// its command in SendCommand and adds its data to the response in ShowData.
     /// </summary>
@@ -97,7 +97,7 @@ namespace TelvaRia
 
         /// <summary>
         /// Puts an input with its label on the panel's next row below the toolbar (rows 30 px
-        /// apart, as on the siblings) and returns it.
+        /// apart) and returns it.
         /// </summary>
         protected T AddRow<T>(string strLabel, T ctlInput) where T : Control
         {
@@ -143,7 +143,7 @@ namespace TelvaRia
         }
 
         /// <summary>
-        /// For a panel's own chain of commands under LockMessage, as the siblings' chains: a step
+        /// For a panel's own chain of commands under LockMessage: a step
         /// whose status is not 0x01 shows the error and ends the chain, clearing LockMessage.
         /// </summary>
         protected bool Special_Result()
@@ -222,11 +222,11 @@ namespace TelvaRia
 
         private void btnInformation_Click(object sender, EventArgs e)
         {
-            frmInformation objformatin = new frmInformation();
-            objformatin.g_strCommandName = labCommand.Text;
-            objformatin.g_strContent = m_strInformation;
-            objformatin.ShowDialog();
-            objformatin.Dispose();
+            frmInformation objInformation = new frmInformation();
+            objInformation.g_strCommandName = labCommand.Text;
+            objInformation.g_strContent = m_strInformation;
+            objInformation.ShowDialog();
+            objInformation.Dispose();
         }
 
         #endregion

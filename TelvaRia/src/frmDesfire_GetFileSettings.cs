@@ -19,7 +19,7 @@ namespace TelvaRia
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.ToolStripButton btnInformation;
 		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.NumericUpDown nmKeyNumber;
+		private System.Windows.Forms.NumericUpDown nmFileNo;
 
 		public RichTextBox m_txtResponse;
 
@@ -64,9 +64,9 @@ namespace TelvaRia
 			this.btnSendCommmand = new System.Windows.Forms.ToolStripButton();
 			this.btnInformation = new System.Windows.Forms.ToolStripButton();
 			this.label2 = new System.Windows.Forms.Label();
-			this.nmKeyNumber = new System.Windows.Forms.NumericUpDown();
+			this.nmFileNo = new System.Windows.Forms.NumericUpDown();
 			this.toolStrip1.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.nmKeyNumber)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nmFileNo)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// toolStrip1
@@ -131,18 +131,18 @@ namespace TelvaRia
 			this.label2.TabIndex = 3;
 			this.label2.Text = "File No.";
 			// 
-			// nmKeyNumber
+			// nmFileNo
 			// 
-			this.nmKeyNumber.Location = new System.Drawing.Point(81, 48);
-			this.nmKeyNumber.Maximum = new decimal(new int[] {
+			this.nmFileNo.Location = new System.Drawing.Point(81, 48);
+			this.nmFileNo.Maximum = new decimal(new int[] {
             255,
             0,
             0,
             0});
-			this.nmKeyNumber.Name = "nmKeyNumber";
-			this.nmKeyNumber.Size = new System.Drawing.Size(58, 22);
-			this.nmKeyNumber.TabIndex = 2;
-			this.nmKeyNumber.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.nmFileNo.Name = "nmFileNo";
+			this.nmFileNo.Size = new System.Drawing.Size(58, 22);
+			this.nmFileNo.TabIndex = 2;
+			this.nmFileNo.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// frmDesfire_GetFileSettings
 			// 
@@ -152,7 +152,7 @@ namespace TelvaRia
 			this.BackColor = System.Drawing.Color.LightGreen;
 			this.ClientSize = new System.Drawing.Size(544, 310);
 			this.Controls.Add(this.label2);
-			this.Controls.Add(this.nmKeyNumber);
+			this.Controls.Add(this.nmFileNo);
 			this.Controls.Add(this.toolStrip1);
 			this.Font = new System.Drawing.Font("Consolas", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
@@ -163,7 +163,7 @@ namespace TelvaRia
 			this.ParentChanged += new System.EventHandler(this.frmDesfire_GetFileSettings_ParentChanged);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.nmKeyNumber)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nmFileNo)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -180,17 +180,17 @@ namespace TelvaRia
 
 		private void m_objSDK_DataReceive(object sender, System.EventArgs e)
 		{
-			int p=0;
+			int iFileSize=0;
 			// Unhook first so one click yields exactly one handled reply, even when this handler
 			// returns early on a rejected frame.
 			m_objSDK.DataReceive-= new EventHandler(m_objSDK_DataReceive);
 			byte[] g_response=m_objSDK.RxData;
 			if (g_response==null)
 				return;
-			int gp=m_objSDK.RxData.Length;
+			int iRxLen=m_objSDK.RxData.Length;
 			// Accept only a frame whose byte 2 plus 4 equals the received length; a shorter or
 			// longer frame is dropped without clearing the previous response text.
-			if (g_response[2]+4!=gp)
+			if (g_response[2]+4!=iRxLen)
 				return;
 			m_strResponse = "";
 			m_strResponse+= "Response Time:"+System.DateTime.Now.ToString("HH:mm:ss.fff")+Environment.NewLine;
@@ -271,12 +271,12 @@ namespace TelvaRia
 					case 0x01: //Backup Data File
 						// File size is three bytes, least significant first: bytes 9,10,11 =
 						// 0x00,0x01,0x00 give 256.
-						p+=g_response[11];
-						p<<=8;
-						p+=g_response[10];
-						p<<=8;
-						p+=g_response[9];
-						m_strResponse+="File Size:"+p.ToString()+Environment.NewLine;
+						iFileSize+=g_response[11];
+						iFileSize<<=8;
+						iFileSize+=g_response[10];
+						iFileSize<<=8;
+						iFileSize+=g_response[9];
+						m_strResponse+="File Size:"+iFileSize.ToString()+Environment.NewLine;
 						break;
 					case 0x02: //Value
 
@@ -409,7 +409,7 @@ namespace TelvaRia
 		public int GetFileNo()
 		{
 			// The spinner is capped at 255 so the file number fits in one byte.
-			return (int)nmKeyNumber.Value;
+			return (int)nmFileNo.Value;
 		}
 	}
 }

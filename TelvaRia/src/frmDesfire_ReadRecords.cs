@@ -23,7 +23,7 @@ namespace TelvaRia
         private Label label3;
         private NumericUpDown nmOffset;
         private Label label2;
-        private NumericUpDown nmKeyNumber;
+        private NumericUpDown nmFileNo;
 
         public ObvaRa.cls_MP_SDK m_objSDK;
         public RichTextBox m_txtResponse;
@@ -69,11 +69,11 @@ namespace TelvaRia
             this.label3 = new Label();
             this.nmOffset = new NumericUpDown();
             this.label2 = new Label();
-            this.nmKeyNumber = new NumericUpDown();
+            this.nmFileNo = new NumericUpDown();
             this.toolStrip1.SuspendLayout();
             ((ISupportInitialize)(this.nmRecords)).BeginInit();
             ((ISupportInitialize)(this.nmOffset)).BeginInit();
-            ((ISupportInitialize)(this.nmKeyNumber)).BeginInit();
+            ((ISupportInitialize)(this.nmFileNo)).BeginInit();
             this.SuspendLayout();
             // 
             // toolStrip1
@@ -191,18 +191,18 @@ namespace TelvaRia
             this.label2.TabIndex = 7;
             this.label2.Text = "File No.";
             // 
-            // nmKeyNumber
+            // nmFileNo
             // 
-            this.nmKeyNumber.Location = new Point(81, 48);
-            this.nmKeyNumber.Maximum = new decimal(new int[] {
+            this.nmFileNo.Location = new Point(81, 48);
+            this.nmFileNo.Maximum = new decimal(new int[] {
             255,
             0,
             0,
             0});
-            this.nmKeyNumber.Name = "nmKeyNumber";
-            this.nmKeyNumber.Size = new Size(58, 22);
-            this.nmKeyNumber.TabIndex = 6;
-            this.nmKeyNumber.TextAlign = HorizontalAlignment.Right;
+            this.nmFileNo.Name = "nmFileNo";
+            this.nmFileNo.Size = new Size(58, 22);
+            this.nmFileNo.TabIndex = 6;
+            this.nmFileNo.TextAlign = HorizontalAlignment.Right;
             // 
             // frmDesfire_ReadRecords
             // 
@@ -216,7 +216,7 @@ namespace TelvaRia
             this.Controls.Add(this.label3);
             this.Controls.Add(this.nmOffset);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.nmKeyNumber);
+            this.Controls.Add(this.nmFileNo);
             this.Controls.Add(this.toolStrip1);
             this.Font = new Font("Consolas", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = FormBorderStyle.None;
@@ -229,7 +229,7 @@ namespace TelvaRia
             this.toolStrip1.PerformLayout();
             ((ISupportInitialize)(this.nmRecords)).EndInit();
             ((ISupportInitialize)(this.nmOffset)).EndInit();
-            ((ISupportInitialize)(this.nmKeyNumber)).EndInit();
+            ((ISupportInitialize)(this.nmFileNo)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -356,8 +356,8 @@ namespace TelvaRia
 
         public int GetFileNo()
         {
-            // The file number comes from nmKeyNumber, limited to 0..255.
-            return (int)nmKeyNumber.Value;
+            // The file number comes from nmFileNo, limited to 0..255.
+            return (int)nmFileNo.Value;
         }
 
         /// <summary>

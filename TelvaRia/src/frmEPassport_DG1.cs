@@ -298,10 +298,10 @@ namespace TelvaRia
                 // The composite digit covers the second line's positions 0-9, 13-19 and 21-42:
                 // document number with its digit, birth date with its digit, and expiry through
                 // the optional data with its digit, skipping nationality and sex.
-                string ss7=ssMRZ.Substring(ssMRZ.Length/2);
-                ssValue += ss7.Substring(0,10);
-                ssValue += ss7.Substring(13, 7);
-                ssValue += ss7.Substring(21, 22);
+                string ssLine2=ssMRZ.Substring(ssMRZ.Length/2);
+                ssValue += ssLine2.Substring(0,10);
+                ssValue += ssLine2.Substring(13, 7);
+                ssValue += ssLine2.Substring(21, 22);
                 strCheckDigit = CheckDigit(ssValue);
                 Result += "\t14.Composite\t\t" + ssMRZ.Substring(ssMRZ.Length-1, 1).Replace("<", " ") + (strCheckDigit == ssMRZ.Substring(ssMRZ.Length - 1, 1) ? "(Correct)" : "(?)") + Environment.NewLine;
             }

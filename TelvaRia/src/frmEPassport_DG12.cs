@@ -86,8 +86,8 @@ namespace TelvaRia
         {
             frmInformation objInfo = new frmInformation();
             objInfo.g_strCommandName = labCommand.Text;
-            string m_strInformation = "Follow the ISO14443A standard command to get card UID.";
-            objInfo.g_strContent = m_strInformation;
+            string strInformation = "Follow the ISO14443A standard command to get card UID.";
+            objInfo.g_strContent = strInformation;
             objInfo.ShowDialog();
             objInfo.Dispose();
         }

@@ -536,100 +536,100 @@ namespace TelvaRia
         /// </summary>
         cls_TagStruture m_strGetTagsName(string strFileNumber)
         {
-            cls_TagStruture stJustification = new cls_TagStruture();
+            cls_TagStruture stTagStructure = new cls_TagStruture();
             switch (strFileNumber)
             {
                 case "5F0F":
-                    stJustification.strName = "Other name formatted";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Other name formatted";
+                    stTagStructure.bHexFormat = true;
                     break;
                 case "5F10":
-                    stJustification.strName = "Personal Number";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Personal Number";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F2B":
-                    stJustification.strName = "Birthday";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Birthday";
+                    stTagStructure.bHexFormat = true;
                     break;
                 case "5F11":
-                    stJustification.strName = "Place Of Birth";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Place Of Birth";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F42":
-                    stJustification.strName = "Permanent address";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Permanent address";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F12":
-                    stJustification.strName = "Telephone";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Telephone";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F13":
-                    stJustification.strName = "Profession";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Profession";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F14":
-                    stJustification.strName = "Title";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Title";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F15":
-                    stJustification.strName = "Personal summary";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Personal summary";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F16":
-                    stJustification.strName = "Proof of citizenship";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Proof of citizenship";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F17":
-                    stJustification.strName = "Other valid TD numbers";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Other valid TD numbers";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F18":
-                    stJustification.strName = "Custody information";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Custody information";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F19":
-                    stJustification.strName = "Issuing authority";
-                    stJustification.bHexFormat = false;
+                    stTagStructure.strName = "Issuing authority";
+                    stTagStructure.bHexFormat = false;
                     break;
                 case "5F26":
-                    stJustification.strName = "Date of issue";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Date of issue";
+                    stTagStructure.bHexFormat = true;
                     break;
                 case "5F1A":
-                    stJustification.strName = "Name of other person formatted";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Name of other person formatted";
+                    stTagStructure.bHexFormat = true;
                     break;
                 case "5F1B":
-                    stJustification.strName = "Endorsements, observations";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Endorsements, observations";
+                    stTagStructure.bHexFormat = true;
                     break;
                 case "5F1C":
-                    stJustification.strName = "Tax/Exit requirements";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Tax/Exit requirements";
+                    stTagStructure.bHexFormat = true;
                     break;
                 case "5F1D":
-                    stJustification.strName = "Image of front of document";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Image of front of document";
+                    stTagStructure.bHexFormat = true;
                     break;
                 case "5F1E":
-                    stJustification.strName = "Image of rear of document";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Image of rear of document";
+                    stTagStructure.bHexFormat = true;
                     break;
                 case "5F55":
-                    stJustification.strName = "Date and time of document personalization";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Date and time of document personalization";
+                    stTagStructure.bHexFormat = true;
                     break;
                 case "5F56":
-                    stJustification.strName = "Serial number of personalization system";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Serial number of personalization system";
+                    stTagStructure.bHexFormat = true;
                     break;
                 default:
-                    stJustification.strName = "Unknow";
-                    stJustification.bHexFormat = true;
+                    stTagStructure.strName = "Unknow";
+                    stTagStructure.bHexFormat = true;
                     break;
             }
             
-            return stJustification;
+            return stTagStructure;
         }
 	}
 }

@@ -73,11 +73,11 @@ namespace TelvaRia
                 labDG2_Len.Text = "Length:" + i32DG2Len.ToString("00000");
 
                 int i32Indx = 4;
-                int i32CheckSum = byTargetBin[i32Indx];
-                i32CheckSum <<= 8;
+                int i32Marker = byTargetBin[i32Indx];
+                i32Marker <<= 8;
                 i32Indx++;
-                i32CheckSum += byTargetBin[i32Indx];
-                if (i32CheckSum!=0x7F61)
+                i32Marker += byTargetBin[i32Indx];
+                if (i32Marker!=0x7F61)
                     return;
                 // From the marker's second byte (index 5), +4 skips three bytes and lands on index
                 // 9, which must hold 0x02.
@@ -92,11 +92,11 @@ namespace TelvaRia
                     return;
                 labDG2_Imgs.Text = "Image Count:" + byTargetBin[i32Indx].ToString("0");
                 i32Indx++;
-                i32CheckSum = byTargetBin[i32Indx];
-                i32CheckSum <<= 8;
+                i32Marker = byTargetBin[i32Indx];
+                i32Marker <<= 8;
                 i32Indx++;
-                i32CheckSum += byTargetBin[i32Indx];
-                if(i32CheckSum!=0x7F60)
+                i32Marker += byTargetBin[i32Indx];
+                if(i32Marker!=0x7F60)
                     return;
                 // Skips three bytes after the 7F60 marker. Index 17 must hold 0xA1 and index 18
                 // the template length.
@@ -139,13 +139,13 @@ namespace TelvaRia
                 if (!m_bHasBytes(byTargetBin, i32Indx + 1, 2))
                     return;
                 i32Indx++;
-                i32CheckSum = byTargetBin[i32Indx];
+                i32Marker = byTargetBin[i32Indx];
                 i32Indx++;
-                i32CheckSum <<= 8;
-                i32CheckSum += byTargetBin[i32Indx];
+                i32Marker <<= 8;
+                i32Marker += byTargetBin[i32Indx];
                 // Either marker is accepted. Three more bytes are then skipped before the facial
                 // record.
-                if (i32CheckSum != 0x5F2E && i32CheckSum!=0x7F2E)
+                if (i32Marker != 0x5F2E && i32Marker!=0x7F2E)
                     return;
                 i32Indx = i32Indx + 4;
                 m_vAnalyzeImage(byTargetBin, i32Indx);
@@ -228,18 +228,18 @@ namespace TelvaRia
             //----Record Length
 
             strTmp = "";
-            UInt32 dwIdentifier = 0;
+            UInt32 dwValue = 0;
             // Big-endian; the shift is skipped after the last byte, so 00 00 1A 2B gives 6699.
             for (int i = 0; i < 4; i++)
             {
                 strTmp += byRawData[i32RawInx].ToString("X2");
-                dwIdentifier += (byRawData[i32RawInx]);
+                dwValue += (byRawData[i32RawInx]);
                 i32RawInx++;
                 if(i!=3)
-                    dwIdentifier <<= 8;
+                    dwValue <<= 8;
             }
             trvFacailHeader.Nodes.Add("Legnth of Record");
-            trvFacailHeader.Nodes[(trvFacailHeader.Nodes.Count - 1)].Nodes.Add(strTmp + "(" + dwIdentifier.ToString() +")");
+            trvFacailHeader.Nodes[(trvFacailHeader.Nodes.Count - 1)].Nodes.Add(strTmp + "(" + dwValue.ToString() +")");
             
             //---Num of Facial Image
 
@@ -255,17 +255,17 @@ namespace TelvaRia
             //---Facial Record Data Length
 
             strTmp = "";
-            dwIdentifier = 0;
+            dwValue = 0;
             for (int i = 0; i < 4; i++)
             {
                 strTmp += byRawData[i32RawInx].ToString("X2");
-                dwIdentifier += (byRawData[i32RawInx]);
+                dwValue += (byRawData[i32RawInx]);
                 i32RawInx++;
                 if (i != 3)
-                    dwIdentifier <<= 8;
+                    dwValue <<= 8;
             }
             trvFacialInfo.Nodes.Add("Fecial Record Data Length");
-            trvFacialInfo.Nodes[(trvFacialInfo.Nodes.Count - 1)].Nodes.Add(strTmp + "(" + dwIdentifier.ToString() + ")");
+            trvFacialInfo.Nodes[(trvFacialInfo.Nodes.Count - 1)].Nodes.Add(strTmp + "(" + dwValue.ToString() + ")");
             //-- Numb of Facial Feature Point
             strTmp = "";
             for (int i = 0; i < 2; i++)
@@ -408,31 +408,31 @@ namespace TelvaRia
             trvDG12_ImgHdr.Nodes[(trvDG12_ImgHdr.Nodes.Count - 1)].Nodes.Add(strTmp);
                     //--2 Image width
             strTmp = "";
-            dwIdentifier = 0;
+            dwValue = 0;
             // Two-byte big-endian, so 01 E0 gives 480.
             for (int i = 0; i < 2; i++)
             {
                 strTmp += byRawData[i32RawInx].ToString("X2");
-                dwIdentifier += (byRawData[i32RawInx]);
+                dwValue += (byRawData[i32RawInx]);
                 i32RawInx++;
                 if (i != 1)
-                    dwIdentifier <<= 8;
+                    dwValue <<= 8;
             }
             trvDG12_ImgHdr.Nodes.Add("Width");
-            trvDG12_ImgHdr.Nodes[(trvDG12_ImgHdr.Nodes.Count - 1)].Nodes.Add(strTmp + "(" + dwIdentifier.ToString() + ")");
+            trvDG12_ImgHdr.Nodes[(trvDG12_ImgHdr.Nodes.Count - 1)].Nodes.Add(strTmp + "(" + dwValue.ToString() + ")");
                     //--2 Image Higth
             strTmp = "";
-            dwIdentifier = 0;
+            dwValue = 0;
             for (int i = 0; i < 2; i++)
             {
                 strTmp += byRawData[i32RawInx].ToString("X2");
-                dwIdentifier += (byRawData[i32RawInx]);
+                dwValue += (byRawData[i32RawInx]);
                 i32RawInx++;
                 if (i != 1)
-                    dwIdentifier <<= 8;
+                    dwValue <<= 8;
             }
             trvDG12_ImgHdr.Nodes.Add("High");
-            trvDG12_ImgHdr.Nodes[(trvDG12_ImgHdr.Nodes.Count - 1)].Nodes.Add(strTmp + "(" + dwIdentifier.ToString() + ")");
+            trvDG12_ImgHdr.Nodes[(trvDG12_ImgHdr.Nodes.Count - 1)].Nodes.Add(strTmp + "(" + dwValue.ToString() + ")");
             
                     //--1 Image Color Space
             strTmp = "";

@@ -18,7 +18,7 @@ namespace TelvaRia
         private ToolStripLabel labCommand;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripButton btnInformation;
-        private ComboBox cboLEDs;
+        private ComboBox cboBaudrate;
         private ToolStripButton btnAdd;
         private IContainer components = null;
 
@@ -56,7 +56,7 @@ namespace TelvaRia
             this.btnSendCommmand = new ToolStripButton();
             this.btnInformation = new ToolStripButton();
             this.btnAdd = new ToolStripButton();
-            this.cboLEDs = new ComboBox();
+            this.cboBaudrate = new ComboBox();
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -124,18 +124,18 @@ namespace TelvaRia
             this.btnAdd.Visible = false;
             this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
             // 
-            // cboLEDs
+            // cboBaudrate
             // 
-            this.cboLEDs.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cboLEDs.FormattingEnabled = true;
-            this.cboLEDs.Items.AddRange(new object[] {
+            this.cboBaudrate.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cboBaudrate.FormattingEnabled = true;
+            this.cboBaudrate.Items.AddRange(new object[] {
                 "9600",
                 "19200",
                 "115200"});
-            this.cboLEDs.Location = new Point(12, 51);
-            this.cboLEDs.Name = "cboLEDs";
-            this.cboLEDs.Size = new Size(121, 22);
-            this.cboLEDs.TabIndex = 1;
+            this.cboBaudrate.Location = new Point(12, 51);
+            this.cboBaudrate.Name = "cboBaudrate";
+            this.cboBaudrate.Size = new Size(121, 22);
+            this.cboBaudrate.TabIndex = 1;
             // 
             // frmGeneral_Baudrate
             // 
@@ -144,7 +144,7 @@ namespace TelvaRia
             this.AutoSize = true;
             this.BackColor = Color.LightGreen;
             this.ClientSize = new Size(544, 310);
-            this.Controls.Add(this.cboLEDs);
+            this.Controls.Add(this.cboBaudrate);
             this.Controls.Add(this.toolStrip1);
             this.Font = new Font("Consolas", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = FormBorderStyle.None;
@@ -171,7 +171,7 @@ namespace TelvaRia
 
                 // The list offers only numeric rates, so the parse always gets a number such as
                 // 19200.
-                this.m_objSDK.General_Baudrate(int.Parse(this.cboLEDs.Text));
+                this.m_objSDK.General_Baudrate(int.Parse(this.cboBaudrate.Text));
                 
             }
         }
@@ -201,12 +201,12 @@ namespace TelvaRia
 
         private void btnInformation_Click(object sender, EventArgs e)
         {
-            frmInformation information = new frmInformation();
-            information.g_strCommandName = this.labCommand.Text;
-            information.g_strContent = 
+            frmInformation frmInfo = new frmInformation();
+            frmInfo.g_strCommandName = this.labCommand.Text;
+            frmInfo.g_strContent = 
                 ("Setting the baudrate.");
-            information.ShowDialog();
-            information.Dispose();
+            frmInfo.ShowDialog();
+            frmInfo.Dispose();
         }
 
         public string strResponse
@@ -256,7 +256,7 @@ namespace TelvaRia
         private void frmGeneral_Baudrate_Load(object sender, EventArgs e)
         {
             // 19200 is selected on load, so the send handler always has a rate to parse.
-            this.cboLEDs.SelectedIndex = 1;
+            this.cboBaudrate.SelectedIndex = 1;
         }
 
         private void btnAdd_Click(object sender, EventArgs e)

@@ -254,11 +254,11 @@ namespace TelvaRia
 
         private void btnInformation_Click(object sender, EventArgs e)
         {
-            frmInformation information = new frmInformation();
-            information.g_strCommandName = this.labCommand.Text;
-            information.g_strContent = "";
-            information.ShowDialog();
-            information.Dispose();
+            frmInformation frmInfo = new frmInformation();
+            frmInfo.g_strCommandName = this.labCommand.Text;
+            frmInfo.g_strContent = "";
+            frmInfo.ShowDialog();
+            frmInfo.Dispose();
         }
 
         /// <summary>

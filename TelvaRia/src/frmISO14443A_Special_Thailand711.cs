@@ -127,15 +127,15 @@ namespace TelvaRia
 
         private void btnInformation_Click(object sender, EventArgs e)
         {
-            frmInformation objformatin = new frmInformation();
-            objformatin.g_strCommandName = labCommand.Text;
+            frmInformation objInformation = new frmInformation();
+            objInformation.g_strCommandName = labCommand.Text;
 
             string strContent = "";
             strContent += "Get the card UID";
 
-            objformatin.g_strContent = strContent;
-            objformatin.ShowDialog();
-            objformatin.Dispose();
+            objInformation.g_strContent = strContent;
+            objInformation.ShowDialog();
+            objInformation.Dispose();
         }
 
         #endregion

@@ -68,9 +68,9 @@ namespace TelvaRia
                 if (bytRxData[5] == 0x01)
                 {
                     m_strResponse += "Response OK" + Environment.NewLine;
-                    string strUID = "";
+                    string strData = "";
                     for (int i = 0; i < bytRxData[2] - 3; i++)
-                        strUID += (bytRxData[6 + i].ToString("X2"));
+                        strData += (bytRxData[6 + i].ToString("X2"));
 
                     m_strResponse += "Status:";
                     // Byte 6 is the first data byte after the status; only the value 0x01 is

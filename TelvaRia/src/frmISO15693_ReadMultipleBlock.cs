@@ -124,15 +124,15 @@ namespace TelvaRia
 
         private void btnInformation_Click(object sender, EventArgs e)
         {
-            frmInformation objformatin = new frmInformation();
-            objformatin.g_strCommandName = labCommand.Text;
+            frmInformation objInformation = new frmInformation();
+            objInformation.g_strCommandName = labCommand.Text;
 
             string strContent = "";
             strContent += "Follow the ISO15693 standard command to get data by multiple blocks.";
 
-            objformatin.g_strContent = strContent;
-            objformatin.ShowDialog();
-            objformatin.Dispose();
+            objInformation.g_strContent = strContent;
+            objInformation.ShowDialog();
+            objInformation.Dispose();
         }
 
         #endregion

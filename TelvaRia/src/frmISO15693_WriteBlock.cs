@@ -74,11 +74,11 @@ namespace TelvaRia
                 if (bytRxData[5]==0x01)
                 {
                     m_strResponse += "Response OK" + Environment.NewLine;
-                    string strUID = "";
+                    string strData = "";
                     // Collects bytes from offset 6 onward, byte 2 minus 3 of them; the result is
                     // not displayed.
                     for (int i = 0; i < bytRxData[2] - 3; i++)
-                        strUID += (bytRxData[6 + i].ToString("X2"));
+                        strData += (bytRxData[6 + i].ToString("X2"));
 
                 }
                 m_txtResponse.Text = m_strResponse;

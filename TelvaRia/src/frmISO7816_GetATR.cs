@@ -66,13 +66,13 @@ namespace TelvaRia
             {
                 m_strResponse = m_strResponse + "Response OK" + Environment.NewLine;
 
-                string str = "";
+                string strATR = "";
 
                 // The ATR is the byRx[2] - 3 bytes starting at offset 6, shown as uppercase hex.
                 for (int i = 0; i < byRx[2] - 3; i++)
-                    str += byRx[i + 6].ToString("X2");
+                    strATR += byRx[i + 6].ToString("X2");
 
-                m_strResponse = m_strResponse + "ATR:" + str + Environment.NewLine;
+                m_strResponse = m_strResponse + "ATR:" + strATR + Environment.NewLine;
 
             }
 

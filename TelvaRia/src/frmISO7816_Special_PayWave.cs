@@ -79,12 +79,12 @@ namespace TelvaRia
             {
                 m_strResponse = m_strResponse + "Response OK" + Environment.NewLine;
 
-                string str = "";
+                string strUID = "";
 
                 for (int i = 0; i < byRx[2] - 3; i++)
-                    str += byRx[i + 6].ToString("X2");
+                    strUID += byRx[i + 6].ToString("X2");
 
-                m_strResponse = m_strResponse + "UID:" + str + Environment.NewLine;
+                m_strResponse = m_strResponse + "UID:" + strUID + Environment.NewLine;
 
             }
 
@@ -230,7 +230,7 @@ namespace TelvaRia
         private void After_ISO14443A_PayWave_RATS(object sender, EventArgs e)
         {
             // First APDU of the chain, sent once the ATR reply is OK.
-            byte[] byRATS = HexStringToByteArray("00a404000e325041592e5359532e4444463031" + "00");
+            byte[] byAPDU = HexStringToByteArray("00a404000e325041592e5359532e4444463031" + "00");
 
             m_objSDK.DataReceive -= new EventHandler(After_ISO14443A_PayWave_RATS);
 
@@ -241,7 +241,7 @@ namespace TelvaRia
             }
 
             m_objSDK.DataReceive += new EventHandler(After_ISO14443A_PayWave_SelectFile1);
-            m_objSDK.ISO7816_APDU(byRATS);
+            m_objSDK.ISO7816_APDU(byAPDU);
 
         }
 
@@ -482,18 +482,18 @@ namespace TelvaRia
 
             // Counts bytes in the range A–Z. If there are none, "Name:Empty" is shown instead of
             // the decoded text.
-            int iCntNull = 0;
+            int iCntLetter = 0;
 
             for (int i = 0; i < byNameChk.Length; i++)
             {
                 if (byNameChk[i] >= 0x41 && byNameChk[i] <= 0x5A)
                 {
-                    iCntNull = iCntNull + 1;
+                    iCntLetter = iCntLetter + 1;
                 }
             }
                 
 
-            if (iCntNull == 0)
+            if (iCntLetter == 0)
             {
                 strInfo += "Name:Empty" + Environment.NewLine;
             }

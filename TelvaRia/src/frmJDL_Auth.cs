@@ -231,11 +231,11 @@ namespace TelvaRia
 
         private void btnInformation_Click(object sender, EventArgs e)
         {
-            frmInformation information = new frmInformation();
-            information.g_strCommandName = this.labCommand.Text;
-            information.g_strContent = "";
-            information.ShowDialog();
-            information.Dispose();
+            frmInformation frmInfo = new frmInformation();
+            frmInfo.g_strCommandName = this.labCommand.Text;
+            frmInfo.g_strContent = "";
+            frmInfo.ShowDialog();
+            frmInfo.Dispose();
         }
 
         private byte[] GetSystemCode()
@@ -293,11 +293,11 @@ namespace TelvaRia
                         if (bRx[5] == 0x01)
                         {
                             this.m_strResponse = this.m_strResponse + "Response OK" + Environment.NewLine;
-                            string strUIDtmp = "";
+                            string strData = "";
                             // Data bytes start at index 6 and number bytes2 minus 3; this string
                             // is built but not shown.
                             for (int i = 0; i < (bRx[2] - 3); i++)
-                                strUIDtmp = strUIDtmp + bRx[6 + i].ToString("X2");
+                                strData = strData + bRx[6 + i].ToString("X2");
                         }
                         this.m_txtResponse.Text = this.m_strResponse;
                     }

@@ -134,8 +134,8 @@ namespace TelvaRia
                 // The length column shows the length byte as read, in decimal.
                 lsvInfo.Items[lsvInfo.Items.Count - 1].SubItems[2].Text = length.ToString();
 
-                String byRaw = "";
-                byte[] strItem = new byte[length];
+                String strRaw = "";
+                byte[] byItem = new byte[length];
 
                 //copy content's bytedata and rawdata
                 for (int j = 0; j < length; j++)
@@ -144,8 +144,8 @@ namespace TelvaRia
                     // the last value byte. A length of 0 gives an empty value and an empty raw
                     // string.
                     i++;
-                    byRaw = byRaw + byData[i].ToString("X2");
-                    strItem[j] = byData[i];
+                    strRaw = strRaw + byData[i].ToString("X2");
+                    byItem[j] = byData[i];
                 }
 
                 //add to listbox
@@ -163,7 +163,7 @@ namespace TelvaRia
                     case 0x1E:
                     case 0x1F:
                     case 0x20:
-                        lsvInfo.Items[lsvInfo.Items.Count - 1].SubItems[3].Text = m_strGetJIS(strItem);
+                        lsvInfo.Items[lsvInfo.Items.Count - 1].SubItems[3].Text = m_strGetJIS(byItem);
                         break;
                     // These codes hold 7-digit era dates.
                     case 0x16:
@@ -186,20 +186,20 @@ namespace TelvaRia
                     case 0x30:
                     case 0x31:
                     case 0x32:
-                        lsvInfo.Items[lsvInfo.Items.Count - 1].SubItems[3].Text = m_strGetDate(strItem);
+                        lsvInfo.Items[lsvInfo.Items.Count - 1].SubItems[3].Text = m_strGetDate(byItem);
                         break;
                     // Code 0x11 leaves the Data column blank and shows only its raw bytes.
                     case 0x11:
                         break;
                     // Codes not listed above, including 0x19 and 0x21, are shown as 7-bit text.
                     default:
-                        lsvInfo.Items[lsvInfo.Items.Count - 1].SubItems[3].Text = m_strGetASCII(strItem);
+                        lsvInfo.Items[lsvInfo.Items.Count - 1].SubItems[3].Text = m_strGetASCII(byItem);
                         break;
                 }
 
                 // The raw column joins the value bytes as two-digit upper-case hex with no
                 // separators.
-                lsvInfo.Items[lsvInfo.Items.Count - 1].SubItems[4].Text = byRaw;
+                lsvInfo.Items[lsvInfo.Items.Count - 1].SubItems[4].Text = strRaw;
 
                 // This steps from the last value byte onto the next record's code byte.
                 i++;
@@ -218,22 +218,22 @@ namespace TelvaRia
         private String m_strGetJIS(byte[] byData)
         {
             // The three extra bytes hold the escape sequence, which comes before the value bytes.
-            byte[] sendData = new byte[byData.Length + 3];
+            byte[] byJIS = new byte[byData.Length + 3];
 
             //byte code "ESC $ B" is a escape-sequence used in JIS-code to
             //change character set to "JIS X 0208".
-            sendData[0] = 0x1B;
-            sendData[1] = 0x24;
-            sendData[2] = 0x42;
+            byJIS[0] = 0x1B;
+            byJIS[1] = 0x24;
+            byJIS[2] = 0x42;
             // Value bytes are copied after the escape sequence, so each pair decodes as one
             // character. Four bytes give two characters.
             for (int i = 0; i < byData.Length; i++)
             {
-                sendData[i + 3] = byData[i];
+                byJIS[i + 3] = byData[i];
             }
 
             //Encoding 50221 means ISO-2022-JP which can carry JIS X 0208
-            return System.Text.Encoding.GetEncoding(50221).GetString(sendData);
+            return System.Text.Encoding.GetEncoding(50221).GetString(byJIS);
         }
 
         //**************************************************************************

@@ -198,14 +198,14 @@ namespace TelvaRia
                 trvDG11.Nodes.Clear();
                 for (int i = 0; i < iTagNums; i++)
                 {
-                    int i32FileNumber = byData[iInx]; i32FileNumber <<= 8; 
-                    iInx++; i32FileNumber += byData[iInx]; iInx++;
+                    int i32Tag = byData[iInx]; i32Tag <<= 8; 
+                    iInx++; i32Tag += byData[iInx]; iInx++;
                     //Get Tag Length
                     int iTagLen = byData[iInx]; iInx++;
-                    cls_TagStruture strTagName = m_strGetTagsName(i32FileNumber.ToString("X4"));
-                    trvDG11.Nodes.Add(i32FileNumber.ToString("X4") + "(" + strTagName.strName + ")");
+                    cls_TagStruture objTag = m_strGetTagsName(i32Tag.ToString("X4"));
+                    trvDG11.Nodes.Add(i32Tag.ToString("X4") + "(" + objTag.strName + ")");
                     //Get Tag Values
-                    if (strTagName.bHexFormat == true)
+                    if (objTag.bHexFormat == true)
                     {
                         string strHexData = "";
                         for (int j = 0; j < iTagLen; j++)
@@ -268,14 +268,14 @@ namespace TelvaRia
                 trvDG12.Nodes.Clear();
                 for (int i = 0; i < iTagNums; i++)
                 {
-                    int i32FileNumber = byData[iInx]; i32FileNumber <<= 8;
-                    iInx++; i32FileNumber += byData[iInx]; iInx++;
+                    int i32Tag = byData[iInx]; i32Tag <<= 8;
+                    iInx++; i32Tag += byData[iInx]; iInx++;
                     //Get Tag Length
                     int iTagLen = byData[iInx]; iInx++;
-                    cls_TagStruture strTagName = m_strGetTagsName(i32FileNumber.ToString("X4"));
-                    trvDG12.Nodes.Add(i32FileNumber.ToString("X4") + "(" + strTagName.strName + ")");
+                    cls_TagStruture objTag = m_strGetTagsName(i32Tag.ToString("X4"));
+                    trvDG12.Nodes.Add(i32Tag.ToString("X4") + "(" + objTag.strName + ")");
                     //Get Tag Values
-                    if (strTagName.bHexFormat == true)
+                    if (objTag.bHexFormat == true)
                     {
                         string strHexData = "";
                         for (int j = 0; j < iTagLen; j++)

@@ -124,17 +124,17 @@ namespace TelvaRia
 
         private void btnInformation_Click(object sender, EventArgs e)
         {
-            frmInformation objformatin = new frmInformation();
-            objformatin.g_strCommandName = labCommand.Text;
+            frmInformation objInformation = new frmInformation();
+            objInformation.g_strCommandName = labCommand.Text;
 
             string strContent = "";
             strContent += "Follow the Mifare Ultralight EV1 standard command to get data by page.";
             strContent += "Each page has 4 bytes data.";
             strContent += "The detail reference the Mifare Ultralight standard document.";
 
-            objformatin.g_strContent = strContent;
-            objformatin.ShowDialog();
-            objformatin.Dispose();
+            objInformation.g_strContent = strContent;
+            objInformation.ShowDialog();
+            objInformation.Dispose();
         }
 
         #endregion

@@ -45,12 +45,12 @@ namespace TelvaRia.Tests
 
         private static string ReadRecords(MainWindow w, int iFileNo, int iOffset, int iRecords)
         {
-            return Run(w, "Data Manipulation\\Read Records", p => { DesfireTests.Set(p, "nmKeyNumber", iFileNo); DesfireTests.Set(p, "nmOffset", iOffset); DesfireTests.Set(p, "nmRecords", iRecords); });
+            return Run(w, "Data Manipulation\\Read Records", p => { DesfireTests.Set(p, "nmFileNo", iFileNo); DesfireTests.Set(p, "nmOffset", iOffset); DesfireTests.Set(p, "nmRecords", iRecords); });
         }
 
         private static string FileSettings(MainWindow w, int iFileNo)
         {
-            return Run(w, "Application Level\\Get File Settings", p => DesfireTests.Set(p, "nmKeyNumber", iFileNo));
+            return Run(w, "Application Level\\Get File Settings", p => DesfireTests.Set(p, "nmFileNo", iFileNo));
         }
 
         private static string Commit(MainWindow w)

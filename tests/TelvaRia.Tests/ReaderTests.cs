@@ -94,7 +94,7 @@ namespace TelvaRia.Tests
             {
                 w.OpenPort();
                 Form panel = w.Pick("General\\Baudrate");
-                w.Ui(() => Field<ComboBox>(panel, "cboLEDs").SelectedIndex = 2);
+                w.Ui(() => Field<ComboBox>(panel, "cboBaudrate").SelectedIndex = 2);
                 Assert.Contains("Response OK", w.Send(panel));
             }
         }
